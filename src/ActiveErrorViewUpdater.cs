@@ -1,0 +1,288 @@
+/*
+ * Keeps a DataGridView of fault codes in step with incoming DM1 messages. Each code is packed as
+ * spn shifted left 11 bits plus fmi, and that value is both the key of errors and the entry kept
+ * in seenDM1s. Codes already in seenDM1s, whether seen in a DM1 or listed in a DM4, are skipped.
+ * Every DM1 also ages out entries older than errorRemovalTimeout and sends a DM2 request for the
+ * non-indicator ones. The grid is then rebuilt when anything changed, and Changed is raised when
+ * IsActiveErrors flips.
+ */
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using SolbeRex.J1939Messaging;
+
+namespace SolbeRex
+{
+    // Source for active errors to be displayed in the GUIs active errors window
+    internal class ActiveErrorViewUpdater
+    {
+        // Pointer to the GUI datagridview object
+        private DataGridView errorView;
+
+        // Reference to attached ISignalHandler peripheral
+        private ISignalHandler sh;
+
+        // Seen DM1s
+        private List<uint> seenDM1s;
+
+        /// <summary>
+        /// Keyed by the packed spn/fmi value, so a repeat of the same code overwrites its row
+        /// instead of adding another.
+        /// </summary>
+        private Dictionary<uint, ErrorRow> errors; // Keeps track of the received dm1 messages, used to keep error on a fixed time after the dm1 unique w/spn and fmi
+
+        // Datagridview entries
+        private List<bool> errorLightAct { get; set; } // Clear/Active
+        
+        // Time before stale errors are removed
+        public const double errorRemovalTimeout = 30;
+
+        // Text contents to be displayed for missing, but necessary info
+        private const String missingInput = "...";
+
+        /// <summary>
+        /// Becomes true when a rebuilt list holds a doAct row, and drops to false only when the
+        /// list empties or on Reset; Changed fires only through this setter and only on a real
+        /// flip.
+        /// </summary>
+        public bool IsActiveErrors
+        {
+            get { return _isActiveErrors; }
+            private set
+            {
+                if (_isActiveErrors == value)
+                    return;
+                _isActiveErrors = value;
+                Changed?.Invoke(this, EventArgs.Empty);
+            }
+        }
+        public bool _isActiveErrors;
+
+        // Event declaration 
+        public delegate void IsActiveErrorsChanged(object sender, EventArgs e);
+        public event IsActiveErrorsChanged Changed;
+
+
+        public ActiveErrorViewUpdater(DataGridView dgv, ISignalHandler sh)
+        {
+            seenDM1s = new List<uint>();
+            errors = new Dictionary<uint, ErrorRow>();
+
+            errorLightAct = new List<bool>();
+
+            errorView = dgv;
+
+            // Configure datagrid options
+            errorView.DefaultCellStyle.ForeColor = Color.White;
+            errorView.DefaultCellStyle.BackColor = Color.FromArgb(51, 51, 51);
+            errorView.ColumnHeadersDefaultCellStyle.ForeColor = Color.White;
+            errorView.ColumnHeadersDefaultCellStyle.BackColor = Color.FromArgb(51, 51, 51);
+            errorView.EnableHeadersVisualStyles = false;
+            errorView.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+
+            // Enable double buffering
+            System.Reflection.PropertyInfo dgvPropertyInfo = typeof(DataGridView).GetProperty("DoubleBuffered", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            // DoubleBuffered is protected on DataGridView, so it is set by reflection to cut
+            // flicker when every row is cleared and re-added.
+            dgvPropertyInfo.SetValue(errorView, true, null);
+
+            this.sh = sh as ISignalHandler;
+
+            Reset();
+
+            sh.DMlist[0].CallBack += new EventHandler<PgnRecvEventArgs>(this.DM1Listener);
+            sh.DMlist[3].CallBack += new EventHandler<PgnRecvEventArgs>(this.DM4Listener);
+        }
+
+        /// <summary>
+        /// Has the EventHandler shape, so it can be wired straight to a control event.
+        /// </summary>
+        public void Reset(object sender, EventArgs e)
+        {
+            Reset();
+        }
+
+
+        private void Reset()
+        {
+            // Clear reference to errors
+            seenDM1s.Clear();
+            errors.Clear();
+            errorLightAct.Clear();
+            IsActiveErrors = false;
+        }
+
+        private void DM1Listener(object sender, PgnRecvEventArgs e)
+        {
+            DM1 dm1msg = e.msg as DM1;
+            // Requires the callback to carry a DM1. Aging happens inside updateErrorList, which
+            // runs here once per DM1, so stale rows are only checked when a DM1 arrives, not on a
+            // timer.
+            updateErrorList(dm1msg.dtcs);
+        }
+
+        private void DM4Listener(object sender, PgnRecvEventArgs e)
+        {
+            DM4 dm4msg = e.msg as DM4;
+            for (int i = 0; i < dm4msg.dtcs.Count; ++i)
+            {
+                // DM4 codes go straight into seenDM1s, so later DM1 reports of them are skipped
+                // until Reset.
+                seenDM1s.Add(dm4msg.dtcs[i]);
+            }
+
+        }
+        delegate void InvokeCallBack(object errList);
+
+
+        private void InvokeGuiUpdate(object errList)
+        {
+            List<DM1> dm1list = (List<DM1>)errList;
+            updateErrorListInner(dm1list);
+        }
+
+        // Inner thread with references
+        private void updateErrorListInner(List<DM1> newErrs)
+        {
+            updateErrorList(newErrs);
+        }
+
+
+        private void updateErrorList(List<DM1> newErrs)
+        {
+            // We may need to change the static error list if something's changed
+            bool changed = false;
+
+            // Example: spn 100 and fmi 3 pack to 100 × 2048 + 3 = 204803, which the grid later
+            // shows as 100-3; fmi must stay below 2048 for the key to decode back.
+            foreach (var entry in newErrs) // For each received DM1 error
+            {
+                // Does this error exist yet?
+                // Convert newDm1Err into a uint
+                UInt32 newErrInt = (UInt32)((((UInt32)entry.spn << 11) + entry.fmi));
+
+                // Skip if we're on the seenList
+                int foundIdx = -1;
+                // Once a code is in seenDM1s it is skipped for good, even after its row times out,
+                // until Reset.
+                for (int j = 0; j < seenDM1s.Count; ++j)
+                {
+                    if (seenDM1s[j] == newErrInt)
+                    {
+                        foundIdx = j;
+                        break;
+                    }
+                }
+                if (foundIdx > -1)
+                {
+                    continue;
+                }
+
+                if (entry.lamp_status == 1)
+                {
+                    uint asm_uint = entry.spn << 11;
+                    errors[asm_uint | entry.fmi] = new ErrorRow(newErrInt, entry.date_time);
+                    seenDM1s.Add(newErrInt);
+                    errors.Remove(newErrInt);
+                }
+                else if (entry.lamp_status == 2)
+                {
+                    uint asm_uint = entry.spn << 11;
+                    // Lamp status 2 rows get doAct, which lights IsActiveErrors and errorLightAct.
+                    // They also get doInd false, which makes their timeout send a DM2 request.
+                    errors[asm_uint | entry.fmi] = new ErrorRow(newErrInt, entry.date_time, doInd: false, doAct: true);
+                    seenDM1s.Add(newErrInt);
+                }
+                // Set for every unseen code whatever its lamp status, so any new code forces a
+                // rebuild.
+                changed = true;
+            }
+
+            // Update timestamps on all presently seen errors
+            List<uint> timedOut = new List<uint>();
+
+            foreach (var entry in errors)
+            {
+                // The test is strictly greater than 30 seconds, so a row aged 31 seconds is
+                // dropped and one at exactly 30 is kept.
+                TimeSpan ts = DateTime.Now - entry.Value.time;
+                if (ts.TotalSeconds > errorRemovalTimeout)
+                {
+                    // Keys are collected here and removed after the loop, because removing from a
+                    // Dictionary while enumerating it throws.
+                    timedOut.Add(entry.Key);
+                    if (entry.Value.doInd == false)
+                    {
+                        // Unpacks the key: a right shift by 11 gives spn and masking with 0x7FF
+                        // gives fmi, so 204803 gives 100 and 3.
+                        uint asm_uint = entry.Key >> 11;
+                        DM2 newDm2 = new DM2();
+                        newDm2.dtcs.Add(new DTC(asm_uint, (byte)(entry.Key & 0x7FF), 1));
+                        sh.SendPgnRequest(newDm2);
+                    }
+                }
+            }
+            // Remove stale errors
+            foreach (var entry in timedOut)
+            {
+                changed = true;
+                errors.Remove(entry);
+            }
+
+            updateErrorListGui(changed);
+        }
+
+        private void updateErrorListGui(bool changed)
+        {
+            if (changed)
+            {
+                createNewErrorList();
+            }
+        }
+
+        private void createNewErrorList()
+        {
+            errorLightAct.Clear();
+
+            if (errors.Count <= 0)
+            {
+                IsActiveErrors = false;
+                errorView.Rows.Clear();
+                return;
+            }
+
+            errorView.Rows.Clear();
+
+            // Add each of the errors
+            foreach (var entry in errors)
+            {
+                // Determine if we need to update the Active Error flag
+                if (entry.Value.doAct == true)
+                {
+                    IsActiveErrors = true;
+                }
+                var text = (entry.Key >> 11).ToString() + "-" + (entry.Key & 0x7FF).ToString();
+                if (entry.Value.doInd == true)
+                {
+                    text = "*" + text;
+                }
+                errorView.Rows.Add(text, "sample desc", "sample time");
+                // Filled in the same loop as the rows, so errorLightAct[i] describes grid row i.
+                errorLightAct.Add(entry.Value.doAct);
+                errorView.ClearSelection();
+            }
+        }
+
+        /// <summary>
+        /// Returns false for any index outside the last rebuild, such as -1 for a header.
+        /// </summary>
+        internal bool IsActErrorAtRow(int rowIdx)
+        {
+           if(rowIdx >= 0 && rowIdx < errorLightAct.Count)
+                return  errorLightAct[rowIdx];
+            return false;
+        }
+    }
+}

@@ -1,0 +1,104 @@
+using System;
+using System.Timers;
+using System.Windows.Forms;
+
+namespace SolbeRex.J1939Messaging
+{
+    /// <summary>
+    /// This class is used to see if the response we have gotten on the diag channel
+    /// is what we expected. Three results are possible. failure which is indicated 
+    /// by timeout or reception of a wrong packet, and success when the correct packet is received. 
+    /// </summary>
+    internal class Gen3MessageValidator
+    {
+        public Gen3DiagMsg reqmsg { get; private set; }
+        public bool IsStopped { get; private set; } = false;
+
+        public class MessageValidatedEventArgs : EventArgs
+        {
+            public J1939Msg msg;
+            public bool valid;
+
+            public MessageValidatedEventArgs(J1939Msg msg, bool valid)
+            {
+                this.msg = msg;
+                this.valid = valid;
+            }
+        }
+
+        public event EventHandler<MessageValidatedEventArgs> MessageValidated;
+        private ISignalHandler signalHandler;
+        private System.Timers.Timer timeout;
+        private bool wasValidated = false;
+
+        private void OnMessageValidated(J1939Msg msg, bool valid)
+        {
+            MessageValidated?.Invoke(this,new MessageValidatedEventArgs(msg,valid));
+        }
+
+        public Gen3MessageValidator(Gen3DiagMsg msg, ISignalHandler sh, EventHandler<MessageValidatedEventArgs> MessageValidatedHandler)
+        {
+            MessageValidated += MessageValidatedHandler;
+            IsStopped = false;
+            wasValidated = false;
+            reqmsg = msg;
+            // response timeout
+            timeout = new System.Timers.Timer(msg.ResponseTimeOutMs);
+            timeout.Elapsed += event_timerTimeout;
+            signalHandler = sh;
+            signalHandler.PGN_Received_Event += messageReceivedHandler;
+
+            timeout.Start();
+        }
+
+        private void event_timerTimeout(object sender, ElapsedEventArgs e)
+        {
+            if (wasValidated == false)
+            {
+                OnMessageValidated(null, false);
+            }
+            IsStopped = true;
+        }
+
+        private void messageReceivedHandler(object sender, PgnRecvEventArgs e)
+        {
+            J1939Msg msg = signalHandler.GetMostRecentPgnReceived();
+            if (msg == null) return; // nothing to do here.
+
+            // check the destination address is correct
+            if (reqmsg.DstAddr != 0)
+            {
+                if (msg.SourceAddress != reqmsg.DstAddr)
+                {
+                    // this message is not what we requested.
+                    return;
+                }
+            }
+
+            byte pduFormat = (byte)((((UInt32)msg.ID & 0x00FF0000) >> 16) & (UInt32)0xFF);
+
+            if (pduFormat == (byte)msg.PGN)
+            {
+                OnMessageValidated(signalHandler.GetMostRecentPgnReceived(), true);
+                IsStopped = true;
+            }
+        }
+
+        public void Stop()
+        {
+            timeout.Stop();
+            wasValidated = true;
+            signalHandler.PGN_Received_Event -= messageReceivedHandler;
+        }
+
+        private bool MessageValid(J1939Msg msg)
+        {
+            if (msg.SourceAddress != reqmsg.DstAddr)
+            {
+                return false;
+            }
+
+            return true;
+        }
+    }
+}

@@ -1,0 +1,69 @@
+/*
+ * Reassembles a broadcast multi-packet transfer. Built from the announcing packet, it accepts
+ * numbered data packets from the same source only in the expected order and copies each into its
+ * buffer. It sets BamDone once the base class reports the message complete. The PGN-and-string
+ * constructor instead builds an announcement frame whose length bytes come from the string length.
+ */
+using SolbeRex.helpers;
+using System;
+
+namespace SolbeRex.J1939Messaging
+{
+    internal class J1939MsgBam : J1939Msg
+    {
+        private int lastDataPacketIdx = 0;
+
+        bool __BamDone = false;
+        public bool BamDone
+        {
+            get { return __BamDone; }
+        }
+        private J1939MsgBam()
+        {
+        }
+
+        public J1939MsgBam(J1939Msg startPacket)
+        {
+            this.data = startPacket.data;
+        }
+
+        public J1939MsgBam(PGN pgn, string v)
+        {
+            init(new byte[] { (byte)J1939ControlByte.BAM, getFirstByteOfLength(v.Length), (byte)v.Length, 0xff, (byte)pgn, (byte)((int)pgn >> 8), 0x00 }, true);
+        }
+
+        public void InsertDataPacket(J1939Msg packet)
+        {
+    
+            // A packet carrying the same PGN as the announcement is only marked used and is not
+            // stored.
+            if (packet.getPGN() == getPGN())
+            {
+                    stats = MsgStatus.used;
+                return;
+            }
+            if (packet.getSrcAddr() != getSrcAddr())
+            {
+                return;
+            }
+
+            if (packet.data[0] != ++lastDataPacketIdx)
+            {
+                return;
+            }
+
+            try
+            {
+                // Packet n is written at position 8*(n-1): packet 1 goes at 0 and packet 3 at 16.
+                data.InsertBegin(8 * (lastDataPacketIdx - 1), packet.data);
+            }
+            catch (ArgumentOutOfRangeException) { }
+            stats = MsgStatus.used;
+            if (isComplete)
+            {
+                __BamDone = true;
+                stats = MsgStatus.used;
+            }
+        }
+    }
+}

@@ -1,0 +1,55 @@
+/*
+ * Holds the latest J1939Msg for one signal and raises PropertyChanged with a configured name
+ * whenever that message is replaced, so bound user interface controls can refresh. The
+ * three-argument constructor creates an initial message for the given PGN and source address and
+ * stores the name used in notifications.
+ */
+using System.ComponentModel;
+
+namespace SolbeRex.J1939Messaging
+{
+    class J1939Signal : INotifyPropertyChanged
+    {
+        protected J1939Msg msg;
+        protected string propChangeIndName;
+        private PGN pgnFilter;
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        protected void NotifyPropertyChanged(string info)
+        {
+            if (PropertyChanged != null)
+            {
+                PropertyChanged(this, new PropertyChangedEventArgs(info));
+            }
+        }
+        public J1939Msg data
+        {
+            get
+            {
+                return msg;
+            }
+            set
+            {
+                msg = value;
+                // Fires on every assignment, even when the same message is set again. After the
+                // parameterless constructor the name is null, which binding treats as all
+                // properties changed.
+                NotifyPropertyChanged(propChangeIndName);
+
+
+            }
+        }
+        public J1939Signal()
+        {
+            msg = new J1939Msg();
+        }
+        public J1939Signal(PGN PGN, byte srcAddr, string propChangeIndicationName)
+        {
+            this.pgnFilter = PGN;
+            
+            this.msg = new J1939Msg(pgnFilter, srcAddr);
+            this.propChangeIndName = propChangeIndicationName;
+        }
+    }
+}

@@ -1,0 +1,71 @@
+using System.Collections.Concurrent;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace SolbeRex {
+    internal static class Logger {
+        public enum Level {
+            Error,
+            Warning,
+            Info,
+            Debug
+        }
+
+        public static Logger.Level CurrentLevel {
+            get {
+                return Logger.currLogLevel;
+            }
+            internal set {
+                Logger.currLogLevel = value;
+            }
+        }
+
+        private static StreamWriter log = null;
+        private static Thread t = null;
+        private static ConcurrentQueue<string> logQueue = new ConcurrentQueue<string>();
+        private static bool runWriter = false;
+        private static Logger.Level currLogLevel = Logger.Level.Info;
+
+        private static void WriteLine(string line)
+        {
+            if (Logger.log != null)
+                Logger.logQueue.Enqueue(line);
+        }
+
+        public static void Close()
+        {
+            Logger.runWriter = false;
+            if (Logger.t != null)
+                Logger.t.Join();
+        }
+
+        private static void writeThread()
+        {
+            Logger.log.WriteLine("Logging started.");
+            Logger.log.Flush();
+            while (Logger.runWriter)
+            {
+                while (Logger.logQueue.Count > 0)
+                {
+                    string result;
+                    if (Logger.logQueue.TryDequeue(out result))
+                        Logger.log.WriteLine(result);
+                }
+                Logger.log.Flush();
+                Thread.Sleep(10);
+            }
+            Logger.log.WriteLine("Logging ended.");
+            Logger.log.Flush();
+            Logger.log.Close();
+            Logger.log = (StreamWriter)null;
+        }
+
+        internal static void WriteLine(Logger.Level level, string message)
+        {
+            if (level > Logger.currLogLevel)
+                return;
+            Logger.WriteLine(100 > message.Length ? message : message.Substring(0, 100));
+        }
+    }
+}

@@ -1,0 +1,50 @@
+using System;
+
+namespace SolbeRex
+{
+    class TimeStampedDouble
+    {
+        DateTime t;
+        double value;
+
+        public TimeStampedDouble(double value)
+        {
+            this.value = value;
+            this.t = DateTime.Now;
+        }
+
+        public bool isOlderThan(DateTime t)
+        {
+            return this.t < t;
+        }
+
+        public bool isOlderThan(TimeSpan span)
+        {
+            return DateTime.Now - this.t > span;
+        }
+
+        public DateTime TimeStamp
+        {
+            get
+            {
+                return t;
+            }
+        }
+
+        public double Value
+        {
+            get
+            {
+                return value;
+            }
+        }
+
+        public TimeSpan Age
+        {
+            get
+            {
+                return DateTime.Now - this.t;
+            }
+        }
+    }
+}

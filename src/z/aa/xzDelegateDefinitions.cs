@@ -1,0 +1,4 @@
+namespace z.aa
+{
+    internal delegate object ax(object target, int index);
+}
