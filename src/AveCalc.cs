@@ -23,7 +23,7 @@ namespace SolbeRex
         }
         public TimeSpan OldestItem()
         {
-            return DateTime.Now - valueList[0].time;
+            return DateTime.Now - valueList[0].TimeStamp;
         }
 
         public void Add(double value)
@@ -51,11 +51,11 @@ namespace SolbeRex
             {
                 // Stops at the first unexpired value. For example, with 2, 4 and 6 held the mean
                 // is 12 / 3 = 4, and once 2 expires it is 10 / 2 = 5.
-                if (tsdouble.TotalSeconds > timeSpan.TotalSeconds)
+                if (tsdouble.Age.TotalSeconds > timeSpan.TotalSeconds)
                 {
                     ++removeIdx;
                     ++removalCount;
-                    sumOfAllValues -= tsdouble.value;
+                    sumOfAllValues -= tsdouble.Value;
                     continue;
                 }
                 break; // there's nothing else to remove
@@ -67,7 +67,7 @@ namespace SolbeRex
             {
                 double sum = 0.0;
                 foreach (var val in valueList)
-                    sum += val.value;
+                    sum += val.Value;
                 sumOfAllValues = sum;
                 removalCount = 0;
             }

@@ -45,17 +45,20 @@ namespace SolbeRex
 
         private void radioButton_250k_CheckedChanged(object sender, EventArgs e)
         {
-            this.baudrate = 250000U;
+            if (this.radioButton_250k.Checked)
+                this.baudrate = 250000U;
         }
 
         private void radioButton_500k_CheckedChanged(object sender, EventArgs e)
         {
-            this.baudrate = 500000U;
+            if (this.radioButton_500k.Checked)
+                this.baudrate = 500000U;
         }
 
         private void radioButton_1M_CheckedChanged(object sender, EventArgs e)
         {
-            this.baudrate = 1000000U;
+            if (this.radioButton_1M.Checked)
+                this.baudrate = 1000000U;
         }
 
         private void buttonCancel_Click(object sender, EventArgs e)

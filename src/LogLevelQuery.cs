@@ -39,15 +39,15 @@ namespace SolbeRex
         private void radioButton_logLevelX_CheckedChanged(object sender, EventArgs e)
         {
             if (radioButton_logLevelErrors.Checked == true)
-                level = Logger.Level.ERRORS;
+                level = Logger.Level.Error;
             else if (radioButton_logLevelWarnings.Checked == true)
-                level = Logger.Level.WARNINGS;
+                level = Logger.Level.Warning;
             else if (radioButton_logLevelInfo.Checked == true)
-                level = Logger.Level.INFO;
+                level = Logger.Level.Info;
             else if (radioButton_logLevelDebug.Checked == true)
-                level = Logger.Level.DEBUG;
+                level = Logger.Level.Debug;
             else
-                level = Logger.Level.ERRORS;
+                level = Logger.Level.Error;
         }
 
         protected override void Dispose(bool disposing)
