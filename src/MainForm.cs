@@ -729,9 +729,9 @@ namespace SolbeRex
 			this.BeginInvoke((MethodInvoker)delegate
 			{
 				if (!pumpAlive)
-					toolStripStatusLabel_pumpConnection.Image = Resources.red;
+					toolStripStatusLabel_pumpConnection.Image = Resources.RedSphere15x15;
 				else
-					toolStripStatusLabel_pumpConnection.Image = Resources.green;
+					toolStripStatusLabel_pumpConnection.Image = Resources.GreenSphere15x15;
 			});
 		}
 

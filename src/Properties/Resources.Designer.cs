@@ -68,6 +68,12 @@ namespace SolbeRex.Properties {
             }
         }
         
+        internal static string DTCsPresent {
+            get {
+                return ResourceManager.GetString("DTCsPresent", resourceCulture);
+            }
+        }
+        
         internal static System.Drawing.Bitmap exit_64x64 {
             get {
                 object obj = ResourceManager.GetObject("exit_64x64", resourceCulture);
@@ -79,6 +85,12 @@ namespace SolbeRex.Properties {
             get {
                 object obj = ResourceManager.GetObject("exit2_64x64", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static string ExportLogData {
+            get {
+                return ResourceManager.GetString("ExportLogData", resourceCulture);
             }
         }
         
@@ -107,6 +119,12 @@ namespace SolbeRex.Properties {
             get {
                 object obj = ResourceManager.GetObject("measure_64x64", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static string NoActiveDTCs {
+            get {
+                return ResourceManager.GetString("NoActiveDTCs", resourceCulture);
             }
         }
         
@@ -152,10 +170,40 @@ namespace SolbeRex.Properties {
             }
         }
         
+        internal static string RecordingError {
+            get {
+                return ResourceManager.GetString("RecordingError", resourceCulture);
+            }
+        }
+        
         internal static System.Drawing.Bitmap RedSphere15x15 {
             get {
                 object obj = ResourceManager.GetObject("RedSphere15x15", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static string SignalData {
+            get {
+                return ResourceManager.GetString("SignalData", resourceCulture);
+            }
+        }
+        
+        internal static string stopRecordingBeforeClosingChart {
+            get {
+                return ResourceManager.GetString("stopRecordingBeforeClosingChart", resourceCulture);
+            }
+        }
+        
+        internal static string UnknownPumpState {
+            get {
+                return ResourceManager.GetString("UnknownPumpState", resourceCulture);
+            }
+        }
+        
+        internal static string UpdatingIsNotAvailableInLogPlayback {
+            get {
+                return ResourceManager.GetString("UpdatingIsNotAvailableInLogPlayback", resourceCulture);
             }
         }
         

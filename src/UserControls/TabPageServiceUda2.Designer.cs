@@ -55,6 +55,7 @@ namespace SolbeRex.UserControls
          this.radioButtonTestMode = new System.Windows.Forms.RadioButton();
          this.radioButtonNormalMode = new System.Windows.Forms.RadioButton();
          this.timerTimeLeftTextBoxUpdater = new System.Windows.Forms.Timer(this.components);
+         this.toolTip = new System.Windows.Forms.ToolTip(this.components);
          this.buttonPressureTest = new System.Windows.Forms.Button();
          this.panelSequencerState.SuspendLayout();
          this.tableLayoutPanel_servToolActive.SuspendLayout();
@@ -493,6 +494,7 @@ namespace SolbeRex.UserControls
       private System.Windows.Forms.RadioButton radioButtonTestMode;
       private System.Windows.Forms.RadioButton radioButtonNormalMode;
       private System.Windows.Forms.Timer timerTimeLeftTextBoxUpdater;
+      private System.Windows.Forms.ToolTip toolTip;
       private System.Windows.Forms.Button buttonPressureTest;
    }
 }
