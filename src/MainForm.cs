@@ -148,10 +148,10 @@ namespace SolbeRex
 		{
 			try
 			{
-				string currVer = getVersionInfo().Trim();
+				string currVer = getVersionInfo().Trim().Split(' ').Last();
 
 				var client = new HttpClient();
-				var response = await client.GetAsync(new Uri("https://updates.example/servicetool_version/versioninfo.json?sn=" + DongleSn + "&ver=" + currVer));
+				var response = await client.GetAsync(new Uri(Properties.Settings.Default.UpdateUrl + "versioninfo.json?sn=" + DongleSn + "&ver=" + currVer));
 
 				if (!response.IsSuccessStatusCode)
 				{
@@ -391,6 +391,8 @@ namespace SolbeRex
 			}
 
 			errorViewUpdater.ActiveErrorsChanged += ActiveErrorsChanged;
+
+			HttpVersionCheck();
 		}
 
 		private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
