@@ -52,7 +52,7 @@ namespace SolbeRex
                 IsReady = true;
                 // The length is little-endian over two bytes, so 0x0E then 0x01 gives 14 + 256 =
                 // 270 payload bytes.
-                payload = new byte[msg.canMsg[(int)CanTpData.MSG_LEN_BYTE_IDX] | (msg.canMsg[(int)CanTpData.MSG_LEN_BYTE_IDX + 1] << 8)];
+                payload = new byte[msg.payload[(int)CanTpData.MSG_LEN_BYTE_IDX] | (msg.payload[(int)CanTpData.MSG_LEN_BYTE_IDX + 1] << 8)];
                 firstMsg = msg;
                 IsFlowCtr = true;
                 IsValid = true;
@@ -61,7 +61,7 @@ namespace SolbeRex
             else if (tpType == CanTpHeader.FLOW_CTR)
             {
                 IsReady = true;
-                payload = new byte[msg.canMsg[(int)CanTpData.MSG_LEN_BYTE_IDX] | (msg.canMsg[(int)CanTpData.MSG_LEN_BYTE_IDX + 1] << 8)];
+                payload = new byte[msg.payload[(int)CanTpData.MSG_LEN_BYTE_IDX] | (msg.payload[(int)CanTpData.MSG_LEN_BYTE_IDX + 1] << 8)];
                 IsFlowCtr = true;
                 IsValid = true;
             }
@@ -84,13 +84,13 @@ namespace SolbeRex
         static public CanTpHeader GetType(J1939Msg msg)
         {
             // Is this a can tp message?
-            if (msg.canId != CanMessageId.TP_DM)
+            if (msg.canID != CanMessageId.TP_DM)
             {
                 return CanTpHeader.NONE;
             }
 
             // Check what kind of CAN_TP message was sent and appropriately set up the receiver
-            return (CanTpHeader)msg.canMsg[(int)CanTpData.PACKET_TYPE_BYTE_IDX];
+            return (CanTpHeader)msg.payload[(int)CanTpData.PACKET_TYPE_BYTE_IDX];
         }
 
 
@@ -103,17 +103,17 @@ namespace SolbeRex
             // accepted.
             IsValid = false;
             // This is a data log message for this transport message?
-            if (payload != null && firstMsg != null && messageIndex < payload.Length && msg.canId == (firstMsg.canId + 1))
+            if (payload != null && firstMsg != null && messageIndex < payload.Length && msg.canID == (firstMsg.canID + 1))
             {
                 // Place the data by its sequence number
-                int offset = (msg.canMsg[0] - 1) * 7;
+                int offset = (msg.payload[0] - 1) * 7;
                 // Sequence numbers start at 1. A 0 gives offset -7 and is rejected, as is any
                 // number pointing past the payload.
                 if (offset < 0 || offset >= payload.Length)
                     return false;
                 // The last frame may hold fewer than seven useful bytes; a 20-byte payload takes
                 // frame 3 at offset 14 and copies only 6.
-                Array.Copy(msg.canMsg, 1, payload, offset, Math.Min(7, payload.Length - offset));
+                Array.Copy(msg.payload, 1, payload, offset, Math.Min(7, payload.Length - offset));
 
                 messageIndex++;
                 receivedData += 7;
@@ -140,7 +140,7 @@ namespace SolbeRex
             {
                 return null;
             }
-            J1939Msg j1939Msg = new J1939Msg(firstMsg.canId, payload, false);
+            J1939Msg j1939Msg = new J1939Msg(firstMsg.canID, payload, false);
             return j1939Msg;
         }
 

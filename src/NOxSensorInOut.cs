@@ -65,25 +65,25 @@ namespace SolbeRex
             InitializeComponent();
 
             // Emission
-            textBoxO2Sig.setSignalReceiver(SignalName.E2_Out_O2_SIG);
+            textBoxO2Sig.setSignalReceiver(SignalName.gasSensO2Read_out);
             // The bindings are the same for every instance, so two copies of this control show the
             // same E2_Out signals whatever InOutName says.
-            textBoxO2.setSignalReceiver(SignalName.E2_Out_O2_PPM);
-            textBoxNOxSig.setSignalReceiver(SignalName.E2_Out_NOx_SIG);
-            textBox_NOxPpm.setSignalReceiver(SignalName.E2_Out_NOx_PPM);
+            textBoxO2.setSignalReceiver(SignalName.O2perc_out);
+            textBoxNOxSig.setSignalReceiver(SignalName.gasSensNoxRead_out);
+            textBox_NOxPpm.setSignalReceiver(SignalName.NOx_out);
 
             // Sensor temp/voltage/heater mode
-            textBoxSensTemp.setSignalReceiver(SignalName.E2_Out_TEMP);
-            textBoxSensSupp.setSignalReceiver(SignalName.E2_Out_SUPP);
-            textBoxHeaterMode.setSignalReceiver(SignalName.E2_Out_HEAT_MODE);
+            textBoxSensTemp.setSignalReceiver(SignalName.gasSensTempValid_out);
+            textBoxSensSupp.setSignalReceiver(SignalName.gasSensPowValid_out);
+            textBoxHeaterMode.setSignalReceiver(SignalName.heaterMode_out);
 
             // FMI
-            textBoxO2FMI.setSignalReceiver(SignalName.E2_Out_O2_FMI);
-            textBoxNOxFMI.setSignalReceiver(SignalName.E2_Out_NOx_FMI);
-            textBoxHeaterFMI.setSignalReceiver(SignalName.E2_Out_HEAT_FMI);
+            textBoxO2FMI.setSignalReceiver(SignalName.O2FMI_out);
+            textBoxNOxFMI.setSignalReceiver(SignalName.NOxFMI_out);
+            textBoxHeaterFMI.setSignalReceiver(SignalName.HeaterFMI_out);
 
-            textBoxNoxOperHours.setSignalReceiver(SignalName.NOX_OPER_TIME_HOURS);
-            textBoxNoxManufacturer.setSignalReceiver(SignalName.NOX_MANUFACTURER);
+            textBoxNoxOperHours.setSignalReceiver(SignalName.OperHoursDStream);
+            textBoxNoxManufacturer.setSignalReceiver(SignalName.AclManuNoxDownstr);
         }
 
         private void groupBoxMain_Enter(object sender, EventArgs e)

@@ -337,7 +337,7 @@ namespace SolbeRex
             uint u = msg.ValueU32(J1939Signal.noxSensorOperHours, DM24.PumpOpHoursToCJ1939(this));
             double seconds = u * 3600;
             TimeSpan span = TimeSpan.FromSeconds(seconds);
-            NotifyChanged(SignalName.NoxSensorOperTime, string.Format("{0}:{1:00}:{2:00}",
+            NotifyChanged(SignalName.OperHoursDStream, string.Format("{0}:{1:00}:{2:00}",
                 (int)span.TotalHours, span.Minutes, span.Seconds));
         }
 
@@ -412,22 +412,22 @@ namespace SolbeRex
         {
             double oxy = msg.ValueDivFloat(J1939Signal.unfilteredOutputOx, 100);
 
-            NotifyChanged(SignalName.OutputOxygenO2, oxy.ToString("F"), oxy);
+            NotifyChanged(SignalName.O2perc_out, oxy.ToString("F"), oxy);
 
             double nox = msg.ValueDivFloat(J1939Signal.outputNoxConc, 10);
 
-            NotifyChanged(SignalName.OutputNOx, nox.ToString("F"), nox);
+            NotifyChanged(SignalName.NOx_out, nox.ToString("F"), nox);
         }
 
         private void SetIntakeGas(J1939Msg msg)
         {
             double iO2 = msg.ValueDivFloat(J1939Signal.unfilteredIntakeOx, 10);
 
-            NotifyChanged(SignalName.IntakeO2, iO2.ToString("F"), iO2);
+            NotifyChanged(SignalName.O2perc_in, iO2.ToString("F"), iO2);
 
             double nox = msg.ValueDivFloat(J1939Signal.intakeNoxConc, 10);
 
-            NotifyChanged(SignalName.IntakeNOx, nox.ToString("F"), nox);
+            NotifyChanged(SignalName.NOx_in, nox.ToString("F"), nox);
 
             bool noxRatioValid =
                 noxRatioAve.CalcAveTimeSpentMinutes >= NoxAveCalcTimeMinutes;
@@ -437,7 +437,7 @@ namespace SolbeRex
             if (noxRatioValid)
                 noxRatio = getNoxRatioAveStr();
 
-            NotifyChanged(SignalName.NOxRatio, noxRatio);
+            NotifyChanged(SignalName.NOx_ratio, noxRatio);
         }
 
         /// <summary>
@@ -540,14 +540,14 @@ namespace SolbeRex
         {
             //EngBackPressure;Bytes: 6 - 7, Resolution: 1, Units: kPa, Range: 0 - 70 kPa
             double bp = Utils.Convert.ByteToDouble(p[6], p[7], 1, false);
-            NotifyChanged(SignalName.ExhaustBackPressure, bp + " kPa", bp);            
+            NotifyChanged(SignalName.BackPressure, bp + " kPa", bp);            
         }
 
         private void setExhaustTemp(byte[] p)
         {
             //p[2], p[3] - Aftertreatment Exhaust Temperature
             double exhaustTemp = Utils.Convert.ByteToDouble(p[2], p[3], 1, false);
-            NotifyChanged(SignalName.exTemp, exhaustTemp + "C", exhaustTemp);            
+            NotifyChanged(SignalName.ExhaustTemp, exhaustTemp + "C", exhaustTemp);            
         }
 
         private void setUreaTankFillState(byte[] p)
@@ -589,7 +589,7 @@ namespace SolbeRex
         {
             //p[40], p[41] - Diesel Exhaust Fluid Tank Temperature
             double ureaTankTemp = Utils.Convert.ByteToDouble(p[40], p[41], 1, false);
-            NotifyChanged(SignalName.UreaTankTemp, ureaTankTemp + "C", ureaTankTemp);
+            NotifyChanged(SignalName.UreaTemp, ureaTankTemp + "C", ureaTankTemp);
         }
 
         private void setUreaTankLevel(byte[] p)
@@ -610,7 +610,7 @@ namespace SolbeRex
                 capValue = value;
             }
 
-            NotifyChanged(SignalName.UreaTankLevelPercent, (100 * (value / 100.4)).ToString("F") + "%");
+            NotifyChanged(SignalName.UreaLevelPerc, (100 * (value / 100.4)).ToString("F") + "%");
             NotifyChanged(SignalName.UreaTankLevel, capValue.ToString("F") + unitOfMeasureText);
         }
         #region Public methods

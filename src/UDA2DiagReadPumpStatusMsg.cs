@@ -24,10 +24,10 @@ namespace SolbeRex
 
             // PumpStatus is already updated at this point; when setValuesIfSignalChanged returns
             // false, the call still returns false and sigValues stays null.
-            if (setValuesIfSignalChanged(SignalName.PUMP_STATUS, PumpStatus.ToGuiString()))
+            if (setValuesIfSignalChanged(SignalName.DiagPumpState, PumpStatus.ToGuiString()))
             {
                 sigValues = new Dictionary<SignalName, string>();
-                sigValues.Add(SignalName.PUMP_STATUS, PumpStatus.ToGuiString());
+                sigValues.Add(SignalName.DiagPumpState, PumpStatus.ToGuiString());
                 return true;
             }
 

@@ -52,6 +52,57 @@ namespace SolbeRex.J1939Messaging
         }
 
         /// <summary>
+        /// False for a placeholder entry of a DM1 that carries no DTC.
+        /// </summary>
+        public bool isActive { get; set; } = true;
+        /// <summary>
+        /// Lamp status word of the message the fault came in.
+        /// </summary>
+        public int lamp_status { get; set; }
+        /// <summary>
+        /// When the fault was received.
+        /// </summary>
+        public DateTime date_time { get; set; } = DateTime.Now;
+
+        /// <summary>
+        /// Fault with SPN and FMI taken from spnFmiBase (as SPN_FMI), then from the four DTC bytes
+        /// at payload[idx] (SPN, FMI, CM, OC).
+        /// </summary>
+        public DM1(UInt32 spnFmiBase, int lamps, Byte[] payload, int idx, Byte sourceAddr)
+            : this(spnFmiBase, 0, lamps, payload, idx, sourceAddr)
+        {
+        }
+
+        /// <summary>
+        /// As above for the DTC array secondIdx of the message.
+        /// </summary>
+        public DM1(UInt32 spnFmiBase, int secondIdx, int lamps, Byte[] payload, int idx, Byte sourceAddr)
+            : this(spnFmiBase, secondIdx, lamps, payload, idx)
+        {
+            Source = sourceAddr;
+        }
+
+        public DM1(UInt32 spnFmiBase, int lamps, Byte[] payload, int idx)
+            : this(spnFmiBase, 0, lamps, payload, idx)
+        {
+        }
+
+        public DM1(UInt32 spnFmiBase, int secondIdx, int lamps, Byte[] payload, int idx)
+            : this()
+        {
+            SPN = spnFmiBase >> 8;
+            FMI = (Byte)spnFmiBase;
+            lamp_status = lamps;
+            if (idx + 4 <= payload.Length)
+            {
+                SPN = (UInt32)(((payload[idx + 2] & 0xE0) << 11) + (payload[idx + 1] << 8) + payload[idx]);
+                FMI = (Byte)(payload[idx + 2] & 0x1F);
+                CM = (Byte)((payload[idx + 3] >> 7) & 0x01);
+                OC = (Byte)(payload[idx + 3] & 0x7F);
+            }
+        }
+
+        /// <summary>
         /// Allow equality comparison of the fault objects
         /// </summary>
         /// <param name="a"></param>

@@ -5,6 +5,7 @@ namespace SolbeRex.J1939Messaging
     class J1939Msg
     {
         private const int PduFormatDestAddrLimit = 0xF0;
+        private const byte DefaultPriority = 6;
         private bool isTxValue;
         private uint canIdValue;
         private byte[] payloadValue;
@@ -74,6 +75,152 @@ namespace SolbeRex.J1939Messaging
             }
         }
 
+        public J1939Msg(uint canId, byte[] payload, bool isTx)
+        {
+            this.canID = canId;
+            this.payload = (byte[])payload.Clone();
+            this.isTx = isTx;
+        }
+
+        public J1939Msg(int id)
+            : this((uint)id, null)
+        {
+        }
+
+        /// <summary>
+        /// Message for the given PGN from srcAddr to dstAddr, priority 6, payload all 0xFF.
+        /// </summary>
+        public J1939Msg(PGN pgn, byte srcAddr, byte dstAddr)
+            : this(((uint)pgn & 0x3FFFF) << 8, null)
+        {
+            priority = DefaultPriority;
+            init(true, srcAddr, dstAddr);
+        }
+
+        public J1939Msg(PGN pgn, byte srcAddr)
+            : this(pgn, srcAddr, 0xFF)
+        {
+        }
+
+        public J1939Msg(PGN pgn, byte[] data)
+            : this(((uint)pgn & 0x3FFFF) << 8, data)
+        {
+            priority = DefaultPriority;
+            init(false, 0, 0xFF);
+        }
+
+        public void init(bool isTx)
+        {
+            this.isTx = isTx;
+        }
+
+        /// <summary>
+        /// Takes d as payload (padded with 0xFF to eight bytes).
+        /// </summary>
+        protected void init(byte[] d, bool isTx)
+        {
+            payload = new byte[Math.Max(8, d.Length)];
+            for (int i = 0; i < payload.Length; i++)
+                payload[i] = i < d.Length ? d[i] : (byte)0xFF;
+            this.isTx = isTx;
+        }
+
+        /// <summary>
+        /// Builds the 29-bit id from this message's PGN and priority and the given addresses; the
+        /// destination goes into PS for PDU1 PGNs.
+        /// </summary>
+        protected void init(bool isTx, byte sourceAddr, byte destinationAddr)
+        {
+            uint p = (uint)pgn & 0x3FFFF;
+            if (((p >> 8) & 0xFF) < PduFormatDestAddrLimit)
+                p = (p & 0x3FF00) | destinationAddr;
+            canID = ((uint)priority << 26) | (p << 8) | sourceAddr;
+            this.isTx = isTx;
+        }
+
+        /// <summary>
+        /// Low byte of a length, as put into a transport announcement.
+        /// </summary>
+        protected byte getFirstByteOfLength(int len)
+        {
+            return (byte)(len & 0xFF);
+        }
+
+        /// <summary>
+        /// Packet taken into a multi-packet message or not.
+        /// </summary>
+        protected MsgStatus stats;
+
+        /// <summary>
+        /// A multi-packet buffer holds one numbered eight-byte packet per slot; it is complete once
+        /// its last slot holds the last packet number.
+        /// </summary>
+        protected bool isComplete
+        {
+            get { return payload.Length >= 8 && payload[payload.Length - 8] == payload.Length / 8; }
+        }
+
+        /// <summary>
+        /// Broadcast announcement (TP.CM with control byte BAM).
+        /// </summary>
+        public bool IsBamStart
+        {
+            get { return pgn == PGN.CANTP_CM && payload[0] == (byte)J1939ControlByte.BAM; }
+        }
+
+        /// <summary>
+        /// Broadcast announcement or a data packet sent to all (TP.DT to 0xFF).
+        /// </summary>
+        public bool IsBamMessage
+        {
+            get { return IsBamStart || (pgn == PGN.CANTP_DT && destAddr == 0xFF); }
+        }
+
+        public byte getData(int idx)
+        {
+            return payload[idx];
+        }
+
+        public void setData(int idx, byte value)
+        {
+            payload[idx] = value;
+        }
+
+        /// <summary>
+        /// Little-endian unsigned field of len bytes from startByte, plus offset.
+        /// </summary>
+        protected int getSignalInt(int startByte, int len, int offset = 0)
+        {
+            long raw = 0;
+            for (int i = len - 1; i >= 0; i--)
+                raw = (raw << 8) | payload[startByte + i];
+            return (int)(raw + offset);
+        }
+
+        /// <summary>
+        /// Little-endian unsigned field of len bytes from startByte, times res, plus offset.
+        /// </summary>
+        protected double getSignalDouble(int startByte, int len, double res, int offset)
+        {
+            return getSignalInt(startByte, len) * res + offset;
+        }
+
+        /// <summary>
+        /// Four-byte little-endian field from startByte, times factor.
+        /// </summary>
+        public uint ValueU32(int startByte, double factor)
+        {
+            return (uint)((uint)getSignalInt(startByte, 4) * factor);
+        }
+
+        /// <summary>
+        /// Two-byte little-endian field from startByte, divided by div.
+        /// </summary>
+        public double ValueDivFloat(int startByte, double div)
+        {
+            return getSignalInt(startByte, 2) / div;
+        }
+
         public bool isTx
         {
             get { return this.isTxValue; }
@@ -89,12 +236,13 @@ namespace SolbeRex.J1939Messaging
         public byte sourceAddr
         {
             get { return (byte)this.canID; }
+            set { this.canID = (this.canID & 0xFFFFFF00) | value; }
 
         }
 
         public byte destAddr
         {
-            get {   if (this.PF > PduFormatDestAddrLimit)
+            get {   if (this.PF >= PduFormatDestAddrLimit)
                         return 0xFF;
                     else
                         return this.PS;
@@ -104,6 +252,7 @@ namespace SolbeRex.J1939Messaging
         public byte priority
         {
             get { return (byte)((this.canID >> 26) & 0x7); }
+            set { this.canID = (this.canID & 0xE3FFFFFF) | ((uint)(value & 0x7) << 26); }
         }
 
         public PGN pgn 
@@ -122,7 +271,7 @@ namespace SolbeRex.J1939Messaging
         {
             get
             {
-                return (uint)((((EDP ? 1 : 0) << 17) & 0x20000) + (((DP ? 1 : 0) << 16) & 0x10000) + ((PF << 8) & 0xFF00) + (PS & 0xFF));
+                return (uint)((((EDP ? 1 : 0) << 17) & 0x20000) + (((DP ? 1 : 0) << 16) & 0x10000) + ((PF << 8) & 0xFF00) + (PF < PduFormatDestAddrLimit ? 0 : PS));
             }
         }
 
@@ -186,6 +335,15 @@ namespace SolbeRex.J1939Messaging
         }
 
 
+
+        /// <summary>
+        /// One recorder line: Pri;PGN;SA;DA;Len;D (hex)
+        /// </summary>
+        public string ToLongString()
+        {
+            return priority + ";" + pgn_uint.ToString("X5") + ";" + sourceAddr.ToString("X2") + ";" + destAddr.ToString("X2")
+                 + ";" + payload.Length + ";" + BitConverter.ToString(payload).Replace("-", " ");
+        }
 
         public string ToAscString()
         {

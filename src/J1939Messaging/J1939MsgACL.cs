@@ -7,37 +7,37 @@ namespace SolbeRex.J1939Messaging
         /// <summary>
         /// constructs a new message
         /// </summary>
-        public J1939MsgACL(J1939Msg msg) : base(msg.PGN,msg.Data){    }
+        public J1939MsgACL(J1939Msg msg) : base(msg.pgn,msg.payload){    }
 
         public J1939MsgACL(byte sourceAddr) : base()
         {
-            SourceAddress = sourceAddr;
+            sourceAddr = sourceAddr;
         }
 
         public byte Function
         {
             get {
-                return Data[4];
+                return payload[4];
             }
-            set { Data[4] = value; }
+            set { payload[4] = value; }
         }
 
         public ACLManufactCode Manufacturer
         {
             get { 
-                    return (ACLManufactCode)(Data[2] & 0b1111) ;             
+                    return (ACLManufactCode)(payload[2] & 0b1111) ;             
             }
-            set { Data[2] = (byte)(((byte)value & 0b1111)); }
+            set { payload[2] = (byte)(((byte)value & 0b1111)); }
         }
 
         public uint Id
         {
-            get { return id; }
+            get { return canID; }
             set { 
-                id = value;
-                Data[5] = (byte)(id & 0xFF); 
-                Data[6] = (byte)((id >> 8) & 0xFF); 
-                Data[7] = (byte)((id >> 16) & 0xFF); 
+                canID = value;
+                payload[5] = (byte)(canID & 0xFF); 
+                payload[6] = (byte)((canID >> 8) & 0xFF); 
+                payload[7] = (byte)((canID >> 16) & 0xFF); 
             }
         }
 

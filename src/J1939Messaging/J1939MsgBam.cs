@@ -22,9 +22,8 @@ namespace SolbeRex.J1939Messaging
         {
         }
 
-        public J1939MsgBam(J1939Msg startPacket)
+        public J1939MsgBam(J1939Msg startPacket) : base(startPacket, 8 * startPacket.payload[3])
         {
-            this.data = startPacket.data;
         }
 
         public J1939MsgBam(PGN pgn, string v)
@@ -32,22 +31,32 @@ namespace SolbeRex.J1939Messaging
             init(new byte[] { (byte)J1939ControlByte.BAM, getFirstByteOfLength(v.Length), (byte)v.Length, 0xff, (byte)pgn, (byte)((int)pgn >> 8), 0x00 }, true);
         }
 
+        /// <summary>
+        /// Offers a packet to this transfer; true when it was taken.
+        /// </summary>
+        public bool TryAppend(J1939Msg packet)
+        {
+            stats = MsgStatus.unused;
+            InsertDataPacket(packet);
+            return stats == MsgStatus.used;
+        }
+
         public void InsertDataPacket(J1939Msg packet)
         {
     
             // A packet carrying the same PGN as the announcement is only marked used and is not
             // stored.
-            if (packet.getPGN() == getPGN())
+            if (packet.pgn == pgn)
             {
                     stats = MsgStatus.used;
                 return;
             }
-            if (packet.getSrcAddr() != getSrcAddr())
+            if (packet.sourceAddr != sourceAddr)
             {
                 return;
             }
 
-            if (packet.data[0] != ++lastDataPacketIdx)
+            if (packet.payload[0] != lastDataPacketIdx + 1)
             {
                 return;
             }
@@ -55,7 +64,7 @@ namespace SolbeRex.J1939Messaging
             try
             {
                 // Packet n is written at position 8*(n-1): packet 1 goes at 0 and packet 3 at 16.
-                data.InsertBegin(8 * (lastDataPacketIdx - 1), packet.data);
+                payload.InsertBegin(8 * (++lastDataPacketIdx - 1), packet.payload);
             }
             catch (ArgumentOutOfRangeException) { }
             stats = MsgStatus.used;

@@ -24,9 +24,9 @@ namespace SolbeRex.J1939Messaging
                 return;
 
             J1939MsgBam bamMsg = null;
-            if (BamDictionary.ContainsKey(msg.SourceAddress))
+            if (BamDictionary.ContainsKey(msg.sourceAddr))
             {
-                bamMsg = BamDictionary[msg.SourceAddress];
+                bamMsg = BamDictionary[msg.sourceAddr];
                 if (bamMsg.TryAppend(msg))
                 {
                     return;
@@ -47,10 +47,10 @@ namespace SolbeRex.J1939Messaging
             }
             if (bamMsg != null)
             {
-                if (bamMsg.IsReady)
-                    BamDictionary.Remove(bamMsg.SourceAddress);
+                if (bamMsg.BamDone)
+                    BamDictionary.Remove(bamMsg.sourceAddr);
                 else
-                    BamDictionary[bamMsg.SourceAddress] = bamMsg;
+                    BamDictionary[bamMsg.sourceAddr] = bamMsg;
             }
         }
 

@@ -51,7 +51,7 @@ namespace SolbeRex.J1939Messaging
             {
                 // True only when byte 5 of the buffer equals the expected packet count and that
                 // count is nonzero.
-                return data[5] == totalNumPackets && totalNumPackets > 0;
+                return payload[5] == totalNumPackets && totalNumPackets > 0;
             }
         }
         private J1939MsgCMTP()
@@ -59,7 +59,7 @@ namespace SolbeRex.J1939Messaging
         }
         public J1939MsgCMTP(J1939Msg startPacket)
         {
-            this.data = startPacket.data;
+            this.payload = startPacket.payload;
             messagesRequested = 0;
             nextRespMsg = RespMsg.None;
             // If the start packet yields PGN.notdefined, an abort reply is queued and construction
@@ -89,28 +89,28 @@ namespace SolbeRex.J1939Messaging
         /// </summary>
         private static PGN parseStartPacketPGN(J1939Msg startPacket)
         {
-            switch(startPacket.data[0])
+            switch(startPacket.payload[0])
             {
                 case (byte)J1939ControlByte.ClearToSendToStartX:
-                    if (startPacket.data[6] != 0
-                        || startPacket.data[7] + (startPacket.data[6] & 7) * 0xff != startPacket.data[1])
+                    if (startPacket.payload[6] != 0
+                        || startPacket.payload[7] + (startPacket.payload[6] & 7) * 0xff != startPacket.payload[1])
                         return PGN.notdefined;
                     // Addition binds tighter than the shift, so the sum is shifted as a whole.
                     // With data[7] = 0x12 and data[6] = 0, the result is 0x12 << 16 = 0x120000.
-                    return (PGN)(((int)startPacket.data[7] + ((int)startPacket.data[6] & 7)<<16));
+                    return (PGN)(((int)startPacket.payload[7] + ((int)startPacket.payload[6] & 7)<<16));
 
                 case (byte)J1939ControlByte.RequestToSend:
-                    if (startPacket.data[5] != 0
-                        || startPacket.data[6] + (startPacket.data[5] & 7) * 0xff != startPacket.data[1])
+                    if (startPacket.payload[5] != 0
+                        || startPacket.payload[6] + (startPacket.payload[5] & 7) * 0xff != startPacket.payload[1])
                         return PGN.notdefined;
-                    return (PGN)(((int)startPacket.data[6] + ((int)startPacket.data[5] & 7)<<16));
+                    return (PGN)(((int)startPacket.payload[6] + ((int)startPacket.payload[5] & 7)<<16));
 
                 case (byte)J1939ControlByte.BAM:
-                    if( startPacket.data[5]!= 0
-                        || startPacket.data[6]!= 0
-                        || startPacket.data[7] != 0)
+                    if( startPacket.payload[5]!= 0
+                        || startPacket.payload[6]!= 0
+                        || startPacket.payload[7] != 0)
                         return PGN.notdefined;
-                    return (PGN)(((int)startPacket.data[6] + ((int)startPacket.data[5] & 7) << 16));
+                    return (PGN)(((int)startPacket.payload[6] + ((int)startPacket.payload[5] & 7) << 16));
 
                 default:
                     return PGN.notdefined;
@@ -126,20 +126,20 @@ namespace SolbeRex.J1939Messaging
             }
             // The byte cast keeps n in 0..255. For example, messagesRequested = 250 gives n = 4.
             int n  = (byte)(0xfe - messagesRequested);
-            if(packet.getSrcAddr() != messagesRequested)
+            if(packet.sourceAddr != messagesRequested)
             {
                 stats = MsgStatus.unused;
                 return;
             }
             // The expected PGN is the low byte of PGN.ClearToSendToStart moved into the second
             // byte, plus n.
-            if (packet.getPGN() != (PGN)((((byte)PGN.ClearToSendToStart<<8) & 0xff00) + n))
+            if (packet.pgn != (PGN)((((byte)PGN.ClearToSendToStart<<8) & 0xff00) + n))
             {
                     stats = MsgStatus.unused;
                 return;
             }
 
-            if (packet.data[1] != ++lastDataPacketIdx)
+            if (packet.payload[1] != ++lastDataPacketIdx)
             {
                 stats = MsgStatus.unused;
                 return;
@@ -153,7 +153,7 @@ namespace SolbeRex.J1939Messaging
             {
                 // Packet n is placed at position 7*(n-1), so packet 3 goes at 14. The further
                 // argument 1 is passed to InsertBegin.
-                data.InsertBegin(7 * (lastDataPacketIdx - 1), packet.data, 1);
+                payload.InsertBegin(7 * (lastDataPacketIdx - 1), packet.payload, 1);
             }
             catch (ArgumentOutOfRangeException) { 
             }
@@ -168,10 +168,10 @@ namespace SolbeRex.J1939Messaging
             {
                 PGN pgn;
 
-                switch(packet.getPGN())
+                switch(packet.pgn)
                 {
                     case PGN.ClearToSendToStart:
-                        if (packet.data[5] > numPacketsRecvAftAck)
+                        if (packet.payload[5] > numPacketsRecvAftAck)
                             nextRespMsg = RespMsg.FailureCts;
                         break;
                     case PGN.ClearToSendToStart1:
@@ -179,26 +179,26 @@ namespace SolbeRex.J1939Messaging
                         // when the second byte of PGN.ClearToSendToStart plus data[0] is not 0xfe.
                         // The next three cases repeat this test.
                         pgn = PGN.ClearToSendToStart;
-                        if (packet.data[5] > numPacketsRecvAftAck
-                            || (byte)((int)pgn >> 8) + packet.data[0] != 0xfe)
+                        if (packet.payload[5] > numPacketsRecvAftAck
+                            || (byte)((int)pgn >> 8) + packet.payload[0] != 0xfe)
                             nextRespMsg = RespMsg.AbortMsg;
                         break;
                     case PGN.ClearToSendToStart2:
                         pgn = PGN.ClearToSendToStart;
-                        if (packet.data[5] > numPacketsRecvAftAck
-                            || (byte)((int)pgn >> 8) + packet.data[0] != 0xfe)
+                        if (packet.payload[5] > numPacketsRecvAftAck
+                            || (byte)((int)pgn >> 8) + packet.payload[0] != 0xfe)
                             nextRespMsg = RespMsg.AbortMsg;
                         break;
                     case PGN.ClearToSendToStart3:
                         pgn = PGN.ClearToSendToStart;
-                        if (packet.data[5] > numPacketsRecvAftAck
-                            || (byte)((int)pgn >> 8) + packet.data[0] != 0xfe)
+                        if (packet.payload[5] > numPacketsRecvAftAck
+                            || (byte)((int)pgn >> 8) + packet.payload[0] != 0xfe)
                             nextRespMsg = RespMsg.AbortMsg;
                         break;
                     case PGN.ClearToSendToStart4:
                         pgn = PGN.ClearToSendToStart;
-                        if (packet.data[5] > numPacketsRecvAftAck
-                            || (byte)((int)pgn >> 8) + packet.data[0] != 0xfe)
+                        if (packet.payload[5] > numPacketsRecvAftAck
+                            || (byte)((int)pgn >> 8) + packet.payload[0] != 0xfe)
                             nextRespMsg = RespMsg.AbortMsg;
                         break;
                     default:
@@ -279,14 +279,14 @@ namespace SolbeRex.J1939Messaging
 
             }
             J1939Msg msg = new J1939Msg();
-            msg.data[0] = (byte) J1939ControlByte.EndOfMsgAcknowledgment;
-            msg.data[1] = (byte)(length & 0xff);
-            msg.data[2] = (byte)((length >> 8) & 0xff);
-            msg.data[3] = (byte)totalNumPackets;
-            msg.data[4] = 0xff;
-            msg.data[5] = (byte)pgn;
-            msg.data[6] = (byte)((int)pgn >> 8);
-            msg.data[7] = 0;
+            msg.payload[0] = (byte) J1939ControlByte.EndOfMsgAcknowledgment;
+            msg.payload[1] = (byte)(length & 0xff);
+            msg.payload[2] = (byte)((length >> 8) & 0xff);
+            msg.payload[3] = (byte)totalNumPackets;
+            msg.payload[4] = 0xff;
+            msg.payload[5] = (byte)pgn;
+            msg.payload[6] = (byte)((int)pgn >> 8);
+            msg.payload[7] = 0;
             msg.init(true);
             return msg;
         }
@@ -302,18 +302,32 @@ namespace SolbeRex.J1939Messaging
             // 3.
             byte numToReq = totalNumPackets > 7 ? (byte)7 : totalNumPackets;
             J1939Msg msg = new J1939Msg();
-            msg.data[0] = (byte)J1939ControlByte.ClearToSendToStartX;
-            msg.data[1] = numToReq;
-            msg.data[2] = messagesRequested;
+            msg.payload[0] = (byte)J1939ControlByte.ClearToSendToStartX;
+            msg.payload[1] = numToReq;
+            msg.payload[2] = messagesRequested;
             // Bytes 5 to 7 carry the low three bytes of this transfer's PGN, least significant
             // first.
-            msg.data[5] = (byte)(((int)getPGN()));
-            msg.data[6] = (byte)((int)getPGN() >> 8);
-            msg.data[7] = (byte)((int)getPGN() >> 16);
+            msg.payload[5] = (byte)(((int)pgn));
+            msg.payload[6] = (byte)((int)pgn >> 8);
+            msg.payload[7] = (byte)((int)pgn >> 16);
             
 			msg.init(true);
             // Building the reply also marks this transfer as used.
             stats = MsgStatus.used;
+            return msg;
+        }
+
+        /// <summary>
+        /// Connection abort for this transfer's PGN.
+        /// </summary>
+        private J1939Msg SendAbort()
+        {
+            J1939Msg msg = new J1939Msg();
+            msg.payload[0] = (byte)TP.Conn_Abort;
+            msg.payload[5] = (byte)(((int)pgn));
+            msg.payload[6] = (byte)((int)pgn >> 8);
+            msg.payload[7] = (byte)((int)pgn >> 16);
+            msg.init(true);
             return msg;
         }
 

@@ -23,7 +23,7 @@ namespace SolbeRex.J1939Messaging
         /// </summary>
         public J1939MsgGasSensorInOut(J1939Msg msg)
         {
-            this.data = msg.data;
+            this.payload = msg.payload;
         }
         private enum GasSensInRange
         {

@@ -24,13 +24,13 @@ namespace SolbeRex.J1939Messaging
         private void init(PGN pgn, byte sourceAddr, byte destinationAddr)
         {
             // A PGN value of 0x012345 gives bytes 0x45, 0x23, 0x01.
-            data[0] = (byte)pgn;
-            data[1] = (byte)((int)pgn >> 8);
-            data[2] = (byte)((int)pgn >> 16);
+            payload[0] = (byte)pgn;
+            payload[1] = (byte)((int)pgn >> 8);
+            payload[2] = (byte)((int)pgn >> 16);
             init(true, sourceAddr, destinationAddr);
             // Assigned after the base init call, so this priority is the one kept whatever that
             // call sets.
-            canPriority = 6;
+            priority = 6;
         }
     }
 }

@@ -83,6 +83,23 @@ namespace SolbeRex.J1939Messaging
         AclManuNoxDownstr,
         OperHoursUStream,
         OperHoursDStream,
+        DM1CurrErrorsArray,
+        DM4,
+        DM11,
+        DTCClear,
+        ProprietarialA,
+        VehicleIdentificationNumber,
+        UreaTankFillState,
+        UreaTankFilledState,
+        UreaTankLevel,
+        PUMP_NOX_HOURS,
+        ObdEcuDclVer,
+        SSIBaseControllerVersion,
+        sspClappVersion,
+        clappSwVersion,
+        SprValveClosings,
+        noNOx,
+        noNOxVoltage,
     }
 
     //Keep trace of the transport protocol state.
