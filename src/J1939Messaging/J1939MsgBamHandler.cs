@@ -6,6 +6,7 @@ namespace SolbeRex.J1939Messaging
     class J1939MsgBamHandler
     {
         Dictionary<byte, J1939MsgBam> BamDictionary;
+        Queue<J1939MsgBam> readyQueue = new Queue<J1939MsgBam>();
 
         public J1939MsgBamHandler()
         {
@@ -15,7 +16,7 @@ namespace SolbeRex.J1939Messaging
 
         Boolean IsDataReady()
         {
-            return false;
+            return readyQueue.Count > 0;
         }
 
         internal void AddData(J1939Msg msg)
@@ -29,7 +30,9 @@ namespace SolbeRex.J1939Messaging
                 bamMsg = BamDictionary[msg.sourceAddr];
                 if (bamMsg.TryAppend(msg))
                 {
-                    return;
+                    if (!bamMsg.BamDone)
+                        return;
+                    readyQueue.Enqueue(bamMsg);
                 }
                 else
                 {
@@ -56,7 +59,7 @@ namespace SolbeRex.J1939Messaging
 
         internal J1939Msg GetReadyData()
         {
-            return null;
+            return readyQueue.Count > 0 ? readyQueue.Dequeue() : null;
         }
     }
 }

@@ -27,13 +27,16 @@ namespace SolbeRex.Tests
         [Fact]
         public void BamRebuildsThreePacketsFromOneSourceInOrder()
         {
-            var bam = new J1939MsgBam(new J1939Msg(0x1CECFF3Du, Frame(0x20, 20, 0, 3, 0xFF, 0xCA, 0xFE, 0)));
+            var bams = new J1939MsgBamHandler();
+            bams.AddData(new J1939Msg(0x1CECFF3Du, Frame(0x20, 20, 0, 3, 0xFF, 0xCA, 0xFE, 0)));
             var p = Enumerable.Range(1, 3).Select(n => new J1939Msg(0x1CEBFF3Du, Frame(n, n, n, n, n, n, n, n))).ToList();
-            Assert.False(bam.TryAppend(new J1939Msg(0x1CEBFF3Eu, Frame(1, 9, 9, 9, 9, 9, 9, 9))));   // other source
-            Assert.False(bam.TryAppend(p[1]));                                                    // out of order
-            Assert.True(p.All(bam.TryAppend));
-            Assert.True(bam.BamDone);
-            Assert.Equal(p.SelectMany(m => m.payload), bam.payload);
+            bams.AddData(new J1939Msg(0x1CEBFF3Eu, Frame(1, 9, 9, 9, 9, 9, 9, 9)));   // other source
+            bams.AddData(p[1]);                                                        // out of order
+            Assert.False(bams.DataReady);
+            p.ForEach(bams.AddData);
+            Assert.True(bams.DataReady);
+            Assert.Equal(p.SelectMany(m => m.payload), bams.GetReadyData().payload);
+            Assert.False(bams.DataReady);
         }
 
         [Fact]
