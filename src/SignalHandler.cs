@@ -205,7 +205,7 @@ namespace SolbeRex
                 listener.ProcessMessageFunc = new ProcessMessageFuncDelegate(handleMsg);
             listener.ConnectionStatusFunc = new ConnectionStatusFuncDelegate(ConnectedStatusHasChanged);
 
-            if (Settings.Default.putBackOrRestoreLastConnectedDevice == Enumerations.ConnectedDevice.Pump && listener is PeakPCANListener pcan)
+            if (Settings.Default.putBackOrRestoreLastConnectedDevice == Enumerations.ConnectedDevice.Pump && listener is J1939ListenerPeakSystem pcan)
                 pcan.PutBackLastGoodConnectedDevice();
 
             CANReadThreadMainLoop();
@@ -243,7 +243,7 @@ namespace SolbeRex
                 }                    
             }
 
-            if (Settings.Default.putBackOrRestoreLastConnectedDevice == Enumerations.ConnectedDevice.Pump && listener is PeakPCANListener pcan)
+            if (Settings.Default.putBackOrRestoreLastConnectedDevice == Enumerations.ConnectedDevice.Pump && listener is J1939ListenerPeakSystem pcan)
                 pcan.RestoreLastGoodConnectedDevice();
 
             m_ReadThread = null;
@@ -650,14 +650,14 @@ namespace SolbeRex
             get { return listener.IsConnected(); }
         }
        
-        internal bool ConnectListener(J1939PeakSystemInit initData)
+        internal bool ConnectListener(J1939Init initData)
         {         
-            return ConnectListener(new PeakPCANListener(), initData);
+            return ConnectListener(new J1939ListenerPeakSystem(), initData);
         }
 
         internal bool ConnectListener(J1939LogFileInit initData)
         {            
-            return ConnectListener(new J1939LogFile(), initData);
+            return ConnectListener(new J1939Listener_LogFile(), initData);
         }
 
         private bool ConnectListener(J1939ListenerI li, J1939Init initData)

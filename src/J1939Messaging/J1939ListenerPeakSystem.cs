@@ -68,7 +68,7 @@ namespace SolbeRex.J1939Messaging
             m_ReceiveEvent = new AutoResetEvent(false);
 
             // Register the event for the received messages
-            receiveEventValue = Convert.ToUInt32(m_ReceiveEvent.SafeWaitHandle.DangerousGetHandle().ToInt32());
+            receiveEventValue = Convert.ToUInt32((uint)m_ReceiveEvent.SafeWaitHandle.DangerousGetHandle().ToInt64());
             Status = PCANBasic.SetValue(m_PcanHandle, TPCANParameter.PCAN_RECEIVE_EVENT, ref receiveEventValue, sizeof(uint));
             lastErrorCode = (uint)Status;
             if (Status != TPCANStatus.PCAN_ERROR_OK)
@@ -260,6 +260,101 @@ namespace SolbeRex.J1939Messaging
 
 
         #endregion Error messages
+
+        #region J1939ListenerI
+        // J1939 address of the service tool; its diagnostic requests go out as 0x18EF3DF9.
+        private const byte sourceAddress = 0xF9;
+
+        // Adapter channel that was last connected and read from.
+        private static byte lastGoodPcanHandle = 1;
+
+        private bool isConnected;
+
+        // Frame read by hasReceivedMsg and not yet handed out by receiveMsg.
+        private J1939Msg receivedMsg;
+
+        public ProcessMessageFuncDelegate ProcessMessageFunc { get; set; }
+
+        public ConnectionStatusFuncDelegate ConnectionStatusFunc { get; set; }
+
+        public byte GetSourceAddress
+        {
+            get { return sourceAddress; }
+        }
+
+        public bool Connect(J1939Init initData)
+        {
+            isConnected = Open(initData) == 0;
+            if (isConnected)
+            {
+                ConnectionStatusFunc?.Invoke();
+            }
+            return isConnected;
+        }
+
+        public void Disconnect()
+        {
+            Close();
+            if (isConnected)
+            {
+                isConnected = false;
+                ConnectionStatusFunc?.Invoke();
+            }
+        }
+
+        public bool IsConnected()
+        {
+            return isConnected;
+        }
+
+        public string GetLastError()
+        {
+            return GetFormattedError();
+        }
+
+        public bool SendMessage(J1939Msg msg)
+        {
+            return putMsg(msg);
+        }
+
+        public bool SendCanTpMessage(J1939Msg msg)
+        {
+            return putMsg(msg);
+        }
+
+        public bool hasReceivedMsg()
+        {
+            if (receivedMsg == null)
+            {
+                receivedMsg = getMsg();
+            }
+            return receivedMsg != null;
+        }
+
+        public J1939Msg receiveMsg()
+        {
+            J1939Msg msg = receivedMsg ?? getMsg();
+            receivedMsg = null;
+            return msg;
+        }
+
+        /// <summary>
+        /// Keeps the adapter channel now connected as the last good one.
+        /// </summary>
+        public void PutBackLastGoodConnectedDevice()
+        {
+            lastGoodPcanHandle = m_PcanHandle;
+        }
+
+        /// <summary>
+        /// Uses the last good adapter channel again.
+        /// </summary>
+        public void RestoreLastGoodConnectedDevice()
+        {
+            m_PcanHandle = lastGoodPcanHandle;
+        }
+
+        #endregion J1939ListenerI
 
         #region IDisposable Support
         protected virtual void Dispose(bool disposing)

@@ -348,6 +348,76 @@ namespace SolbeRex.J1939Messaging
 
         #endregion Error messages
 
+        #region J1939ListenerI
+        // J1939 address of the service tool; its diagnostic requests go out as 0x18EF3DF9.
+        private const byte sourceAddress = 0xF9;
+
+        private bool isConnected;
+
+        public ProcessMessageFuncDelegate ProcessMessageFunc { get; set; }
+
+        public ConnectionStatusFuncDelegate ConnectionStatusFunc { get; set; }
+
+        public byte GetSourceAddress
+        {
+            get { return sourceAddress; }
+        }
+
+        public bool Connect(J1939Init initData)
+        {
+            isConnected = Open(initData) == 0;
+            if (isConnected)
+            {
+                ConnectionStatusFunc?.Invoke();
+            }
+            return isConnected;
+        }
+
+        public void Disconnect()
+        {
+            Close();
+            if (isConnected)
+            {
+                isConnected = false;
+                ConnectionStatusFunc?.Invoke();
+            }
+        }
+
+        public bool IsConnected()
+        {
+            return isConnected;
+        }
+
+        public string GetLastError()
+        {
+            return GetFormattedError();
+        }
+
+        public bool SendMessage(J1939Msg msg)
+        {
+            return putMsg(msg);
+        }
+
+        public bool SendCanTpMessage(J1939Msg msg)
+        {
+            return putMsg(msg);
+        }
+
+        /// <summary>
+        /// True while lines of the open log file are left to read.
+        /// </summary>
+        public bool hasReceivedMsg()
+        {
+            return isConnected && nextLine != "";
+        }
+
+        public J1939Msg receiveMsg()
+        {
+            return getMsg();
+        }
+
+        #endregion J1939ListenerI
+
 
 
 
