@@ -16,6 +16,7 @@ namespace SolbeRex
         double sumOfAllValues;
         List<TimeStampedDouble> valueList;
         int removalCount;
+        DateTime firstAddTime;
         public AveCalc(TimeSpan averagingTime)
         {
             timeSpan = averagingTime;
@@ -29,6 +30,8 @@ namespace SolbeRex
         public void Add(double value)
         {
             TimeStampedDouble tsd = new TimeStampedDouble(value);
+            if (firstAddTime == default(DateTime))
+                firstAddTime = tsd.TimeStamp;
             sumOfAllValues += value;
             valueList.Add(tsd);
             RemoveOldValues();
@@ -36,6 +39,17 @@ namespace SolbeRex
         public double Value
         {
             get { return GetAve(); }
+        }
+        /// <summary>
+        /// Time since the first value was added (zero before that).
+        /// </summary>
+        public TimeSpan CalcAveTimeSpent
+        {
+            get { return firstAddTime == default(DateTime) ? TimeSpan.Zero : DateTime.Now - firstAddTime; }
+        }
+        public double CalcAveTimeSpentMinutes
+        {
+            get { return CalcAveTimeSpent.TotalMinutes; }
         }
         public double GetAve()
         {

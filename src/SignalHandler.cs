@@ -1,6 +1,5 @@
 using SolbeRex.J1939Messaging;
 using SolbeRex.Properties;
-using SolbeRex.UDS;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -24,7 +23,7 @@ namespace SolbeRex
         private const double NoxAveCalcTimeMinutes = 20;
         private J1939ListenerI currentListener = null; // message listener interface
         private PgnNotifier pgnNotifier;
-        private AveCalc noxRatioAve;
+        private AveCalc noxRatioAve = new AveCalc(TimeSpan.FromMinutes(NoxAveCalcTimeMinutes));
         private DateTime lastPumpMessageReceived { get; set; }
         private PumpType currentPumpType = PumpType.SixPack;
         private string lastError 
@@ -76,9 +75,11 @@ namespace SolbeRex
         }
         public SignalHandler()
         {        
+            M3_logger.SignalHandler = this;
         }
         public SignalHandler(byte sourceAddr, bool scrapOtherSources)
         {
+            M3_logger.SignalHandler = this;
             this.sourceAddr = sourceAddr;
             this.scrapOtherSources = scrapOtherSources;
         }
@@ -95,12 +96,12 @@ namespace SolbeRex
         {
             if (pgnNotifier == null)
                 pgnNotifier = new PgnNotifier();
-            pgnNotifier.EventAdd(pgn, eh);
+            pgnNotifier.PgnEventAdd(pgn, eh);
         }
         public void PgnEventRemove(PGN pgn, PgnNotifier.PgnEventHandler eh)
         {
             if (pgnNotifier != null)
-                pgnNotifier.EventRemove(pgn, eh);
+                pgnNotifier.PgnEventRemove(pgn, eh);
         }
 
         public event EventHandler<EventArgs> RawData
@@ -191,8 +192,11 @@ namespace SolbeRex
 
         private void NotifyChanged(SignalName name, string signalValue, double numericSigValue, bool valueValid)
         {
+            if (!double.IsNaN(numericSigValue))
+                lock (latestSignalValues)
+                    latestSignalValues[name] = numericSigValue;
             if (changedHandler != null)
-                changedHandler(this, new ChangedEventArgs(name, signalValue, numericSigValue, valueValid));
+                changedHandler(this, new SignalChangedEventArgs(name, signalValue, numericSigValue, valueValid));
         }
 
         /// <summary>
@@ -256,24 +260,25 @@ namespace SolbeRex
             {
                 if (unreqognized == null)
                     unreqognized = new List<PGN>();
-                if (!unreqognized.Contains(msg.PGN))
-                    unreqognized.Add(msg.PGN);
+                if (!unreqognized.Contains(msg.pgn))
+                    unreqognized.Add(msg.pgn);
             }
         }
 
         // ReSharper disable once RedundantNameQualifier
         private bool handleMsg(J1939Msg msg)
         {     
-            if (msg.PGN == PGN.UdsPhysical)
+            OnMessageReceived(msg);
+            if (msg.pgn == PGN.UdsPhysical)
                 handleGen3UdsMessages(msg);
-            else if (msg.PGN == PGN.UdsGlobal)
+            else if (msg.pgn == PGN.UdsGlobal)
                 handleUdsPhysicalMsg(msg);
-            else if (msg.PGN == PGN.CanTP_CM)
+            else if (msg.pgn == PGN.CanTP_CM)
                 handleCanTpFlowControl(msg);
             else if (pgnNotifier != null)
-                pgnNotifier.Notify(msg.PGN, new J1939MsgEventArgs(msg));
+                pgnNotifier.NotifyPgnReceived(msg);
 
-            switch (msg.PGN)
+            switch (msg.pgn)
             {
                 case PGN.Hmi3202:
                     handleNoxSensorOperHours(msg);
@@ -347,29 +352,28 @@ namespace SolbeRex
         private void handleAddressClaimedNotifications(J1939Msg msg)
         {            
             string description = string.Format("TX ECU addr 0x{0:X} name 0x{1:X}{2:X}",
-                msg.byteMsg[13],
-                msg.byteMsg[8] + msg.byteMsg[9] * 0x100,
-                msg.byteMsg[10] + (msg.byteMsg[11] + (msg.byteMsg[12] << 24)) * 0x100);
+                msg.payload[13],
+                msg.payload[8] + msg.payload[9] * 0x100,
+                msg.payload[10] + (msg.payload[11] + (msg.payload[12] << 24)) * 0x100);
             NotifyChanged(SignalName.ProprietarialA, description);
         }
 
         private void handleGen3UdsMessages(J1939Msg msg)
         {                      
-            if (msg.byteMsg[8] == this.sourceAddr) //if we are the creator (sourceAddress is set to DA by de initialization of UDS block) we should broad cast this message
+            if (msg.payload[8] == this.sourceAddr) //if we are the creator (sourceAddress is set to DA by de initialization of UDS block) we should broad cast this message
             {
-                Gen3UdsPhysBuild.Reset();
-                Gen3UdsPhysBuild.Add(msg);
-                sendCanTpMessage(Gen3UdsPhysBuild.Result());
+                Gen3UdsPhysBuild = new CanTpBuilder(msg);
+                sendCanTpMessage(Gen3UdsPhysBuild.GetMessage());
             }
         }
 
         private void handleUdsPhysicalMsg(J1939Msg m)
         {
             ushort fault;
-            if (m.byteMsg[8] == sourceAddr &&
-                m.sourceAddrByte == 0xF9 &&
-                m.byteMsg[9] == 0x08 &&
-                m.byteMsg[11] == 0x43)
+            if (m.payload[8] == sourceAddr &&
+                m.sourceAddr == 0xF9 &&
+                m.payload[9] == 0x08 &&
+                m.payload[11] == 0x43)
             {
                 if (!Utils.FaultCode.parseUdsResponse(m, out fault))
                 {
@@ -382,13 +386,13 @@ namespace SolbeRex
         private void handleCanTpFlowControl(J1939Msg m)
         {
             // check if the request is for us (DA of the "target" message)
-            if (m.byteMsg[8] == sourceAddr && //is it a message for us?
-                m.sourceAddrByte != sourceAddr && //is it coming from a different device
-                m.byteMsg[9] == 0x11 && //size in Byte01-Byte02
-                m.byteMsg[11] == 0x82)
+            if (m.payload[8] == sourceAddr && //is it a message for us?
+                m.sourceAddr != sourceAddr && //is it coming from a different device
+                m.payload[9] == 0x11 && //size in Byte01-Byte02
+                m.payload[11] == 0x82)
             {
-                sendOnePartMessage(Gen3UdsPhysBuild.Part2Msg());
-                Gen3UdsPhysBuild.Reset();
+                sendOnePartMessage(Gen3UdsPhysBuild.GetMessage());
+                Gen3UdsPhysBuild = null;
             }
         }                   
 
@@ -396,7 +400,7 @@ namespace SolbeRex
         {
             if (noxRatioAve.CalcAveTimeSpentMinutes >= 20)
             {
-                return Math.Round(noxRatioAve.Average, 4).ToString("F");
+                return Math.Round(noxRatioAve.Value, 4).ToString("F");
             }
 
             TimeSpan remain = TimeSpan.FromSeconds(Math.Round(
@@ -404,7 +408,7 @@ namespace SolbeRex
             TimeSpan period = TimeSpan.FromMinutes(NoxAveCalcTimeMinutes);
             TimeSpan disptime = period - remain;
 
-            return string.Format("{0}:{1:00}", Math.Round(disptime.TotalMinutes),
+            return string.Format("{0}:{1:00}", (int)disptime.TotalMinutes,
                 disptime.Seconds);
         }
 
@@ -417,6 +421,7 @@ namespace SolbeRex
             double nox = msg.ValueDivFloat(J1939Signal.outputNoxConc, 10);
 
             NotifyChanged(SignalName.NOx_out, nox.ToString("F"), nox);
+            lastOutputNox = nox;
         }
 
         private void SetIntakeGas(J1939Msg msg)
@@ -429,8 +434,12 @@ namespace SolbeRex
 
             NotifyChanged(SignalName.NOx_in, nox.ToString("F"), nox);
 
+            // NOx ratio: output over intake
+            if (nox > 0 && !double.IsNaN(lastOutputNox))
+                noxRatioAve.Add(lastOutputNox / nox);
+
             bool noxRatioValid =
-                noxRatioAve.CalcAveTimeSpentMinutes >= NoxAveCalcTimeMinutes;
+                noxRatioAve.CalcAveTimeSpentMinutes > 0;
 
             string noxRatio = InvalidInput;
 
@@ -479,7 +488,7 @@ namespace SolbeRex
         /// </summary>
         private void DM19(J1939Msg msg)
         {
-            if (msg.byteMsg.Length % 20 == 0)
+            if (msg.payload.Length % 20 == 0)
                 return;
 
             if (!DM19UnexpectedLengthReported)
@@ -497,12 +506,12 @@ namespace SolbeRex
 
         private void cmtpDataAdd(J1939Msg msg)
         {
-            cmtpMsg.AddRespMsg(msg);
+            cmtpMsg?.InsertDataPacket(msg);
         }
 
         private void cmtpSendResponse()
         {
-            foreach (var msg in cmtpMsg.ResponseList)
+            foreach (var msg in new[] { cmtpMsg.responseMsg() }.Where(m => m != null))
             {
                 // Put messages on CAN2 bus for capture by Bluetooth Capture Tool
                 listener.SendCanTpMessage(msg);
@@ -511,11 +520,11 @@ namespace SolbeRex
 
         private void cmtpDataControl(J1939Msg msg)
         {
-            if (cmtpMsg.ReqIsMine(msg))
+            if (msg.destAddr == sourceAddr)
             {
                 // Process CANTP message from Diagnostics tool
-                cmtpMsg.NewReq(msg);
-                cmtpMsg.BuildResp();
+                cmtpMsg = new J1939MsgCMTP(msg);
+                cmtpSendResponse();
             }
         }
 
@@ -684,6 +693,240 @@ namespace SolbeRex
             if (!listener.SendMessage(msg)) return false;          
 
             return true;
+        }
+        #endregion
+
+        #region Notifications, sending and recording
+
+        private double lastOutputNox = double.NaN;
+        private readonly Dictionary<SignalName, double> latestSignalValues = new Dictionary<SignalName, double>();
+        private readonly List<PgnRegistration> pgnRegistrations = new List<PgnRegistration>();
+        private readonly ManualResetEvent sendDone = new ManualResetEvent(true);
+        private volatile bool lastSendSuccess;
+        private Action<bool> senderCallback;
+
+        /// <summary>
+        /// A handler added by addNotifyOnPGN: called with a J1939DataEvent for each message of its
+        /// PGN whose payload matches acceptValue under acceptMask.
+        /// </summary>
+        private class PgnRegistration
+        {
+            public PGN pgn;
+            public byte[] acceptValue;
+            public byte[] acceptMask;
+            public EventHandler handler;
+
+            public bool Accepts(J1939Msg msg)
+            {
+                if (msg.pgn != pgn)
+                    return false;
+                for (int i = 0; acceptValue != null && i < acceptValue.Length && i < msg.payload.Length; i++)
+                    if ((msg.payload[i] & acceptMask[i]) != (acceptValue[i] & acceptMask[i]))
+                        return false;
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// Every message received, oldest first.
+        /// </summary>
+        public List<J1939Msg> PGNs_Received { get; } = new List<J1939Msg>();
+
+        public List<DMListEntry> DMlist { get; } = new List<DMListEntry>
+        {
+            new DMListEntry(PGN.DM1), new DMListEntry(PGN.DM2), new DMListEntry(PGN.DM3), new DMListEntry(PGN.Dm4)
+        };
+
+        public Dictionary<ValveSignals, byte> valveStates { get; } = new Dictionary<ValveSignals, byte>();
+
+        public bool IsRunning
+        {
+            get { return ReadThreadRunning(); }
+        }
+
+        public event EventHandler<PgnRecvEventArgs> PGN_Received_Event;
+
+        public event EventHandler<PgnRecvEventArgs> PgnRecvEvent;
+
+        /// <summary>
+        /// A message carrying the DTC 607490 (SPN_FMI) arrived.
+        /// </summary>
+        public event EventHandler PGN_607490_recevied_Event;
+
+        public event EventHandler NewDataReceived;
+
+        private void OnMessageReceived(J1939Msg msg)
+        {
+            lock (PGNs_Received)
+                PGNs_Received.Add(msg);
+            J1939DataRecorder.WriteLine(msg);
+
+            PGN_Received_Event?.Invoke(this, new PgnRecvEventArgs(msg));
+            PgnRecvEvent?.Invoke(this, new PgnRecvEventArgs(msg));
+            foreach (var entry in DMlist)
+                if (entry.pgn == msg.pgn)
+                    entry.Raise(this, msg);
+            if (new DM1(msg.payload, msg.sourceAddr).SPN_FMI == 607490)
+                PGN_607490_recevied_Event?.Invoke(this, EventArgs.Empty);
+
+            PgnRegistration[] regs;
+            lock (pgnRegistrations)
+                regs = pgnRegistrations.ToArray();
+            foreach (var reg in regs)
+                if (reg.Accepts(msg))
+                    reg.handler(this, new J1939DataEvent(msg));
+
+            OnRawData(new J1939RawDataEventArgs(msg, false));
+            NewDataReceived?.Invoke(this, new J1939RawDataEventArgs(msg, false));
+        }
+
+        /// <summary>
+        /// A message that did not come from the listener (J1939DataReceiver) is handled as received.
+        /// </summary>
+        internal void Receive(J1939Msg msg)
+        {
+            DeliverReceivedMessage(msg);
+        }
+
+        public bool addNotifyOnPGN(PGN pgn, EventHandler h, PGN? filter)
+        {
+            return addNotifyOnPGN(pgn, null, null, h, filter);
+        }
+
+        /// <summary>
+        /// Calls h for each message of pgn (when filter is given, only if it is that PGN) whose
+        /// payload bytes match acceptValue where acceptMask has bits set.
+        /// </summary>
+        public bool addNotifyOnPGN(PGN pgn, byte[] acceptValue, byte[] acceptMask, EventHandler h, PGN? filter)
+        {
+            if (filter.HasValue && filter.Value != pgn)
+                return false;
+            lock (pgnRegistrations)
+                pgnRegistrations.Add(new PgnRegistration { pgn = pgn, acceptValue = acceptValue, acceptMask = acceptMask, handler = h });
+            return true;
+        }
+
+        /// <summary>
+        /// Calls h for each message of pgn until s is disposed.
+        /// </summary>
+        public bool addNotifyOnPGN(SignalMsg s, PGN pgn, EventHandler h)
+        {
+            bool added = addNotifyOnPGN(pgn, h, null);
+            s.Disposed += () => removePgnEventHandler(h, pgn);
+            return added;
+        }
+
+        public void removePgnEventHandler(EventHandler h, PGN? pgn)
+        {
+            lock (pgnRegistrations)
+                pgnRegistrations.RemoveAll(r => r.handler == h && (!pgn.HasValue || r.pgn == pgn.Value));
+        }
+
+        public void SendPgnRequest(DM2 msg)
+        {
+            sendOnePartMessage(new J1939RequestPgnMsg(PGN.DM2, listener.GetSourceAddress, J1939Constants.SourceAddressGlobal));
+        }
+
+        public Dictionary<SignalName, double> getLatestSignalValues()
+        {
+            lock (latestSignalValues)
+                return new Dictionary<SignalName, double>(latestSignalValues);
+        }
+
+        public J1939Msg GetMostRecentPgnReceived()
+        {
+            lock (PGNs_Received)
+                return PGNs_Received.LastOrDefault();
+        }
+
+        public void Raise(J1939Msg msg)
+        {
+            SendMessage(msg);
+        }
+
+        /// <summary>
+        /// Sets every UDA2 valve back to its idle state.
+        /// </summary>
+        public void StopUDA2()
+        {
+            foreach (var v in valveStates.Keys.ToList())
+                valveStates[v] = SignalValues.noneValue;
+        }
+
+        /// <summary>
+        /// Stops the receive thread when the listener reports it is no longer connected.
+        /// </summary>
+        private void ConnectedStatusHasChanged()
+        {
+            if (listener != null && !listener.IsConnected())
+                KillListenThread();
+        }
+
+        public void HandleException(object sender, EventArgs e)
+        {
+            lastError = "Diagnostic update received but not up: " + sender;
+            Logger.WriteLine(Logger.Level.Error, lastError);
+        }
+
+        /// <summary>
+        /// Stops the receive thread, waiting for it up to timeoutMs (-1: do not wait).
+        /// </summary>
+        public void EndRawDataReceiver(int timeoutMs)
+        {
+            Thread t = m_ReadThread;
+            KillListenThread();
+            if (t != null && timeoutMs >= 0)
+                t.Join(timeoutMs);
+        }
+
+        /// <summary>
+        /// cb (may be null) is called with the result once msg has been sent by sendMessage.
+        /// </summary>
+        public void setSenderCallback(J1939Msg msg, Action<bool> cb)
+        {
+            senderCallback = cb;
+        }
+
+        /// <summary>
+        /// Sends msg on a worker thread and waits for it up to timeoutMs.
+        /// </summary>
+        public void sendMessage(J1939Msg msg, int timeoutMs)
+        {
+            sendDone.Reset();
+            ThreadPool.QueueUserWorkItem(_ =>
+            {
+                lastSendSuccess = SendMessage(msg);
+                sendDone.Set();
+                senderCallback?.Invoke(lastSendSuccess);
+            });
+            sendDone.WaitOne(timeoutMs);
+        }
+
+        /// <summary>
+        /// Waits up to timeoutMs for the last sendMessage; true when it was sent.
+        /// </summary>
+        public bool isSendSuccess(int timeoutMs)
+        {
+            return sendDone.WaitOne(timeoutMs) && lastSendSuccess;
+        }
+
+        /// <summary>
+        /// One line per message received (for export).
+        /// </summary>
+        public IEnumerable<string> getZynqDataLines()
+        {
+            lock (PGNs_Received)
+                return PGNs_Received.Select(m => m.ToLongString()).ToList();
+        }
+
+        public void StartRecording(string fileName)
+        {
+            J1939DataRecorder.StartRecording(fileName);
+        }
+
+        public void StopRecording()
+        {
+            J1939DataRecorder.StopRecording();
         }
         #endregion
     }

@@ -28,13 +28,13 @@ namespace SolbeRex
                     break;
             }
 
-            Buffer.BlockCopy(d, 0, byteMsg, 0, 8);
+            Buffer.BlockCopy(d, 0, payload, 0, 8);
         }
 
 
         public UDA2DiagMsg(J1939Msg msg)
         {
-            Buffer.BlockCopy(msg.byteMsg, 0, byteMsg, 0, 8);
+            Buffer.BlockCopy(msg.payload, 0, payload, 0, 8);
         }
 
         public static bool tryGetDiagMsg(J1939Msg msg, out UDA2DiagMsg diag)
@@ -43,10 +43,10 @@ namespace SolbeRex
 
             diag = null;
 
-            if (msg.ID != diagRespId)
+            if (msg.canID != diagRespId)
                 return false;
 
-            int sig = (msg.byteMsg[0] << 8) | msg.byteMsg[1];
+            int sig = (msg.payload[0] << 8) | msg.payload[1];
 
             switch (sig)
             {
@@ -54,7 +54,7 @@ namespace SolbeRex
                     diag = new UDA2DiagReadProdInfo(msg);
                     break;
                 case 0x6803:
-                    switch (msg.byteMsg[3])
+                    switch (msg.payload[3])
                     {
                         case 0x03: // This ivar == 3 is not defined in 3101_07-09
                             diag = new UDA2DiagReadPumpHours(msg);
@@ -63,7 +63,7 @@ namespace SolbeRex
                             diag = new UDA2DiagReadErrors(msg);
                             break;
                         default:
-                            if (msg.byteMsg[6] == noValue && msg.byteMsg[7] == noValue)
+                            if (msg.payload[6] == noValue && msg.payload[7] == noValue)
                                 break;           // Time to troubleshoot 3101_07-09
                             diag = new UDA2DiagReadPumpStrokes(msg);
                             break;
@@ -79,6 +79,106 @@ namespace SolbeRex
 
             return diag != null;
         }
+        /// <summary>
+        /// Read command bytes of the UDA2 read-data requests; a reply starts with the command it
+        /// answers.
+        /// </summary>
+        internal enum ReadDataCmd
+        {
+            PUMP_ID = 0x10,
+            TANK_HEATER_SUPP_STATE = 0x11,
+            CALIB_INFO = 0x12,
+        }
+
+        internal class CheckResult
+        {
+            public bool result;
+        }
+
+        // Last value reported per signal (setValuesIfSignalChanged)
+        private static readonly Dictionary<SignalName, string> lastValues = new Dictionary<SignalName, string>();
+
+        /// <summary>
+        /// Message version a reply must carry (0: any).
+        /// </summary>
+        protected int VERSION_REQD = 0;
+
+        /// <summary>
+        /// Software part a software-version reply is for.
+        /// </summary>
+        protected UDA2SwType swType;
+
+        /// <summary>
+        /// A reply (response id) to be filled in by a subclass.
+        /// </summary>
+        protected UDA2DiagMsg() : base(diagRespId)
+        {
+        }
+
+        /// <summary>
+        /// Request for the read command cmd with the argument arg.
+        /// </summary>
+        protected UDA2DiagMsg(byte cmd, byte arg) : base(diagReqId)
+        {
+            byte[] d = new byte[] { (byte)J1939Signal.REQUEST, (byte)J1939Signal.writeOverride, cmd, arg, 0, 0, 0, 0 };
+            Buffer.BlockCopy(d, 0, payload, 0, 8);
+        }
+
+        /// <summary>
+        /// Whether msg is a UDA2 diagnostic reply to the read command expectedCmd.
+        /// </summary>
+        internal static CheckResult CheckReceivedDiagMsg(J1939Msg msg, byte expectedCmd)
+        {
+            return new CheckResult { result = msg.canID == diagRespId && msg.payload[0] == expectedCmd };
+        }
+
+        /// <summary>
+        /// An error read reply (ivar 0x1B) without errors: the DTCs were cleared.
+        /// </summary>
+        public bool isDtcClear()
+        {
+            return payload[0] == 0x68 && payload[1] == 0x03 && payload[3] == 0x1B && payload[6] == 0 && payload[7] == 0;
+        }
+
+        /// <summary>
+        /// Byte 2 of a reply holds its message version.
+        /// </summary>
+        protected bool CheckMsgVersion(int version)
+        {
+            return payload[2] == version;
+        }
+
+        /// <summary>
+        /// Seconds in bytes 4-7 (least significant first).
+        /// </summary>
+        protected double splitDataHours()
+        {
+            return BitConverter.ToUInt32(payload, 4);
+        }
+
+        /// <summary>
+        /// Records value for name; false when it equals the value recorded before.
+        /// </summary>
+        protected bool setValuesIfSignalChanged(SignalName name, string value)
+        {
+            lock (lastValues)
+            {
+                string old;
+                if (lastValues.TryGetValue(name, out old) && old == value)
+                    return false;
+                lastValues[name] = value;
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// Two bytes, least significant first, times res.
+        /// </summary>
+        protected double asDouble(byte lo, byte hi, double res)
+        {
+            return (lo | (hi << 8)) * res;
+        }
+
         public virtual bool tryGetValues(out Dictionary<SignalName, string> sigValues)
         {
             sigValues = null;

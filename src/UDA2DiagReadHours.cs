@@ -15,7 +15,7 @@ namespace SolbeRex
             if ((VERSION_REQD != 0) && (CheckMsgVersion(VERSION_REQD) == false))
                 return false;
 
-            if (DATA == null)
+            if (payload == null)
                 return false;
 
             // Divides the raw value by 3600 to get hours, so 7200 is reported as "2".

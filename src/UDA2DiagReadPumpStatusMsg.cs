@@ -12,7 +12,7 @@ namespace SolbeRex
         public override bool tryGetValues(out Dictionary<SignalName, string> sigValues)
         {
             sigValues = null;
-            if (DATA == null)
+            if (payload == null)
                 return false;
 
             if ((VERSION_REQD != 0) && (CheckMsgVersion(VERSION_REQD) == false))
@@ -20,7 +20,7 @@ namespace SolbeRex
 
             // The byte is cast straight to the enum, so a value with no named member is kept as a
             // bare number.
-            PumpStatus = (PumpStatus)DATA[1];
+            PumpStatus = (PumpStatus)payload[1];
 
             // PumpStatus is already updated at this point; when setValuesIfSignalChanged returns
             // false, the call still returns false and sigValues stays null.

@@ -6,9 +6,13 @@ namespace SolbeRex
 {
     partial class UDA2DiagReadPumpStrokes : UDA2DiagMsg
     {       
+        public UDA2DiagReadPumpStrokes(J1939Msg msg) : base(msg)
+        {
+        }
+
         public override bool tryGetValues(out Dictionary<SignalName, string> sigValues)
         {
-            byte[] b = byteMsg;
+            byte[] b = payload;
             sigValues = new Dictionary<SignalName, string>();            
             string value = string.Empty;
 

@@ -5,9 +5,14 @@ namespace SolbeRex
 {
     partial class UDA2DiagReadSwVer : UDA2DiagMsg
     {
+        public UDA2DiagReadSwVer(J1939Msg msg) : base(msg)
+        {
+            swType = (UDA2SwType)payload[2];
+        }
+
         public override bool tryGetValues(out Dictionary<SignalName, string> sigValues)
         {
-            byte[] b = byteMsg;
+            byte[] b = payload;
             sigValues = new Dictionary<SignalName, string>();
             
             double dVal;

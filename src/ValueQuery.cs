@@ -28,7 +28,7 @@ namespace SolbeRex
         SignalHandler sh;
         byte[] acceptValue;
         byte[] acceptMask;
-        PGN listeningPgn = null;
+        PGN? listeningPgn = null;
         DateTime requestSendTime;
         const double UDA2RespTimeoutMs = 4000;
         int resendCounter = 0;
@@ -79,18 +79,18 @@ namespace SolbeRex
         /// </summary>
         bool CheckReceivedPgnMatchesExpectation(J1939Msg msg)
         {
-            if (listeningPgn != msg.PGN)
+            if (listeningPgn != msg.pgn)
                 return false;
 
             // Relies on acceptValue already holding this step's values; reqEcuId and
             // reqTankHeaterState store them before they start listening.
-            if (msg.PGN == PGN.DiagRead)
+            if (msg.pgn == PGN.DiagRead)
             {
                 return UDA2DiagMsg.CheckReceivedDiagMsg(msg, acceptValue[0]).result;
             }
-            if (msg.PGN == PGN.Gen3DiagSessionCtrlResp)
+            if (msg.pgn == PGN.Gen3DiagSessionCtrlResp)
             {
-                return  msg.DATA[1] == acceptValue[1];
+                return  msg.payload[1] == acceptValue[1];
             }
 
             return true;
@@ -232,7 +232,7 @@ namespace SolbeRex
             // Echoes the request's first two bytes as the expected reply. With mask 0xFF, 0xFF
             // both bytes count in the SignalHandler filter, and DATA[1] is checked again when the
             // reply arrives.
-            acceptValue = new byte[2] { msg.DATA[0], msg.DATA[1] };
+            acceptValue = new byte[2] { msg.payload[0], msg.payload[1] };
             acceptMask = new byte[2] { 0xFF, 0xFF };
             addPgnListener(PGN.Gen3DiagSessionCtrlResp, acceptValue, acceptMask);
         }
@@ -371,6 +371,30 @@ namespace SolbeRex
         public void Dispose()
         {
             Close();
+        }
+        /// <summary>
+        /// Sends msg to the pump and logs it at debug level.
+        /// </summary>
+        void DebugSend(J1939Msg msg)
+        {
+            Logger.WriteLine(Logger.Level.Debug, "ValueQuery sends " + msg);
+            requestSendTime = DateTime.Now;
+            sh.SendMessage(msg);
+        }
+
+        void sendSwVerDiagPumpMomentRav()
+        {
+            DebugSend(new UDA2SwTypeHeatreqDiag(UDA2SwType.MomentRav));
+        }
+
+        void sendSwVerDiagPumpMomentStm()
+        {
+            DebugSend(new UDA2SwTypeHeatreqDiag(UDA2SwType.MomentStm));
+        }
+
+        void sendTankHeaterStateDiag()
+        {
+            DebugSend(new UDA2TankHeaterStateDiag());
         }
         #endregion
 

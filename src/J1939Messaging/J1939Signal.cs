@@ -10,6 +10,16 @@ namespace SolbeRex.J1939Messaging
 {
     class J1939Signal : INotifyPropertyChanged
     {
+        // UDA2 diagnostic request: first two bytes
+        public const int REQUEST = 0xFE;
+        public const int writeOverride = 0x00;
+        // Start bytes of the gas sensor and NOx operating hours values
+        public const int intakeNoxConc = 0;
+        public const int unfilteredIntakeOx = 2;
+        public const int outputNoxConc = 0;
+        public const int unfilteredOutputOx = 2;
+        public const int noxSensorOperHours = 4;
+
         protected J1939Msg msg;
         protected string propChangeIndName;
         private PGN pgnFilter;

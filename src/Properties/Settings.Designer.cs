@@ -104,5 +104,29 @@ namespace SolbeRex.Properties {
                 this["LogLevel"] = value;
             }
         }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("None")]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::SolbeRex.Enumerations.ConnectedDevice putBackOrRestoreLastConnectedDevice {
+            get {
+                return ((global::SolbeRex.Enumerations.ConnectedDevice)(this["putBackOrRestoreLastConnectedDevice"]));
+            }
+            set {
+                this["putBackOrRestoreLastConnectedDevice"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public int uom {
+            get {
+                return ((int)(this["uom"]));
+            }
+            set {
+                this["uom"] = value;
+            }
+        }
     }
 }

@@ -1,0 +1,10 @@
+namespace SolbeRex
+{
+    /// <summary>
+    /// Static access to the program's signal handler (the one created last).
+    /// </summary>
+    static class M3_logger
+    {
+        public static SignalHandler SignalHandler { get; internal set; }
+    }
+}

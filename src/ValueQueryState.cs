@@ -1,0 +1,10 @@
+namespace SolbeRex
+{
+    enum ValueQueryState
+    {
+        StartNegotiation,
+        ExecSignaling,
+        Done,
+        Close,
+    }
+}
