@@ -116,21 +116,21 @@ namespace SolbeRex
 
         private void DM1Listener(object sender, PgnRecvEventArgs e)
         {
-            DM1 dm1msg = e.msg as DM1;
+            DM1List dm1msg = new DM1List(e.msg.payload, e.msg.sourceAddr);
             // Requires the callback to carry a DM1. Aging happens inside updateErrorList, which
             // runs here once per DM1, so stale rows are only checked when a DM1 arrives, not on a
             // timer.
-            updateErrorList(dm1msg.dtcs);
+            updateErrorList(dm1msg.getDm1List);
         }
 
         private void DM4Listener(object sender, PgnRecvEventArgs e)
         {
-            DM4 dm4msg = e.msg as DM4;
-            for (int i = 0; i < dm4msg.dtcs.Count; ++i)
+            DM4List dm4msg = new DM4List(e.msg.payload);
+            for (int i = 0; i < dm4msg.getDm4List.Count; ++i)
             {
                 // DM4 codes go straight into seenDM1s, so later DM1 reports of them are skipped
                 // until Reset.
-                seenDM1s.Add(dm4msg.dtcs[i]);
+                seenDM1s.Add((dm4msg.getDm4List[i].SPN << 11) + dm4msg.getDm4List[i].FMI);
             }
 
         }
@@ -161,7 +161,7 @@ namespace SolbeRex
             {
                 // Does this error exist yet?
                 // Convert newDm1Err into a uint
-                UInt32 newErrInt = (UInt32)((((UInt32)entry.spn << 11) + entry.fmi));
+                UInt32 newErrInt = (UInt32)((((UInt32)entry.SPN << 11) + entry.FMI));
 
                 // Skip if we're on the seenList
                 int foundIdx = -1;
@@ -182,17 +182,17 @@ namespace SolbeRex
 
                 if (entry.lamp_status == 1)
                 {
-                    uint asm_uint = entry.spn << 11;
-                    errors[asm_uint | entry.fmi] = new ErrorRow(newErrInt, entry.date_time);
+                    uint asm_uint = entry.SPN << 11;
+                    errors[asm_uint | entry.FMI] = new ErrorRow(newErrInt, entry.date_time);
                     seenDM1s.Add(newErrInt);
                     errors.Remove(newErrInt);
                 }
                 else if (entry.lamp_status == 2)
                 {
-                    uint asm_uint = entry.spn << 11;
+                    uint asm_uint = entry.SPN << 11;
                     // Lamp status 2 rows get doAct, which lights IsActiveErrors and errorLightAct.
                     // They also get doInd false, which makes their timeout send a DM2 request.
-                    errors[asm_uint | entry.fmi] = new ErrorRow(newErrInt, entry.date_time, doInd: false, doAct: true);
+                    errors[asm_uint | entry.FMI] = new ErrorRow(newErrInt, entry.date_time, doInd: false, doAct: true);
                     seenDM1s.Add(newErrInt);
                 }
                 // Set for every unseen code whatever its lamp status, so any new code forces a

@@ -44,6 +44,21 @@ namespace SolbeRex
                 v_rcv = validity;
         }
 
+        private delegate void SetTextCallback(string text);
+
+        /// <summary>
+        /// Shows the signal text as the check box caption, on the UI thread like SetValidity.
+        /// </summary>
+        public void SetText(string text)
+        {
+            if (this.InvokeRequired)
+            {
+                SetTextCallback d = new SetTextCallback(SetText);
+                this.Invoke(d, new object[] { text });
+            } else
+                Text = text;
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))

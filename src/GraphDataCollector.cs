@@ -56,7 +56,7 @@ namespace SolbeRex
         private List<string> GetActiveSignalNames(List<J1939Messaging.SignalName> activeSignals) {
             List<string> strSigList = new List<string>();
             foreach (J1939Messaging.SignalName sn in activeSignals)
-                strSigList.Add(SolbeRex.J1939Messaging.ConvertSigNam2Str(sn));
+                strSigList.Add(SolbeRex.J1939Messaging.SignalNameToStr.Convert(sn));
 
             return strSigList;
         }
@@ -115,7 +115,7 @@ namespace SolbeRex
                 return false;
             }
             // Otherwise; Check if validity is ok
-            DateTime validVal = signalLastValue[sn].timeStamp.Add(this.validityPeriod);
+            DateTime validVal = signalLastValue[sn].TimeStamp.Add(this.validityPeriod);
             int result = DateTime.Compare(DateTime.UtcNow, validVal);
             if (result > 0 )
             {
@@ -125,7 +125,7 @@ namespace SolbeRex
             } else 
             {
                 // Valid - return it
-                lastPoint = signalLastValue[sn].value;
+                lastPoint = signalLastValue[sn].Value;
                 return true;
             }
         }
@@ -138,10 +138,10 @@ namespace SolbeRex
                 // The first sighting of a signal creates its entry, and later sightings overwrite
                 // the value and time in place.
                 if (!signalLastValue.ContainsKey(sn))
-                    signalLastValue.Add(sn, new TimeStampedDouble());
+                    signalLastValue.Add(sn, new TimeStampedDouble(signals[sn]));
 
-                signalLastValue[sn].timeStamp = DateTime.UtcNow;
-                signalLastValue[sn].value = signals[sn];
+                signalLastValue[sn].TimeStamp = DateTime.UtcNow;
+                signalLastValue[sn].Value = signals[sn];
             }
         }
         public void Dispose()

@@ -17,5 +17,12 @@ namespace SolbeRex
         {
             text = s;
         }
+
+        public bool valid { get; private set; }
+
+        public void SetValidity(bool validity)
+        {
+            valid = validity;
+        }
     }
 }

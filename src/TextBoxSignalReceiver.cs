@@ -67,6 +67,45 @@ namespace SolbeRex
             this.ValueReceived = true;
         }
 
+        /// <summary>
+        /// The signal this box shows; SignalUpdater.addSignalLink links the box to it.
+        /// </summary>
+        public J1939Messaging.SignalName? Receiver { get; set; }
+
+        public void setSignalReceiver(J1939Messaging.SignalName n)
+        {
+            Receiver = n;
+        }
+
+        /// <summary>
+        /// Empties the box and greys it until the next value; owner names the caller in the log.
+        /// </summary>
+        public void resetToDefault(string owner)
+        {
+            Logger.WriteLine(Logger.Level.Debug, owner + ": " + Name + " reset");
+            this.Text = string.Empty;
+            this.ValueReceived = false;
+        }
+
+        private delegate void SetValidityCallback(bool validity);
+
+        /// <summary>
+        /// This box has no validity mark, so an invalid value greys it like a missing one.
+        /// TextBoxWithValidity implements I_ValidityReceiver again with its own SetValidity.
+        /// </summary>
+        void I_ValidityReceiver.SetValidity(bool validity)
+        {
+            if (this.InvokeRequired)
+            {
+                SetValidityCallback d = new SetValidityCallback(((I_ValidityReceiver)this).SetValidity);
+                this.Invoke(d, new object[] { validity });
+            }
+            else if (!validity)
+            {
+                this.ValueReceived = false;
+            }
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))

@@ -16,8 +16,8 @@ namespace SolbeRex
         /// </summary>
         public bool IsValid { get => valid; set => SetValidity(value); }
 
-        Image greenBall;
-        Image redBall;
+        Image greenBall = Properties.Resources.GreenSphere15x15;
+        Image redBall = Properties.Resources.RedSphere15x15;
 
         private System.ComponentModel.IContainer components = null;
 

@@ -29,6 +29,10 @@ namespace SolbeRex
             {
                 return t;
             }
+            set
+            {
+                t = value;
+            }
         }
 
         public double Value
@@ -36,6 +40,10 @@ namespace SolbeRex
             get
             {
                 return value;
+            }
+            set
+            {
+                this.value = value;
             }
         }
 

@@ -39,6 +39,11 @@ namespace SolbeRex.UserControls
             BackColor = validity ? backGroundColorWhenValid : backGroundColorWhenInvalid;
         }
 
+        public void SetText(string text)
+        {
+            Text = text;
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
