@@ -44,6 +44,11 @@ namespace SolbeRex
             return (__max);
             }
 
+        /// <summary>
+        /// While true, SignalUpdater passes no new values to this MinMaxCurr.
+        /// </summary>
+        public bool minMaxUpdated { get; set; }
+
         internal void SetCurrValue (double curr, DateTime ts)
             {
             __ts_curr = ts;

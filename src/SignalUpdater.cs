@@ -22,7 +22,7 @@ namespace SolbeRex
         private void SignalSource_Changed(object sender, EventArgs e)
         {
             ISignalHandler p = sender as ISignalHandler;
-            ChangedEventArgs cargs = e as ChangedEventArgs;
+            SignalChangedEventArgs cargs = e as SignalChangedEventArgs;
 
             if (p == null || cargs == null)
             {
@@ -30,21 +30,21 @@ namespace SolbeRex
                 return;
             }
 
-            if (!signals.ContainsKey(cargs.Name))
+            if (!signals.ContainsKey(cargs.name))
                 return;
                 
-            foreach (var tb in signals[cargs.Name])
+            foreach (var tb in signals[cargs.name])
             {
-                SetText(tb, cargs.SignalValue);
+                SetText(tb, cargs.signalValue);
                 SetValidity(tb, cargs.valueValid);
             }            
 
-            if (!double.IsNaN(cargs.numericSigValue) && minMaxSignals.ContainsKey(cargs.Name))
+            if (!double.IsNaN(cargs.numericValue) && minMaxSignals.ContainsKey(cargs.name))
             {
-                foreach (var mm in minMaxSignals[cargs.Name])
+                foreach (var mm in minMaxSignals[cargs.name])
                 {
                     if (!mm.minMaxUpdated)
-                        mm.UpdateMinMax(cargs.numericSigValue);
+                        mm.SetCurrValue(cargs.numericValue, DateTime.Now);
                 }
             }
         }
@@ -71,9 +71,20 @@ namespace SolbeRex
             }
         }
 
+        // Links the box to the signal it was given with setSignalReceiver
+        public void addSignalLink(TextBoxSignalReceiver tb)
+        {
+            Add(tb, tb.Receiver.Value);
+        }
+
+        public void stop()
+        {
+            Dispose();
+        }
+
         private void SetText(I_SignalReceiver objToSet, string text)
         {
-            objToSet.RecieveSignalValue(text);
+            objToSet.SetText(text);
             
         }
 
