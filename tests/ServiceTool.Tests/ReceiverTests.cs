@@ -17,7 +17,7 @@ namespace SolbeRex.Tests
             {
                 tb.SetText("12.5");
                 Assert.Equal(("12.5", Color.White, true), (tb.Text, tb.BackColor, tb.ValueReceived));
-                for (var end = DateTime.Now.AddMilliseconds(400); DateTime.Now < end; Thread.Sleep(10))
+                for (var end = DateTime.Now.AddSeconds(5); DateTime.Now < end && tb.ValueReceived; Thread.Sleep(10))
                     Application.DoEvents();
                 Assert.Equal((Color.WhiteSmoke, false), (tb.BackColor, tb.ValueReceived));
             }

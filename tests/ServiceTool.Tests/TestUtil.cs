@@ -1,4 +1,8 @@
 using System.Reflection;
+using Xunit;
+
+// WinForms under Mono is not safe with controls made on several threads at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace SolbeRex.Tests
 {
