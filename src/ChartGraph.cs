@@ -80,7 +80,7 @@ namespace SolbeRex
         private void selectDataToolStripMenuItem_Click(object sender, EventArgs e)
         {
             gdc.ActiveSignlsChanged -= Gdc_ActiveSignlsChanged;
-            SignalSelectorForm signSelector = SignalSelectorForm.GetBaseSelector();     // Singleton pattern! only one instance of this form
+            SignalSelector signSelector = SignalSelector.GetBaseSelector();     // Singleton pattern! only one instance of this form
             signSelector.ResetSelectedItemsFromList(gdc.activeSignalNames);
             if (signSelector.ShowDialog(this) == DialogResult.OK)
             {
@@ -511,7 +511,7 @@ namespace SolbeRex
 
         protected override void Dispose(bool disposing)
         {
-            SignalSelectorForm.DisposeBaseSelector();     // Singleton pattern! only one instance of SignalSelectorForm
+            SignalSelector.DisposeBaseSelector();     // Singleton pattern! only one instance of SignalSelectorForm
             if (timerUpdateGraphData != null) timerUpdateGraphData.Dispose();
             gdc.ActiveSignlsChanged -= Gdc_ActiveSignlsChanged;
             if (disposing)

@@ -27,6 +27,42 @@ namespace SolbeRex
 
             // Required for WinForms designer support
             InitializeComponent();
+
+            // UDA2 pumps send no Gen3 pump signals and Gen3 pumps none of the UDA2 pump's own
+            disabledSignalsForUDA2 = new List<J1939Messaging.SignalName> {
+                J1939Messaging.SignalName.G3UreaConcentration, J1939Messaging.SignalName.G3BatVoltage, J1939Messaging.SignalName.G3PcbTemp,
+                J1939Messaging.SignalName.G3PumpInternalPressure, J1939Messaging.SignalName.G3FlowRateMlPerH };
+            disabledSignalsForGEN3 = new List<J1939Messaging.SignalName> {
+                J1939Messaging.SignalName.BatVoltage, J1939Messaging.SignalName.PcbTemp, J1939Messaging.SignalName.FlowRateMlPerH,
+                J1939Messaging.SignalName.PumpInternalPressure, J1939Messaging.SignalName.PumpCyclMinPress, J1939Messaging.SignalName.PumpCyclMaxPress,
+                J1939Messaging.SignalName.PumpCyclRiseEdgPos, J1939Messaging.SignalName.PumpCyclFallEdgPos };
+            }
+
+        // the one selector the graph window shows (created on first use, with no pump type)
+        private static SignalSelector baseSelector;
+
+        internal static SignalSelector GetBaseSelector()
+            {
+            if (baseSelector == null || baseSelector.IsDisposed)
+                {
+                baseSelector = new SignalSelector(PumpType.Unknown);
+                }
+            return (baseSelector);
+            }
+
+        internal static void DisposeBaseSelector()
+            {
+            if (baseSelector != null)
+                {
+                baseSelector.Dispose();
+                baseSelector = null;
+                }
+            }
+
+        // lists all signals again, checking those in signalList
+        internal void ResetSelectedItemsFromList(List<J1939Messaging.SignalName> signalList)
+            {
+            ActiveSignals = signalList;
             }
 
         private bool SignalIsDisabled(J1939Messaging.SignalName s)

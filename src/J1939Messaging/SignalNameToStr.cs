@@ -28,6 +28,20 @@ namespace SolbeRex.J1939Messaging
             }
         }
 
+        /// <summary>
+        /// The reverse of Convert: the first signal with this readable name, INVALID_OR_NONE when
+        /// none has it.
+        /// </summary>
+        public static SignalName ConvertStr2sn(string str)
+        {
+            foreach (var kv in dict)
+            {
+                if (kv.Value == str)
+                    return kv.Key;
+            }
+            return SignalName.INVALID_OR_NONE;
+        }
+
         private static List<SignalName> listOfMissingNames = new List<SignalName>();
 
 
