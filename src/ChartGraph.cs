@@ -50,8 +50,8 @@ namespace SolbeRex
             gdc.ActiveSignlsChanged += Gdc_ActiveSignlsChanged;
 
             designerChartArea = chartBase.ChartAreas["ChartArea1"];
-            oldSignalList = gdc.activeSignalNames;
-            SetNewGraphSignals(gdc.activeSignalNames);
+            oldSignalList = gdc.ActiveSignals;
+            SetNewGraphSignals(gdc.ActiveSignals);
 
             // Timers
             timerUpdateGraphData.Interval = gdc.dataCollectionIntervalMilliseconds;
@@ -71,7 +71,7 @@ namespace SolbeRex
             Utility.RunOnUIThreadSynchronously(() =>
             {
                 removeAllSeries();
-                UpdateSignalsIfChanged(gdc.activeSignalNames);
+                UpdateSignalsIfChanged(gdc.ActiveSignals);
             }
                 ,this
                 );
@@ -81,10 +81,10 @@ namespace SolbeRex
         {
             gdc.ActiveSignlsChanged -= Gdc_ActiveSignlsChanged;
             SignalSelector signSelector = SignalSelector.GetBaseSelector();     // Singleton pattern! only one instance of this form
-            signSelector.ResetSelectedItemsFromList(gdc.activeSignalNames);
+            signSelector.ResetSelectedItemsFromList(gdc.ActiveSignals);
             if (signSelector.ShowDialog(this) == DialogResult.OK)
             {
-                UpdateSignalsIfChanged(gdc.activeSignalNames);
+                UpdateSignalsIfChanged(gdc.ActiveSignals);
             }
             gdc.ActiveSignlsChanged += Gdc_ActiveSignlsChanged;
         }
@@ -108,6 +108,66 @@ namespace SolbeRex
                     if (c == maxSeries) break;
                 }
             }
+        }
+
+        // most signals the graph shows at once
+        private const int maxSeries = 8;
+
+        // Each signal has its own colour (hues spread by the golden angle over the signal number),
+        // so a series' colour tells its signal.
+        private Color signalToGraphColor(SignalName sn)
+        {
+            double h = ((int)sn * 0.618033988749895) % 1.0 * 6.0;
+            int sector = (int)h;
+            int f = (int)((h - sector) * 255);
+            switch (sector)
+            {
+                case 0: return Color.FromArgb(255, f, 0);
+                case 1: return Color.FromArgb(255 - f, 255, 0);
+                case 2: return Color.FromArgb(0, 255, f);
+                case 3: return Color.FromArgb(0, 255 - f, 255);
+                case 4: return Color.FromArgb(f, 0, 255);
+                default: return Color.FromArgb(255, 0, 255 - f);
+            }
+        }
+
+        private SignalName graphColorToSignal(Color c)
+        {
+            foreach (SignalName sn in Enum.GetValues(typeof(SignalName)))
+            {
+                if (signalToGraphColor(sn).ToArgb() == c.ToArgb())
+                    return sn;
+            }
+            return SignalName.INVALID_OR_NONE;
+        }
+
+        // removes every signal's series and the chart areas added for them
+        private void removeAllSeries()
+        {
+            lock (lockObj)
+            {
+                while (chartBase.Series.Count > 0)
+                    chartBase.Series.Remove(chartBase.Series[0]);
+                while (chartBase.ChartAreas.Count > 2)
+                    chartBase.ChartAreas.Remove(chartBase.ChartAreas[2]);
+            }
+        }
+
+        // drops the plotted points (the collector's samples are reset by its own ResetPoints)
+        public void Reset()
+        {
+            lock (lockObj)
+            {
+                foreach (Charting.Series s in chartBase.Series)
+                    s.Points.Clear();
+                designerChartArea.AxisX.CustomLabels.Clear();
+            }
+        }
+
+        // shows the time the plot begins at under the X axis
+        public void calcBeginTime(DateTime t)
+        {
+            designerChartArea.AxisX.Title = t.ToString("HH:mm:ss");
         }
 
         private void addNewSeries(SignalName sn)
@@ -190,8 +250,8 @@ namespace SolbeRex
                 }
             }
             chartBase.Series[0].Points.Clear();    // necessary to remove the unwanted line to 0-value in the graph
-            chartBase.Series[3].Points.Clear();    // necessary to remove the unwanted line to 0-value in the graph
-            chartBase.Series[4].Points.Clear();    // necessary to remove the unwanted line to 0-value in the graph
+            chartBase.Series.ElementAtOrDefault(3)?.Points.Clear();    // necessary to remove the unwanted line to 0-value in the graph
+            chartBase.Series.ElementAtOrDefault(4)?.Points.Clear();    // necessary to remove the unwanted line to 0-value in the graph
 
             // Populate series data
             TimeSpan time = DateTime.Now - gdc.startTime;

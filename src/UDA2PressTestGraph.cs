@@ -235,7 +235,7 @@ namespace SolbeRex
 
             // Create extra current value label on series
             LegendItem li = new LegendItem();
-            string currStr = SolbeRex.J1939Messaging.ConvertSigNam2Str(sn);
+            string currStr = SolbeRex.J1939Messaging.SignalNameToStr.Convert(sn);
             li.Color = Color.Transparent;
             li.BorderColor = Color.Transparent;
             li.Cells.Add(new LegendCell(LegendCellType.Text, "") { Font = new Font("Microsoft Sans Serif", 9.75f) });
@@ -478,7 +478,7 @@ namespace SolbeRex
                 // Without mainform the failure shows only in the return value. The format fills
                 // {0} with the type name, {1} with the message and {2} with a fixed method name.
                 if (mainform != null)
-                    mainform.logger.Log(Logger.Level.ERRORS, "Exception occurred while creating chat area (Axis), Class: {0}, function: {2}, exception: {1}",
+                    mainform.logger.Log(Logger.Level.Error, "Exception occurred while creating chat area (Axis), Class: {0}, function: {2}, exception: {1}",
                         GetType().ToString(), ex.Message, "CreateYAxis");
             }
             return result;
@@ -526,7 +526,7 @@ namespace SolbeRex
                 // Example: 1 January 1970 00:01:40 UTC gives 100.0. X values are UTC seconds,
                 // fractions included.
                 double unixTime = DateTime.UtcNow.Subtract(new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
-                string poolName = J1939Messaging.ConvertSigNam2Str(sn);
+                string poolName = J1939Messaging.SignalNameToStr.Convert(sn);
 
                 // Find series with the same name as area
                 Series s1 = chart.Series.FindByName(poolName);
