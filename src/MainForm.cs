@@ -60,7 +60,22 @@ namespace SolbeRex
 		{
 			public PumpConnectionEventArgs(bool conn) { this.Connected = conn; }
 			public bool Connected { get; private set; }
+			public enum State { PAUSED, CONNECTED, CONNECTING_OK }
+			public State state { get { return Connected ? State.CONNECTED : State.PAUSED; } }
 		}
+
+		// the pump connection as the pressure-test graph sees it: connectionChanged is PumpConnectedChanged
+		public class PumpContextHolder
+		{
+			private readonly MainForm form;
+			internal PumpContextHolder(MainForm form) { this.form = form; }
+			public event EventHandler<PumpConnectionEventArgs> connectionChanged
+			{
+				add { form.PumpConnectedChanged += value; }
+				remove { form.PumpConnectedChanged -= value; }
+			}
+		}
+		public PumpContextHolder PumpContext { get { return new PumpContextHolder(this); } }
 
 		public bool IsActiveErrorCodes 
 		{ get { return panelErrorIndication.ForeColor == Color.Green; } }
@@ -71,6 +86,7 @@ namespace SolbeRex
 
 		private System.Windows.Forms.Timer timerRecord;
 		private ChartGraph chart;
+		public static ChartGraph self4Graph;
 		private GraphDataCollector dataCollector = null;
 		private object myLock = new object();
 

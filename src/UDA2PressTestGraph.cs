@@ -30,6 +30,8 @@ namespace SolbeRex
         /// </summary>
         const string strInvisiblePostfix = "_invisible";
         GraphDataCollector gdc;
+        // signals that have a series in the chart
+        List<J1939Messaging.SignalName> plottedSignals = new List<J1939Messaging.SignalName>();
         /// <summary>
         /// Window length of each series. The tick removes the oldest point once the count exceeds
         /// this, so after each add a series holds at most 1001 points.
@@ -102,7 +104,7 @@ namespace SolbeRex
         public bool pumpConnected { get; private set; }
 
         /// <summary>
-        /// Compares newSignals with gdc.ActiveSignals. Each current signal found in newSignals is
+        /// Compares newSignals with plottedSignals. Each current signal found in newSignals is
         /// removed from that list, and signals not found go to removeSig, so what is left in
         /// newSignals is the set to add. Example: current [A,B] and new [B,C] puts A in removeSig,
         /// matches and drops B, and adds C. When both lists hold the same signals nothing is
@@ -115,7 +117,7 @@ namespace SolbeRex
             List<J1939Messaging.SignalName> addSig = new List<J1939Messaging.SignalName>();
             List<J1939Messaging.SignalName> removeSig = new List<J1939Messaging.SignalName>();
 
-            foreach (J1939Messaging.SignalName sn in gdc.ActiveSignals)
+            foreach (J1939Messaging.SignalName sn in plottedSignals)
             {
                 int i = 0;
                 for ( ; i < newSignals.Count; i++)
@@ -165,6 +167,7 @@ namespace SolbeRex
                 // Remove series from chart
                 chart.Series.Remove(chart.Series.FindByName(sn.ToString()));
                 chart.Series.Remove(chart.Series.FindByName(sn.ToString() + strInvisiblePostfix));
+                plottedSignals.Remove(sn);
             }
 
             // Applied to every area, helper areas included, after each change. The secondary X
@@ -215,7 +218,7 @@ namespace SolbeRex
             this.timerUpdateGraphData.Start();
         }
         /// <summary>
-        /// Adds an unnamed series on designerChartArea: SplineArea when the area's Y labels are on,
+        /// Adds a series named after the signal's enum name on designerChartArea: SplineArea when the area's Y labels are on,
         /// Spline otherwise. It also adds a three-cell custom legend item whose middle cell holds
         /// the readable signal name and whose third cell the tick fills with the current value. The
         /// tick finds these legend items by position, so they are appended in the same order as the
@@ -227,6 +230,8 @@ namespace SolbeRex
 
             // Create chart area for 'original' signal
             s = new Series();
+            s.Name = sn.ToString();
+            plottedSignals.Add(sn);
             s.ChartType = designerChartArea.AxisY.LabelStyle.Enabled ?
                 SeriesChartType.SplineArea : SeriesChartType.Spline;
             s.MarkerSize = Int32.MinValue;
