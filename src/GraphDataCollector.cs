@@ -164,5 +164,90 @@ namespace SolbeRex
         internal void record()
         {
         }
+
+        // ---- sample store and settings of the graph window (ChartGraph) ----
+
+        // one stored sample: its time and the valid value of each active signal at that time
+        internal class ChartDataLine
+        {
+            public DateTime SStime;
+            public Dictionary<J1939Messaging.SignalName, double> values = new Dictionary<J1939Messaging.SignalName, double>();
+        }
+
+        // the stored samples, by row index firstIdx..lastIdx
+        internal class ChartDataValues
+        {
+            private readonly GraphDataCollector owner;
+            public List<ChartDataLine> cdl = new List<ChartDataLine>();
+            public int firstIdx = 0;
+            public int lastIdx { get { return cdl.Count - 1; } }
+            public int maxCDLsampleNumber = 100000;
+
+            internal ChartDataValues(GraphDataCollector owner)
+            {
+                this.owner = owner;
+            }
+
+            // NaN when the signal had no valid value in that sample
+            public double GetValue(J1939Messaging.SignalName sn, int idx)
+            {
+                double d;
+                return cdl[idx].values.TryGetValue(sn, out d) ? d : double.NaN;
+            }
+
+            // stores the current valid value of each active signal as a new row
+            public void TakeSample()
+            {
+                ChartDataLine line = new ChartDataLine() { SStime = DateTime.Now };
+                foreach (J1939Messaging.SignalName sn in owner.ActiveSignals)
+                {
+                    double d;
+                    if (owner.getLastPoint(sn, out d))
+                        line.values[sn] = d;
+                }
+                cdl.Add(line);
+            }
+        }
+
+        private ChartDataValues _cdvs;
+        internal ChartDataValues cdvs { get { return _cdvs ?? (_cdvs = new ChartDataValues(this)); } }
+        // last row the graph has plotted
+        internal int dataCollectionIndex { get; set; } = -1;
+        internal int dataCollectionIntervalMilliseconds { get; set; } = 1000;
+        internal int maxValuesInSeries { get; set; } = 1000;
+        internal bool calculateYAxisLimits { get; set; }
+        internal DateTime startTime { get; private set; } = DateTime.Now;
+        // samples are stored while this is on (the graph's Record > Start / Stop)
+        internal bool doRecord { get; set; }
+
+        // called by the record timer: stores a sample while recording
+        internal void AddPoints()
+        {
+            if (doRecord)
+                cdvs.TakeSample();
+        }
+
+        internal void ResetPoints()
+        {
+            cdvs.cdl.Clear();
+            dataCollectionIndex = -1;
+            startTime = DateTime.Now;
+        }
+
+        internal void StopRecord()
+        {
+            doRecord = false;
+        }
+
+        internal bool IsActive()
+        {
+            return doRecord;
+        }
+
+        // the time labels of the X axis go inside the plot, at its bottom
+        internal static X_axis_labels_location DetermineXLabelsLocation()
+        {
+            return X_axis_labels_location.inside_lower;
+        }
     }
 }
