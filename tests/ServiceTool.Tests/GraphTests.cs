@@ -1,6 +1,11 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+#if MAINFORM_BUILDS
+using System.Windows.Forms.DataVisualization.Charting;
+#endif
 using SolbeRex.J1939Messaging;
 using Xunit;
 
@@ -31,5 +36,50 @@ namespace SolbeRex.Tests
                 Assert.Equal(new[] { SignalName.MAF, SignalName.NOx_in, SignalName.UreaTemp }, sel.ActiveSignals.OrderBy(s => s).ToArray());
             }
         }
+
+#if MAINFORM_BUILDS
+        const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+
+        static string[] SeriesNames(Chart c) { return c.Series.Cast<Series>().Select(s => s.Name).ToArray(); }
+
+        [Fact]
+        public void ChartGraphPlotsArrivedValuesOfEachSignal()
+        {
+            var sh = new SignalHandler();
+            var gdc = new GraphDataCollector(sh);
+            gdc.ActiveSignals = new List<SignalName> { SignalName.MAF, SignalName.UreaTemp };
+            using (var g = new ChartGraph(gdc))
+            {
+                var chart = TestUtil.Field<Chart>(g, "chartBase");
+                Assert.Equal(new[] { "MAF", "UreaTemp" }, SeriesNames(chart));
+                var notify = typeof(SignalHandler).GetMethod("NotifyChanged", Private, null, new[] { typeof(SignalName), typeof(string), typeof(double) }, null);
+                notify.Invoke(sh, new object[] { SignalName.MAF, "120", 120.0 });
+                notify.Invoke(sh, new object[] { SignalName.UreaTemp, "25", 25.0 });
+                gdc.doRecord = true;
+                gdc.AddPoints();
+                typeof(ChartGraph).GetMethod("timerUpdateGraphData_Tick", Private).Invoke(g, new object[] { TestUtil.Field<Timer>(g, "timerUpdateGraphData"), EventArgs.Empty });
+                Assert.Contains(120.0, chart.Series["MAF"].Points.Select(p => p.YValues[0]));
+                Assert.Contains(25.0, chart.Series["UreaTemp"].Points.Select(p => p.YValues[0]));
+            }
+        }
+
+        [Fact]
+        public void UDA2PressTestGraphAddsAndRemovesSeriesWithCollectorSignals()
+        {
+            var gdc = new GraphDataCollector(new SignalHandler());
+            using (var g = new UDA2PressTestGraph())
+            {
+                typeof(UDA2PressTestGraph).GetField("gdc", Private).SetValue(g, gdc);
+                var changed = typeof(UDA2PressTestGraph).GetMethod("Gdc_ActiveSignlsChanged", Private);
+                var chart = TestUtil.Field<Chart>(g, "chart");
+                gdc.ActiveSignals = new List<SignalName> { SignalName.MAF, SignalName.UreaTemp };
+                changed.Invoke(g, new object[] { gdc, EventArgs.Empty });
+                Assert.Equal(new[] { "MAF", "UreaTemp" }, SeriesNames(chart));
+                gdc.ActiveSignals.Remove(SignalName.MAF);
+                changed.Invoke(g, new object[] { gdc, EventArgs.Empty });
+                Assert.Equal(new[] { "UreaTemp" }, SeriesNames(chart));
+            }
+        }
+#endif
     }
 }
