@@ -63,11 +63,13 @@ namespace SolbeRex
         internal GraphDataCollector(ISignalHandler sh)
         {
             this.signalHandler = sh;
+            sh.Changed += signalSource_AnySignalChanged;
             this.validityPeriod = new TimeSpan(0, 0, 20);
         }
         internal GraphDataCollector(ISignalHandler sh, TimeSpan validityPeriod)
         {
             this.signalHandler = sh;
+            sh.Changed += signalSource_AnySignalChanged;
             this.validityPeriod = validityPeriod;
         }
         public delegate void ChangedEventHandler(object sender, EventArgs e);

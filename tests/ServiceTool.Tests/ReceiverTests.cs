@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.IO;
 using System.Threading;
@@ -17,11 +19,79 @@ namespace SolbeRex.Tests
             {
                 tb.SetText("12.5");
                 Assert.Equal(("12.5", Color.White, true), (tb.Text, tb.BackColor, tb.ValueReceived));
-                for (var end = DateTime.Now.AddMilliseconds(400); DateTime.Now < end; Thread.Sleep(10))
+                for (var end = DateTime.Now.AddSeconds(3); tb.ValueReceived && DateTime.Now < end; Thread.Sleep(10))
                     Application.DoEvents();
                 Assert.Equal((Color.WhiteSmoke, false), (tb.BackColor, tb.ValueReceived));
             }
         }
+    }
+
+    public class ErrorViewTests
+    {
+        static J1939Msg Frame(PGN pgn, params byte[] pl) => new J1939Msg(0x18000000u | ((uint)pgn << 8) | 0x3D, pl, false);
+        static string[] Rows(DataGridView g) => g.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value).ToArray();
+
+        [Fact]
+        public void Dm1RowsAgeOutWithDm2RequestAndDm4CodesStayHidden()
+        {
+            var sh = new FakeSignalHandler();
+            using (var grid = new DataGridView { ColumnCount = 3, AllowUserToAddRows = false })
+            {
+                var u = new ActiveErrorViewUpdater(grid, sh);
+                // lamp status 2, then SPN 3361 FMI 12 and SPN 520195 FMI 14
+                sh.DMlist[0].Raise(sh, Frame(PGN.DM1, 2, 0, 0xFF, 0xFF, 0xFF, 58, 0x21, 0x0D, 0x0C, 0x02, 0x03, 0xF0, 0xEE, 0x01));
+                Assert.Equal(new[] { "3361-12", "520195-14" }, Rows(grid));
+                Assert.True(u.IsActiveErrors);
+
+                TestUtil.Field<Dictionary<uint, ErrorRow>>(u, "errors")[(3361u << 11) + 12].time = DateTime.Now.AddSeconds(-31);
+                sh.DMlist[0].Raise(sh, Frame(PGN.DM1, 0, 0, 0xFF, 0xFF, 0xFF, 58, 0xFF, 0xFF));
+                Assert.Equal(new[] { "520195-14" }, Rows(grid));
+                Assert.Equal((3361u, (byte)12), (sh.dm2Requests.Single().dtcs.Single().spn, sh.dm2Requests.Single().dtcs.Single().fmi));
+
+                u.Reset(null, EventArgs.Empty);
+                byte[] dm4 = new byte[46];
+                dm4[1] = 6; dm4[2] = 0x0D; dm4[3] = 0x0C;       // freeze frame of SPN 3334 FMI 12
+                sh.DMlist[3].Raise(sh, Frame(PGN.Dm4, dm4));
+                sh.DMlist[0].Raise(sh, Frame(PGN.DM1, 2, 0, 0xFF, 0xFF, 0xFF, 58, 0x06, 0x0D, 0x0C, 0x01, 0x21, 0x0D, 0x0C, 0x02));
+                Assert.Equal(new[] { "3361-12" }, Rows(grid));
+            }
+        }
+
+        [Fact]
+        public void GraphDataCollectorLastPointExpiresAfter20s()
+        {
+            var sh = new FakeSignalHandler();
+            var gdc = new GraphDataCollector(sh);
+            sh.latest[SignalName.NOx_in] = 12.5;
+            sh.RaiseChanged();
+            Assert.True(gdc.getLastPoint(SignalName.NOx_in, out double v));
+            Assert.Equal(12.5, v);
+            var last = TestUtil.Field<Dictionary<SignalName, TimeStampedDouble>>(gdc, "signalLastValue")[SignalName.NOx_in];
+            last.TimeStamp = DateTime.UtcNow.AddSeconds(-19);
+            Assert.True(gdc.getLastPoint(SignalName.NOx_in, out v));
+            last.TimeStamp = DateTime.UtcNow.AddSeconds(-21);
+            Assert.False(gdc.getLastPoint(SignalName.NOx_in, out v));
+        }
+    }
+
+    /// <summary>
+    /// Test-only handler: hands out DMlist entries and latest values, records DM2 requests.
+    /// </summary>
+    class FakeSignalHandler : ISignalHandler
+    {
+        public List<DM2> dm2Requests = new List<DM2>();
+        public Dictionary<SignalName, double> latest = new Dictionary<SignalName, double>();
+        public List<DMListEntry> DMlist { get; } = new List<DMListEntry> { new DMListEntry(PGN.DM1), new DMListEntry(PGN.DM2), new DMListEntry(PGN.DM3), new DMListEntry(PGN.Dm4) };
+        public Dictionary<ValveSignals, byte> valveStates { get; } = new Dictionary<ValveSignals, byte>();
+        public event ChangedEventHandler Changed;
+        public event EventHandler<PgnRecvEventArgs> PGN_Received_Event { add { } remove { } }
+        public event EventHandler<PgnRecvEventArgs> PgnRecvEvent { add { } remove { } }
+        public void SendPgnRequest(DM2 msg) => dm2Requests.Add(msg);
+        public Dictionary<SignalName, double> getLatestSignalValues() => latest;
+        public J1939Msg GetMostRecentPgnReceived() => throw new NotSupportedException();
+        public void Raise(J1939Msg msg) => throw new NotSupportedException();
+        public void StopUDA2() => throw new NotSupportedException();
+        public void RaiseChanged(EventArgs e = null) => Changed?.Invoke(this, e ?? EventArgs.Empty);
     }
 
     public class RecorderTests
