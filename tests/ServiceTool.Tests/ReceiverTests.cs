@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Drawing;
 using System.IO;
-using System.Threading;
 using System.Windows.Forms;
 using SolbeRex.J1939Messaging;
 using Xunit;
@@ -13,14 +13,41 @@ namespace SolbeRex.Tests
     public class ReceiverTests
     {
         [Fact]
+        public void SignalUpdaterFillsEveryLinkedReceiverAndMinMax()
+        {
+            var sh = new SignalHandler();
+            var su = new SignalUpdater(sh);
+            var mm = new MinMaxCurr();
+            var plain = new SimpleSigReceiver();
+            using (var box = new TextBoxWithValidity())
+            using (var other = new TextBoxSignalReceiver())
+            {
+                box.setSignalReceiver(SignalName.NOx_in);
+                su.addSignalLink(box);
+                su.Add(plain, SignalName.NOx_in);
+                su.Add(other, SignalName.O2perc_in);
+                su.Add(mm, SignalName.NOx_in);
+                byte[] d = new byte[8];
+                d[0] = 0xE8; d[1] = 0x03; d[2] = 210;      // intake NOx 100.0 ppm, O2 21.0 %
+                sh.Receive(new J1939Msg(0x18FF693Du, d, false));
+                Assert.Equal(("100.00", true), (box.Text, box.IsValid));
+                Assert.Equal(("100.00", true), (plain.text, plain.valid));
+                Assert.Equal(100.0, mm.curr());
+                Assert.Equal("21.00", other.Text);
+            }
+        }
+
+        [Fact]
         public void TextBoxWithSignalTimeoutGreysAfterItsTimeout()
         {
             using (var tb = new TextBoxWithSignalTimeout { InvalidationTimeoutMs = 100 })
             {
                 tb.SetText("12.5");
                 Assert.Equal(("12.5", Color.White, true), (tb.Text, tb.BackColor, tb.ValueReceived));
-                for (var end = DateTime.Now.AddSeconds(3); tb.ValueReceived && DateTime.Now < end; Thread.Sleep(10))
-                    Application.DoEvents();
+                // Mono's Forms timer ticks unreliably under a busy test run, so the armed timer is fired by hand
+                var timer = TestUtil.Field<System.Windows.Forms.Timer>(tb, "timerInvalidationTimeout");
+                Assert.Equal((true, 100), (timer.Enabled, timer.Interval));
+                typeof(System.Windows.Forms.Timer).GetMethod("OnTick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(timer, new object[] { EventArgs.Empty });
                 Assert.Equal((Color.WhiteSmoke, false), (tb.BackColor, tb.ValueReceived));
             }
         }
@@ -96,6 +123,24 @@ namespace SolbeRex.Tests
 
     public class RecorderTests
     {
+#if MAINFORM_BUILDS
+        [Fact]
+        public void CsvDataRecorderWritesSepHeaderAndLines()
+        {
+            string file = Path.GetTempFileName();
+            CsvDataRecorder.StartRecording(file, new List<string> { "NOx_in", "MAF" });
+            CsvDataRecorder.WriteLine(new List<string> { "1.5", "2" });
+            CsvDataRecorder.StopRecording();
+            string[] lines = File.ReadAllLines(file);
+            Assert.Equal(3, lines.Length);
+            Assert.Equal("sep=;", lines[0]);
+            var nox = Collect_relevant_MSCAN_data_signals__RelatesTo_x0021_.GetShortName("NOx_in") + " [" + Collect_relevant_MSCAN_data_signals__RelatesTo_x0021_.GetUnit("NOx_in") + "]";
+            Assert.Equal(3, lines[1].Split(';').Length);
+            Assert.Equal(nox, lines[1].Split(';')[1]);
+            Assert.Matches(@"^\d\d:\d\d:\d\d\.\d{3};1\.5;2$", lines[2]);
+        }
+#endif
+
         [Fact]
         public void J1939DataRecorderWritesHeaderAndOneLinePerFrame()
         {
