@@ -13,6 +13,13 @@ namespace SolbeRex
             this.t = DateTime.Now;
         }
 
+        /// <summary>
+        /// Value of a two-byte little-endian signal.
+        /// </summary>
+        public TimeStampedDouble(byte lo, byte hi) : this(lo | hi << 8)
+        {
+        }
+
         public bool isOlderThan(DateTime t)
         {
             return this.t < t;

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Timers;
 
 namespace SolbeRex
@@ -9,7 +10,23 @@ namespace SolbeRex
         public PumSeqStateChangedEventArgs(UDA2PumpSeqStates s)
         {
             _newState = s;
+            bool idle = s == UDA2PumpSeqStates.InactiveMode;
+            bool priming = s == UDA2PumpSeqStates.PumpRunPrimeMode;
+            stopButtonEnable = !idle;
+            startButtonEnable = idle;
+            primingButtonEnable = idle || priming;
+            resetPrimingButtonText = priming ? "Reset Priming" : "Priming";
+            startButtonText = s == UDA2PumpSeqStates.PumpRunTestMode ? "Pumping" : "Start";
+            resetPrimingButtonTextBackColor = idle || priming ? Color.Gold : Color.Lavender;
         }
+
+        // what the service page shows in this state
+        public bool stopButtonEnable;
+        public bool startButtonEnable;
+        public bool primingButtonEnable;
+        public string resetPrimingButtonText;
+        public string startButtonText;
+        public Color resetPrimingButtonTextBackColor;
         public UDA2PumpSeqStates newState
         {
             get
@@ -126,8 +143,8 @@ namespace SolbeRex
 
         private void StopTimedPump()
         {
-            this.StartSimplePump();
-            myState = UDA2PumpSeqStates.Pumping;
+            this.Stop();
+            myState = UDA2PumpSeqStates.PurgedAllIdle;
         }
 
         internal void Stop()

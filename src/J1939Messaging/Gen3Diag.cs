@@ -75,6 +75,13 @@ namespace SolbeRex.J1939Messaging
             return __identifier;
          }
       }
+
+      // the identifier as the frame carries it (high byte first, after the command)
+      Identifier __identifier {
+         get {
+            return (Identifier)((getData((int)msgIdx.sigbegins) << 8) | getData((int)msgIdx.sigbegins + 1));
+         }
+      }
    }
 
    class Gen3DiagSimuFlowCtrl : Gen3DiagIOCtrlById

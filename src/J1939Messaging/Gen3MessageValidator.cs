@@ -18,13 +18,20 @@ namespace SolbeRex.J1939Messaging
         {
             public J1939Msg msg;
             public bool valid;
+            public bool StatusErrorFlag;    // the pump answered with a negative response
 
             public MessageValidatedEventArgs(J1939Msg msg, bool valid)
             {
                 this.msg = msg;
                 this.valid = valid;
+                StatusErrorFlag = msg != null && new Gen3DiagMsg(msg, 8).UDSCmd == Gen3DiagCmd.NegativeResponse;
             }
         }
+
+        /// <summary>
+        /// Told of every validation, by any validator.
+        /// </summary>
+        public static EventHandler<MessageValidatedEventArgs> V { get; set; }
 
         public event EventHandler<MessageValidatedEventArgs> MessageValidated;
         private ISignalHandler signalHandler;
@@ -33,7 +40,9 @@ namespace SolbeRex.J1939Messaging
 
         private void OnMessageValidated(J1939Msg msg, bool valid)
         {
-            MessageValidated?.Invoke(this,new MessageValidatedEventArgs(msg,valid));
+            MessageValidatedEventArgs args = new MessageValidatedEventArgs(msg, valid);
+            MessageValidated?.Invoke(this, args);
+            V?.Invoke(this, args);
         }
 
         public Gen3MessageValidator(Gen3DiagMsg msg, ISignalHandler sh, EventHandler<MessageValidatedEventArgs> MessageValidatedHandler)
@@ -66,18 +75,18 @@ namespace SolbeRex.J1939Messaging
             if (msg == null) return; // nothing to do here.
 
             // check the destination address is correct
-            if (reqmsg.DstAddr != 0)
+            if (reqmsg.destAddr != 0)
             {
-                if (msg.SourceAddress != reqmsg.DstAddr)
+                if (msg.sourceAddr != reqmsg.destAddr)
                 {
                     // this message is not what we requested.
                     return;
                 }
             }
 
-            byte pduFormat = (byte)((((UInt32)msg.ID & 0x00FF0000) >> 16) & (UInt32)0xFF);
+            byte pduFormat = (byte)((((UInt32)msg.canID & 0x00FF0000) >> 16) & (UInt32)0xFF);
 
-            if (pduFormat == (byte)msg.PGN)
+            if (pduFormat == (byte)msg.pgn)
             {
                 OnMessageValidated(signalHandler.GetMostRecentPgnReceived(), true);
                 IsStopped = true;
@@ -93,7 +102,7 @@ namespace SolbeRex.J1939Messaging
 
         private bool MessageValid(J1939Msg msg)
         {
-            if (msg.SourceAddress != reqmsg.DstAddr)
+            if (msg.sourceAddr != reqmsg.destAddr)
             {
                 return false;
             }

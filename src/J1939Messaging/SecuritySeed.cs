@@ -23,5 +23,33 @@ namespace SolbeRex.J1939Messaging
             return GEN_keySeed(seed);
         }
 
+        const ushort maxKeyLength = 64;
+
+        /// <summary>
+        /// Key for the seed from the seed/key library, for the access level of the first seed request.
+        /// </summary>
+        static byte[] GEN_keySeed(byte[] seed)
+        {
+            IntPtr pSeed = Marshal.AllocHGlobal(seed.Length);
+            IntPtr pKey = Marshal.AllocHGlobal(maxKeyLength);
+            IntPtr pKeyLen = Marshal.AllocHGlobal(sizeof(ushort));
+            try
+            {
+                Marshal.Copy(seed, 0, pSeed, seed.Length);
+                Marshal.WriteInt16(pKeyLen, 0);
+                GEN_ComputeKeyFromSeed(pSeed, (ushort)seed.Length, pKey, maxKeyLength, pKeyLen,
+                    (uint)Gen3DiagSecurityAccess.SecuMsgType.RequestSeed);
+                byte[] key = new byte[(ushort)Marshal.ReadInt16(pKeyLen)];
+                Marshal.Copy(pKey, key, 0, key.Length);
+                return key;
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(pSeed);
+                Marshal.FreeHGlobal(pKey);
+                Marshal.FreeHGlobal(pKeyLen);
+            }
+        }
+
     }
 }

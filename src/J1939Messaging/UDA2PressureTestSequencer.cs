@@ -63,13 +63,13 @@ namespace SolbeRex.J1939Messaging
         {
             J1939Messaging.J1939Msg msg = M3_logger.SignalHandler.GetMostRecentPgnReceived();
 
-            DM1 muxer = new DM1(msg.data, msg.SourceAddress);
+            DM1 muxer = new DM1(msg.payload, msg.sourceAddr);
 
             switch (muxer.SPN_FMI)
             {
                 case 607490: //A6Bch3
 
-                    NewPumpMinPressureEventReceived(new TimeStampedDouble(msg.data[6], msg.data[7]));
+                    NewPumpMinPressureEventReceived(new TimeStampedDouble(msg.payload[6], msg.payload[7]));
                     numDoserSensorMsgs += 1;
                     if (State == SeqState.TestOngoing)
                     {
@@ -98,15 +98,15 @@ namespace SolbeRex.J1939Messaging
         public SeqState State {
             get
             {
-                return _state;
+                return __state;
             }
             private set
             {
-                if (_state != value)
+                if (__state != value)
                 {
-                    _state = value;
+                    __state = value;
                     // send event indicating we changed state.
-                    OnStateChanged(_state);
+                    OnStateChanged(__state);
                 }
             }                
         }
@@ -136,6 +136,9 @@ namespace SolbeRex.J1939Messaging
 
         private System.Timers.Timer timer = null;
         private System.Timers.Timer timer_progressReported;
+        private System.Timers.Timer spuckTimer;
+        private System.Timers.Timer adc_reportTimer;
+        private const double progressReportIntervalMs = 1000;
         private DateTime timerStartTime;
         private int numDoserSensorMsgs = 0;
         private const int neededPumpCycleMeasurements = 20;
@@ -144,6 +147,16 @@ namespace SolbeRex.J1939Messaging
         private int preTestPressureEvents;
 
         private SeqState __state = SeqState.NotInitialized;
+
+        public UDA2PressureTestSequencer(ISignalHandler signalHandler) : base(signalHandler)
+        {
+            myLock = new object();
+            timer = new System.Timers.Timer();
+            timer_progressReported = new System.Timers.Timer(progressReportIntervalMs);
+            timer_progressReported.Elapsed += onProgressReportTimerElapsed;
+            spuckTimer = new System.Timers.Timer();
+            adc_reportTimer = new System.Timers.Timer();
+        }
 
         #region event handler
         internal class StateChangedEventArgs : EventArgs
@@ -390,7 +403,7 @@ namespace SolbeRex.J1939Messaging
                         break;
                 }
             }
-            return SeqState.NotInitialized;
+            return State;
         }
 
         #endregion
