@@ -345,6 +345,18 @@ namespace SolbeRex.J1939Messaging
                  + ";" + payload.Length + ";" + BitConverter.ToString(payload).Replace("-", " ");
         }
 
+        /// <summary>
+        /// The bytes of a diagnostic request: the command, then msg and part2.
+        /// </summary>
+        public static byte[] Assembled(Gen3DiagCmd cmd, byte[] msg, byte[] part2)
+        {
+            byte[] r = new byte[1 + msg.Length + part2.Length];
+            r[0] = (byte)cmd;
+            msg.CopyTo(r, 1);
+            part2.CopyTo(r, 1 + msg.Length);
+            return r;
+        }
+
         public string ToAscString()
         {
             double totalSeconds = TotalTime.time.TotalSeconds;
