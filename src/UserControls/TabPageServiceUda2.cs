@@ -183,7 +183,7 @@ namespace SolbeRex.UserControls
          }
 
          if (radioButtonTestMode.Checked) {
-            timerTimeLeftTextBoxUpdater.Enabled = sequencer.SequencerState == UDA2PumpSeqStates.PumpRunTestMode;
+            timerTimeLeftTextBoxUpdater.Enabled = sequencer.state == UDA2PumpSeqStates.PumpRunTestMode;
 
             if (timerTimeLeftTextBoxUpdater.Enabled) {
                textBoxTestTime.BackColor = Color.LimeGreen;
@@ -239,7 +239,7 @@ namespace SolbeRex.UserControls
       {
          button_heaterOnOff.BackColor = toWhite ? Color.Yellow : Color.White;  
 
-         if (sequencer.SequencerState != UDA2PumpSeqStates.InactiveMode) {
+         if (sequencer.state != UDA2PumpSeqStates.InactiveMode) {
             if (toWhite)
                sequencer.EnableTankHeater(sequencer.tankHeaterReqState);
             else
