@@ -36,6 +36,10 @@ namespace SolbeRex
             {
                 return t;
             }
+            set
+            {
+                t = value;
+            }
         }
 
         public double Value
@@ -43,6 +47,10 @@ namespace SolbeRex
             get
             {
                 return value;
+            }
+            set
+            {
+                this.value = value;
             }
         }
 
