@@ -40,7 +40,7 @@ namespace SolbeRex
         /// <summary>
         /// Requested state of each UDA2 valve.
         /// </summary>
-        Dictionary<ValveSignals, byte> valveStates { get; }
+        ValveStateMap valveStates { get; }
 
         event ChangedEventHandler Changed;
 

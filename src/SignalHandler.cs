@@ -737,7 +737,15 @@ namespace SolbeRex
             new DMListEntry(PGN.DM1), new DMListEntry(PGN.DM2), new DMListEntry(PGN.DM3), new DMListEntry(PGN.Dm4)
         };
 
-        public Dictionary<ValveSignals, byte> valveStates { get; } = new Dictionary<ValveSignals, byte>();
+        ValveStateMap __valveStates;
+
+        /// <summary>
+        /// Requested state of each UDA2 valve; each change is sent to the pump.
+        /// </summary>
+        public ValveStateMap valveStates
+        {
+            get { return __valveStates ?? (__valveStates = new ValveStateMap(SendMessage, sourceAddr)); }
+        }
 
         public bool IsRunning
         {

@@ -49,5 +49,6 @@ namespace SolbeRex.J1939Messaging
         SwVerDiagMomentRav = 0xFF6F,
         SwVerDiagMomentStm = 0xFF70,
         BookKeepingDescriReq = 0xFF71,
+        DosingSystemControl = 0xFF72,           // UDA2 valve states (ValveStateMap)
     }
 }
