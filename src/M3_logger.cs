@@ -6,5 +6,7 @@ namespace SolbeRex
     static class M3_logger
     {
         public static SignalHandler SignalHandler { get; internal set; }
+
+        public static SignalPgnEvents signal_pgn_event_Class_public { get; } = new SignalPgnEvents();
     }
 }

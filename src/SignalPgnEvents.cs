@@ -1,0 +1,18 @@
+using SolbeRex.J1939Messaging;
+
+namespace SolbeRex
+{
+    /// <summary>
+    /// Sending through the program's signal handler (M3_logger.signal_pgn_event_Class_public).
+    /// </summary>
+    class SignalPgnEvents
+    {
+        /// <summary>
+        /// Sends the Gen3 diagnostic request to the pump.
+        /// </summary>
+        public void Send_New_CM2_CC(Gen3DiagMsg msg)
+        {
+            M3_logger.SignalHandler.SendMessage(msg);
+        }
+    }
+}
