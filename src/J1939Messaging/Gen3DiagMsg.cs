@@ -86,11 +86,11 @@ namespace SolbeRex.J1939Messaging
         }
 
         /// <summary>
-        /// msg padded with 0xFF to a whole number of len-byte blocks.
+        /// msg padded with 0xFF to a whole number of len-byte blocks, at least one eight-byte frame.
         /// </summary>
         protected static byte[] Align(int len, byte[] msg)
         {
-            byte[] r = new byte[Math.Max(1, (msg.Length + len - 1) / len) * len];
+            byte[] r = new byte[Math.Max(8, (msg.Length + len - 1) / len * len)];
             for (int i = 0; i < r.Length; i++)
                 r[i] = i < msg.Length ? msg[i] : (byte)0xFF;
             return r;
@@ -98,7 +98,7 @@ namespace SolbeRex.J1939Messaging
 
         /// <summary>
         /// Frame bytes for cmd and msg: len header bytes, cmd0, the command, then msg; padded to
-        /// whole eight-byte frames.
+        /// whole eight-byte blocks.
         /// </summary>
         protected static byte[] Align(int len, Gen3DiagCmd cmd, byte[] msg)
         {
