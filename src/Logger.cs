@@ -33,6 +33,19 @@ namespace SolbeRex {
                 Logger.logQueue.Enqueue(line);
         }
 
+        /// <summary>
+        /// Starts the writer: lines up to the given level of detail are appended to the file.
+        /// </summary>
+        public static void Open(string fileName, Logger.Level level)
+        {
+            Logger.currLogLevel = level;
+            Logger.log = new StreamWriter(fileName, true);
+            Logger.runWriter = true;
+            Logger.t = new Thread(Logger.writeThread);
+            Logger.t.IsBackground = true;
+            Logger.t.Start();
+        }
+
         public static void Close()
         {
             Logger.runWriter = false;

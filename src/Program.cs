@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using static SolbeRex.Constants;
 
@@ -22,9 +23,12 @@ namespace SolbeRex
 				return;
 			}
 #endif
+			Logger.Open(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "ServiceTool.log"),
+				(Logger.Level)Properties.Settings.Default.LogLevel);
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
-			Application.Run(new ProgramForm1());
+			Application.Run(new MainForm());
+			Logger.Close();
 		}
 	}
 }
