@@ -8,6 +8,7 @@ namespace SolbeRex.UserControls
     public class ServiceToolTabPageBase : UserControl, IServiceToolTabPage
     {
         protected MainForm mainform;
+        internal static SignalHandler signalHandler;
         private bool isInitialized;
         private System.ComponentModel.IContainer components;
 
@@ -17,9 +18,27 @@ namespace SolbeRex.UserControls
             set { isInitialized = value; }
         }
 
+        /// <summary>
+        /// Raised when the page asks the form to show the pressure test.
+        /// </summary>
+        public virtual event EventHandler PressureTestRequest;
+
         public ServiceToolTabPageBase()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// The page is usable while a pump is connected.
+        /// </summary>
+        public void onConnect(PumpType pumpType)
+        {
+            Enabled = true;
+        }
+
+        public void onDisconnect()
+        {
+            Enabled = false;
         }
 
         private void TabPage_Load(object sender, EventArgs e)
@@ -40,7 +59,7 @@ namespace SolbeRex.UserControls
         {
             if (mainform != null)
             {
-                mainform.PumpConnectionChanged += pumpConnectionChanged;
+                mainform.PumpConnectedChanged += pumpConnectionChanged;
             }
         }
 

@@ -32,7 +32,7 @@ namespace SolbeRex.UserControls
          this.panelSequencerState = new System.Windows.Forms.Panel();
          this.tableLayoutPanel_servToolActive = new System.Windows.Forms.TableLayoutPanel();
          this.button_abort = new System.Windows.Forms.Button();
-         this.textBoxSequencerState = new SolbeRex.UserControls.TextBoxSignalReceiver();
+         this.textBoxSequencerState = new SolbeRex.TextBoxSignalReceiver();
          this.labelSequencerTimeLeft = new System.Windows.Forms.Label();
          this.panelTestFlowControls = new System.Windows.Forms.Panel();
          this.tableLayoutPanel1_servTool = new System.Windows.Forms.TableLayoutPanel();
@@ -49,7 +49,7 @@ namespace SolbeRex.UserControls
          this.labelTestVolumeMl = new System.Windows.Forms.Label();
          this.button_priming = new System.Windows.Forms.Button();
          this.tableLayoutPanel_testTime = new System.Windows.Forms.TableLayoutPanel();
-         this.textBoxTestTime = new SolbeRex.UserControls.TextBoxSignalReceiver();
+         this.textBoxTestTime = new SolbeRex.TextBoxSignalReceiver();
          this.labelTestTimeS = new System.Windows.Forms.Label();
          this.groupBoxPumpMode = new System.Windows.Forms.GroupBox();
          this.radioButtonTestMode = new System.Windows.Forms.RadioButton();
@@ -298,7 +298,6 @@ namespace SolbeRex.UserControls
          this.button_heaterOnOff.BackColor = System.Drawing.SystemColors.Control;
          this.button_heaterOnOff.FlatAppearance.MouseDownBackColor = System.Drawing.SystemColors.Control;
          this.button_heaterOnOff.FlatAppearance.MouseOverBackColor = System.Drawing.SystemColors.Control;
-         this.button_heaterOnOff.FlatAppearance.RequestButtonShowWheneverMouseMovesOver = false;
          this.button_heaterOnOff.Location = new System.Drawing.Point(3, 117);
          this.button_heaterOnOff.Margin = new System.Windows.Forms.Padding(3, 3, 3, 0);
          this.button_heaterOnOff.Name = "button_heaterOnOff";
@@ -339,7 +338,6 @@ namespace SolbeRex.UserControls
          this.button_priming.BackColor = System.Drawing.SystemColors.Control;
          this.button_priming.FlatAppearance.MouseDownBackColor = System.Drawing.SystemColors.Control;
          this.button_priming.FlatAppearance.MouseOverBackColor = System.Drawing.SystemColors.Control;
-         this.button_priming.FlatAppearance.RequestButtonShowWheneverMouseMovesOver = false;
          this.button_priming.Location = new System.Drawing.Point(3, 83);
          this.button_priming.Margin = new System.Windows.Forms.Padding(3, 3, 3, 0);
          this.button_priming.Name = "button_priming";
@@ -447,6 +445,7 @@ namespace SolbeRex.UserControls
          this.Controls.Add(this.panelTestFlowControls);
          this.Name = "TabPageServiceUda2";
          this.Size = new System.Drawing.Size(758, 518);
+         this.Paint += new System.Windows.Forms.PaintEventHandler(this.tabPageServTool_Paint);
          this.panelSequencerState.ResumeLayout(false);
          this.tableLayoutPanel_servToolActive.ResumeLayout(false);
          this.tableLayoutPanel_servToolActive.PerformLayout();

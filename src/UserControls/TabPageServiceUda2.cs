@@ -17,7 +17,7 @@ namespace SolbeRex.UserControls
       private const uint MinimumTimedPumpTimeoutMs = 500;
 
 
-      public event EventHandler PressureTestRequest;
+      public override event EventHandler PressureTestRequest;
 
       public TabPageServiceUda2() {
          InitializeComponent();
