@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Linq;
 using System.Net.NetworkInformation;
-using System.Windows;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Globalization;
@@ -24,6 +23,7 @@ using System.Reflection;
 using System.Net.Http;
 using System.Diagnostics;
 using System.Web.Script.Serialization;
+using SolbeRex.Properties;
 
 namespace SolbeRex
 {
@@ -85,7 +85,8 @@ namespace SolbeRex
 		public PumpType PumpType { get; private set; }
 
 		private System.Windows.Forms.Timer timerRecord;
-		private ChartGraph chart;
+		// the open graph window (it clears self4Graph when it closes)
+		private ChartGraph chart { get { return self4Graph; } set { self4Graph = value; } }
 		public static ChartGraph self4Graph;
 		private GraphDataCollector dataCollector = null;
 		private object myLock = new object();
@@ -103,6 +104,14 @@ namespace SolbeRex
 		private UserControls.ServiceToolTabPageBase currServicePage;
 
 		private DateTime lastNoxSensorInfoRequest;
+
+		// the form and the texts the CSV recorder reports with, in the chosen language
+		internal static MainForm self4csv;
+		internal static CultureInfo ci { get { return Thread.CurrentThread.CurrentCulture; } }
+		internal System.Resources.ResourceManager locMan = Resources.ResourceManager;
+
+		// the signal handler, which also writes the graph's errors to the log
+		internal SignalHandler logger { get { return signalHandler; } }
 		private const int DebugUpSNoxSensorAgeHours = 1000;
 		private const int DebugDwSNoxSensorAgeHours = 2000;
 
@@ -113,7 +122,13 @@ namespace SolbeRex
 
 		public MainForm()
 		{
+			self4csv = this;
+			signalHandler = new SignalHandler();
+			GlobalData.J1939CommWrapper = signalHandler;
 			InitializeComponent();
+			ServicePageUda2 = new UserControls.TabPageServiceUda2();
+			ServicePageUda2PressureTest = new UserControls.TabPageServiceUda2_PressTest();
+			ServicePageGen3 = new UserControls.TabPageServiceGen3();
 		}
 
 		private List<DiagUpdate> diagUpdates = new List<DiagUpdate>();
@@ -257,7 +272,7 @@ namespace SolbeRex
 
 		private SignalUpdater CreateSignalLinks()
 		{
-			var map = new SignalUpdater(this);
+			var map = new SignalUpdater(signalHandler);
 			map.addSignalLink(textBox_vehicEngRpm);
 			map.addSignalLink(textBox_vehicEngTemp);
 			map.addSignalLink(textBox_VehicManifPressure);
@@ -308,8 +323,8 @@ namespace SolbeRex
 		{
 			signalLink.DisableSignals(false);
 			signalLink.updatePendingSignalsToView();
-			chart.Reset();
-			dataCollector.ResetPoints();
+			chart?.Reset();
+			dataCollector?.ResetPoints();
 			resetTextBoxesInSubControls(this.tabPageLiveData.Controls, "MainForm_Reset");
 			resetTextBoxesInSubControls(this.tabPageInfo.Controls, "MainForm_Reset");
 
@@ -398,7 +413,7 @@ namespace SolbeRex
 			controlPosition.Add(label_prodDate, pos);
 			controlPosition.Add(textBox_pumpProdDate, pos);
 
-			this.errorViewUpdater = new ActiveErrorViewUpdater(tabPageUDSErrorLog, this.signalHandler);
+			this.errorViewUpdater = new ActiveErrorViewUpdater(dataGridViewActiveErrors, this.signalHandler);
 			this.errorViewUpdater.DiagUpdateReceivedButNotUp += signalHandler.HandleException;
 
 			if (Debugger.IsAttached)
@@ -625,7 +640,7 @@ namespace SolbeRex
 			{
 				int lastTabPageIndex = tabControlLiveData.TabCount - 1;
 				// detach event to prevent multiple instances
-				ServicePageUda2PressureTest.PressureTestRequested -= pressureTestRequested;
+				ServicePageUda2PressureTest.PressureTestRequest -= pressureTestRequested;
 
 				UserControls.ServiceToolTabPageBase newServicePage;
 				switch (pumpType)
@@ -648,7 +663,7 @@ namespace SolbeRex
 				tabPageServiceTool.Controls.SetChildIndex(currServicePage, tabControlLiveData.TabIndex - 1);
 
 				// attach event handler
-				newServicePage.PressureTestRequested += pressureTestRequested;
+				newServicePage.PressureTestRequest += pressureTestRequested;
 
 				currServicePage.onConnect(pumpType);
 				SwitchControlsAccordingToPumpType();
@@ -1085,11 +1100,14 @@ namespace SolbeRex
 			if (ValidLanguages.Contains(Thread.CurrentThread.CurrentUICulture.ToString()) == false)
 				Thread.CurrentThread.CurrentUICulture = CultureInfo.CreateSpecificCulture("en-US");
 
+			dataCollector = new GraphDataCollector(signalHandler);
+			chart = new ChartGraph(dataCollector);
+			chart.FormClosing += Chart_FormClosing;
+
 			ComponentResourceManager resources = new ComponentResourceManager(currServicePage.GetType());
 			resources.ApplyResources(chart, "$this");
 
 			chart.calcBeginTime(signalLink.TimeNow);
-			dataCollector = new GraphDataCollector(signalLink);
 			chart.Show(this);
 		}
 
@@ -1100,7 +1118,7 @@ namespace SolbeRex
 				if (dataCollector.IsActive())
 					CustomMessageBox.Show(Resources.stopRecordingBeforeClosingChart, Resources.stopRecordingBeforeClosingChart, CustomMessageBox.CustomMessageBoxButtons.OK);
 
-				chart.Visible = false;
+				((Form)sender).Visible = false;
 			}
 		}
 
