@@ -1,4 +1,0 @@
-// Namespace imported by TabPageServiceUda2.cs; nothing from it is used.
-namespace SolbeRex.PgnDebugging
-{
-}
