@@ -67,5 +67,42 @@ namespace SolbeRex
 
             __curr = curr;
             }
+
+        /// <summary>
+        /// Forgets the extremes; the next value starts them again.
+        /// </summary>
+        public void resetMinMax ()
+            {
+            __min = double.MaxValue;
+            __max = double.MinValue;
+            }
+
+        /// <summary>
+        /// Takes the number at the start of a shown value (e.g. "13.2 V") as the current value.
+        /// </summary>
+        public void checkMinMax (string text)
+            {
+            double value;
+            if (Utils.TryParseLeadingNumber (text, out value))
+                SetCurrValue (value, DateTime.Now);
+            }
+
+        public string fmtMin ()
+            {
+            return fmt (__min, __min == double.MaxValue, __ts_min);
+            }
+
+        public string fmtMax ()
+            {
+            return fmt (__max, __max == double.MinValue, __ts_max);
+            }
+
+        // the value and when it was seen, or "-" before any value
+        private static string fmt (double value, bool none, DateTime ts)
+            {
+            if (none)
+                return ("-");
+            return (value.ToString ("0.##") + " (" + ts.ToString ("HH:mm:ss") + ")");
+            }
         }
     }
