@@ -4,6 +4,40 @@ namespace SolbeRex
 {
     static class Utils
     {
+        /// <summary>
+        /// A shown value made readable: not precise, its leading number is rounded to one decimal
+        /// and the rest (the unit) kept; precise, or without a leading number, it stays as it is.
+        /// </summary>
+        public static string GetMaybePrecisedReadableString(string s, bool precise)
+        {
+            double value;
+            int len;
+            if (precise || !TryParseLeadingNumber(s, out value, out len))
+                return s;
+            return value.ToString("0.#", System.Globalization.CultureInfo.InvariantCulture) + s.Substring(len);
+        }
+
+        /// <summary>
+        /// The number (invariant culture) at the start of s, e.g. 13.2 of "13.2 V".
+        /// </summary>
+        public static bool TryParseLeadingNumber(string s, out double value)
+        {
+            int len;
+            return TryParseLeadingNumber(s, out value, out len);
+        }
+
+        private static bool TryParseLeadingNumber(string s, out double value, out int len)
+        {
+            value = 0;
+            len = 0;
+            if (s == null)
+                return false;
+            while (len < s.Length && (char.IsDigit(s[len]) || s[len] == '.' || (len == 0 && s[len] == '-')))
+                len++;
+            return double.TryParse(s.Substring(0, len), System.Globalization.NumberStyles.Float,
+                System.Globalization.CultureInfo.InvariantCulture, out value);
+        }
+
         internal static class FaultCode
         {
             /// <summary>
