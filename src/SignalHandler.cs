@@ -870,6 +870,14 @@ namespace SolbeRex
                 KillListenThread();
         }
 
+        /// <summary>
+        /// Writes a formatted line to the program's log (the pressure-test graph reports its errors here).
+        /// </summary>
+        public void Log(Logger.Level level, string format, params object[] args)
+        {
+            Logger.WriteLine(level, string.Format(format, args));
+        }
+
         public void HandleException(object sender, EventArgs e)
         {
             lastError = "Diagnostic update received but not up: " + sender;
