@@ -32,6 +32,22 @@ namespace SolbeRex
         }
 
 
+        /// <summary>
+        /// A diagnostic frame (PGN 0xEF00, priority 6) from srcAddr to dstAddr: data, then the
+        /// destination product's identifier and the source product's, as far as they fit in the
+        /// eight bytes of the frame; unused bytes are 0xFF.
+        /// </summary>
+        public UDA2DiagMsg(byte[] data, UInt16 dstAddr, ProductIdentifier dstProduct, UInt16 srcAddr, ProductIdentifier srcProduct)
+            : base(PGN.DiagRead, (byte)srcAddr, (byte)dstAddr)
+        {
+            List<byte> d = new List<byte>(data);
+            d.AddRange(dstProduct.bytes);
+            d.AddRange(srcProduct.bytes);
+            for (int i = 0; i < 8; i++)
+                payload[i] = i < d.Count ? d[i] : (byte)0xFF;
+            isTx = true;
+        }
+
         public UDA2DiagMsg(J1939Msg msg)
         {
             Buffer.BlockCopy(msg.payload, 0, payload, 0, 8);
