@@ -19,5 +19,14 @@ namespace SolbeRex
             else
                 a();
         }
+
+        /// <summary>
+        /// The present date and time written the way the current culture writes them (the CSV
+        /// recording's header over its time column).
+        /// </summary>
+        public static string GetLocalizedTimeStamp()
+        {
+            return DateTime.Now.ToString(System.Globalization.CultureInfo.CurrentCulture);
+        }
     }
 }
