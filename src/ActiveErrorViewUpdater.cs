@@ -64,6 +64,62 @@ namespace SolbeRex
         public delegate void IsActiveErrorsChanged(object sender, EventArgs e);
         public event IsActiveErrorsChanged Changed;
 
+        /// <summary>
+        /// Raised for a UDA2 diagnostic error reply that arrives while no DM1 has been seen, so
+        /// the view is not up.
+        /// </summary>
+        public event EventHandler DiagUpdateReceivedButNotUp;
+
+        // UDA2 diagnostic error replies received since the last reset, one line each
+        private List<string> diagUpdateMessages = new List<string>();
+
+        /// <summary>
+        /// True once a DM1 has arrived since the last reset.
+        /// </summary>
+        public bool IsListening { get; private set; }
+
+        /// <summary>
+        /// The packed spn/fmi codes of the rows shown.
+        /// </summary>
+        public List<uint> ErrorCodes
+        {
+            get { return errors.Keys.ToList(); }
+        }
+
+        /// <summary>
+        /// One line per row shown: spn-fmi, when it was received, active or indicator.
+        /// </summary>
+        public IEnumerable<string> StringifiedErrors
+        {
+            get
+            {
+                return errors.Values.Select(r => codeText(r.code) + ";" + r.time.ToString("yyyy-MM-dd HH:mm:ss") + ";"
+                    + (r.doAct ? "active" : "indicator")).ToList();
+            }
+        }
+
+        /// <summary>
+        /// One line per code seen (in a DM1 or a DM4) since the last reset.
+        /// </summary>
+        public IEnumerable<string> StringifiedErrorLogs
+        {
+            get { return seenDM1s.Select(codeText).ToList(); }
+        }
+
+        public IEnumerable<string> DiagUpdateMessagesWritable
+        {
+            get
+            {
+                lock (diagUpdateMessages)
+                    return diagUpdateMessages.ToList();
+            }
+        }
+
+        private static string codeText(uint code)
+        {
+            return (code >> 11).ToString() + "-" + (code & 0x7FF).ToString();
+        }
+
 
         public ActiveErrorViewUpdater(DataGridView dgv, ISignalHandler sh)
         {
@@ -94,6 +150,29 @@ namespace SolbeRex
 
             sh.DMlist[0].CallBack += new EventHandler<PgnRecvEventArgs>(this.DM1Listener);
             sh.DMlist[3].CallBack += new EventHandler<PgnRecvEventArgs>(this.DM4Listener);
+            sh.PGN_Received_Event += this.DiagListener;
+        }
+
+        /// <summary>
+        /// Clears the codes, the grid and the diagnostic error replies.
+        /// </summary>
+        public void ResetDiagErrors()
+        {
+            Reset();
+            lock (diagUpdateMessages)
+                diagUpdateMessages.Clear();
+            errorView.Rows.Clear();
+        }
+
+        private void DiagListener(object sender, PgnRecvEventArgs e)
+        {
+            UDA2DiagMsg diag;
+            if (!UDA2DiagMsg.tryGetDiagMsg(e.msg, out diag) || !(diag is UDA2DiagReadErrors))
+                return;
+            lock (diagUpdateMessages)
+                diagUpdateMessages.Add(e.msg.ToLongString());
+            if (!IsListening)
+                DiagUpdateReceivedButNotUp?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -112,10 +191,12 @@ namespace SolbeRex
             errors.Clear();
             errorLightAct.Clear();
             IsActiveErrors = false;
+            IsListening = false;
         }
 
         private void DM1Listener(object sender, PgnRecvEventArgs e)
         {
+            IsListening = true;
             DM1List dm1msg = new DM1List(e.msg.payload, e.msg.sourceAddr);
             // Requires the callback to carry a DM1. Aging happens inside updateErrorList, which
             // runs here once per DM1, so stale rows are only checked when a DM1 arrives, not on a
