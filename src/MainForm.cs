@@ -421,7 +421,7 @@ namespace SolbeRex
 				timer_debugMessageInjector.Start();
 			}
 
-			errorViewUpdater.ActiveErrorsChanged += ActiveErrorsChanged;
+			errorViewUpdater.Changed += ActiveErrorsChanged;
 
 			HttpVersionCheck();
 		}
