@@ -1,7 +1,10 @@
 using SolbeRex.J1939Messaging;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
 using System.Windows.Forms;
+using SolbeRex.Properties;
 
 namespace SolbeRex
 {
@@ -10,6 +13,11 @@ namespace SolbeRex
         private Dictionary<SignalName, List<I_SignalHandlerNotificationReceiver>> signals;
         private Dictionary<SignalName, List<MinMaxCurr>> minMaxSignals;
         private ISignalHandler signalHandler;
+        private bool signalsDisabled;
+        // latest value of each linked signal that arrived while the signals were disabled
+        private Dictionary<SignalName, SignalChangedEventArgs> pendingSignals = new Dictionary<SignalName, SignalChangedEventArgs>();
+        // the signals written to the CSV recording, null when not recording
+        private List<SignalName> recordedSignals;
 
         public SignalUpdater(ISignalHandler sh)
         {
@@ -32,6 +40,13 @@ namespace SolbeRex
 
             if (!signals.ContainsKey(cargs.name))
                 return;
+
+            if (signalsDisabled)
+            {
+                lock (pendingSignals)
+                    pendingSignals[cargs.name] = cargs;
+                return;
+            }
                 
             foreach (var tb in signals[cargs.name])
             {
@@ -80,6 +95,77 @@ namespace SolbeRex
         public void stop()
         {
             Dispose();
+        }
+
+        public DateTime TimeNow
+        {
+            get { return DateTime.Now; }
+        }
+
+        /// <summary>
+        /// Stops (true) or resumes (false) showing signal values; while stopped the latest value of
+        /// each signal is kept for updatePendingSignalsToView.
+        /// </summary>
+        public void DisableSignals(bool disable)
+        {
+            signalsDisabled = disable;
+        }
+
+        public void updatePendingSignalsToView()
+        {
+            List<SignalChangedEventArgs> pending;
+            lock (pendingSignals)
+            {
+                pending = pendingSignals.Values.ToList();
+                pendingSignals.Clear();
+            }
+            foreach (var cargs in pending)
+                foreach (var tb in signals[cargs.name])
+                {
+                    SetText(tb, cargs.signalValue);
+                    SetValidity(tb, cargs.valueValid);
+                }
+        }
+
+        /// <summary>
+        /// New data arrived: shows what is pending (unless disabled) and, while recording, writes a
+        /// line with the latest value of each recorded signal.
+        /// </summary>
+        public void NewSignalsReceivedHandler(ISignalHandler sh)
+        {
+            if (!signalsDisabled)
+                updatePendingSignalsToView();
+
+            List<SignalName> recorded = recordedSignals;
+            if (recorded == null || !CsvDataRecorder.IsRecording)
+                return;
+            Dictionary<SignalName, double> values = sh.getLatestSignalValues();
+            double v;
+            CsvDataRecorder.WriteLine(recorded.Select(sn => values.TryGetValue(sn, out v) ? v.ToString(CultureInfo.InvariantCulture) : "").ToList());
+        }
+
+        /// <summary>
+        /// Records the linked signals to a CSV file.
+        /// </summary>
+        public void StartRecord(string fileName)
+        {
+            recordedSignals = signals.Keys.ToList();
+            CsvDataRecorder.StartRecording(fileName, recordedSignals.Select(sn => sn.ToString()).ToList());
+        }
+
+        public void StopRecord()
+        {
+            CsvDataRecorder.StopRecording();
+            recordedSignals = null;
+        }
+
+        /// <summary>
+        /// Connects the signal handler to the PCAN adapter (J1939: extended ids, the baud rate of
+        /// the settings) and starts receiving; false when the adapter does not open.
+        /// </summary>
+        public bool ListenSignals()
+        {
+            return ((SignalHandler)signalHandler).ConnectListener(new J1939Init { baudrate = Settings.Default.baudrate, extendedMode = true });
         }
 
         private void SetText(I_SignalReceiver objToSet, string text)
