@@ -1,12 +1,14 @@
 /*
- * PGNs the service pages work with beyond the J1939Messaging.PGN set. DosingSystemControlTable is
- * the group the UDA2 pump sequence controls: the aftertreatment SCR dosing system requests
- * (PGN 61475, 0xF023).
+ * PGNs the service pages work with, by the name of what they carry. DosingSystemControlTable is
+ * the group the UDA2 pump sequence controls: the dosing system control frame with the valve
+ * states.
  */
+using SolbeRex.J1939Messaging;
+
 namespace SolbeRex.PgnDebugging
 {
     static class J1939PgnRegExtended
     {
-        public static uint DosingSystemControlTable { get { return 0xF023; } }
+        public static PGN DosingSystemControlTable { get { return PGN.DosingSystemControl; } }
     }
 }
