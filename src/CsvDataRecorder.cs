@@ -113,7 +113,7 @@ namespace SolbeRex
             {
                 headerList.Add($"{Collect_relevant_MSCAN_data_signals__RelatesTo_x0021_.GetShortName(dn)} [{Collect_relevant_MSCAN_data_signals__RelatesTo_x0021_.GetUnit(dn)}]");
             }
-            WriteLine(headerList, false);
+            WriteLine(headerList.GetRange(1, headerList.Count - 1), false, headerList[0]);
         }
     }
 }
