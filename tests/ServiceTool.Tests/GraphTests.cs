@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-#if MAINFORM_BUILDS
 using System.Windows.Forms.DataVisualization.Charting;
-#endif
 using SolbeRex.J1939Messaging;
 using Xunit;
 
@@ -37,7 +35,6 @@ namespace SolbeRex.Tests
             }
         }
 
-#if MAINFORM_BUILDS
         const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
 
         static string[] SeriesNames(Chart c) { return c.Series.Cast<Series>().Select(s => s.Name).ToArray(); }
@@ -58,8 +55,8 @@ namespace SolbeRex.Tests
                 gdc.doRecord = true;
                 gdc.AddPoints();
                 typeof(ChartGraph).GetMethod("timerUpdateGraphData_Tick", Private).Invoke(g, new object[] { TestUtil.Field<Timer>(g, "timerUpdateGraphData"), EventArgs.Empty });
-                Assert.Contains(120.0, chart.Series["MAF"].Points.Select(p => p.YValues[0]));
-                Assert.Contains(25.0, chart.Series["UreaTemp"].Points.Select(p => p.YValues[0]));
+                Assert.Contains(120.0, chart.Series["MAF"].Points.Select(p => TestUtil.Field<double>(p, "yValue")));
+                Assert.Contains(25.0, chart.Series["UreaTemp"].Points.Select(p => TestUtil.Field<double>(p, "yValue")));
             }
         }
 
@@ -80,6 +77,5 @@ namespace SolbeRex.Tests
                 Assert.Equal(new[] { "UreaTemp" }, SeriesNames(chart));
             }
         }
-#endif
     }
 }

@@ -13,7 +13,6 @@ namespace SolbeRex.Tests
             Assert.True(PermissionChecker.CheckLicenseLevel(null) < (int)PermissionChecker.LicenseLevelEnum.Level1);
         }
 
-#if MAINFORM_BUILDS
         [Theory]
         [InlineData("1.2.3.4", "1.2.3.5", true)]
         [InlineData("1.2.3.4", "1.2.3.4", false)]
@@ -25,6 +24,5 @@ namespace SolbeRex.Tests
             var m = typeof(MainForm).GetMethod("IsNewVerAvailable", BindingFlags.Instance | BindingFlags.NonPublic);
             Assert.Equal(expected, (bool)m.Invoke(form, new object[] { currVer, downloadable }));
         }
-#endif
     }
 }

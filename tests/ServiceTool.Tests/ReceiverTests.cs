@@ -109,7 +109,7 @@ namespace SolbeRex.Tests
         public List<DM2> dm2Requests = new List<DM2>();
         public Dictionary<SignalName, double> latest = new Dictionary<SignalName, double>();
         public List<DMListEntry> DMlist { get; } = new List<DMListEntry> { new DMListEntry(PGN.DM1), new DMListEntry(PGN.DM2), new DMListEntry(PGN.DM3), new DMListEntry(PGN.Dm4) };
-        public Dictionary<ValveSignals, byte> valveStates { get; } = new Dictionary<ValveSignals, byte>();
+        public ValveStateMap valveStates { get; } = new ValveStateMap(m => true, 0);
         public event ChangedEventHandler Changed;
         public event EventHandler<PgnRecvEventArgs> PGN_Received_Event { add { } remove { } }
         public event EventHandler<PgnRecvEventArgs> PgnRecvEvent { add { } remove { } }
@@ -123,7 +123,6 @@ namespace SolbeRex.Tests
 
     public class RecorderTests
     {
-#if MAINFORM_BUILDS
         [Fact]
         public void CsvDataRecorderWritesSepHeaderAndLines()
         {
@@ -139,7 +138,6 @@ namespace SolbeRex.Tests
             Assert.Equal(nox, lines[1].Split(';')[1]);
             Assert.Matches(@"^\d\d:\d\d:\d\d\.\d{3};1\.5;2$", lines[2]);
         }
-#endif
 
         [Fact]
         public void J1939DataRecorderWritesHeaderAndOneLinePerFrame()
