@@ -161,11 +161,15 @@ namespace SolbeRex
 
         /// <summary>
         /// Connects the signal handler to the PCAN adapter (J1939: extended ids, the baud rate of
-        /// the settings) and starts receiving; false when the adapter does not open.
+        /// the settings) and, once it is open, shows the signals again; false when the adapter
+        /// does not open.
         /// </summary>
         public bool ListenSignals()
         {
-            return ((SignalHandler)signalHandler).ConnectListener(new J1939Init { baudrate = Settings.Default.baudrate, extendedMode = true });
+            bool connected = ((SignalHandler)signalHandler).ConnectListener(new J1939Init { baudrate = Settings.Default.baudrate, extendedMode = true });
+            if (connected)
+                DisableSignals(false);
+            return connected;
         }
 
         private void SetText(I_SignalReceiver objToSet, string text)
