@@ -32,7 +32,8 @@ namespace SolbeRex
 		private string DongleSn;
 		private const int formCloseRetryTimeout = 1000;
 
-		private uint baudrate = 115200;
+		// the CAN baud rate of the Connect menu is the settings one the adapter opens with
+		private uint baudrate { get { return Properties.Settings.Default.baudrate; } set { Properties.Settings.Default.baudrate = value; } }
 		private int closeRetryCount = 0;
 		private uint autoReconnectCtr = 0;
 		internal SignalUpdater signalLink;
