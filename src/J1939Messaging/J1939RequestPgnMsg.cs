@@ -27,6 +27,7 @@ namespace SolbeRex.J1939Messaging
             payload[0] = (byte)pgn;
             payload[1] = (byte)((int)pgn >> 8);
             payload[2] = (byte)((int)pgn >> 16);
+            canID = (uint)PGN.Request << 8;
             init(true, sourceAddr, destinationAddr);
             // Assigned after the base init call, so this priority is the one kept whatever that
             // call sets.

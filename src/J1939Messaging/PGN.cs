@@ -19,6 +19,7 @@ namespace SolbeRex.J1939Messaging
         multipacketTransportProtocol = 0xEC00,
         CANTP_DT = 0xEB00,                      // TP.DT, data transfer
         ACL = 0xEE00,                           // address claimed
+        Request = 0xEA00,                       // request for a PGN
         ProprietarialA = 0xEE00,                // handled as the address claimed notification
         UdsPhysical = 0xDA00,                   // from the Gen3 diagnostic id 0x18DA3DF0
         UdsGlobal = 0xDB00,                     // UDS functional addressing
