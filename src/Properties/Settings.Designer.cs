@@ -105,15 +105,12 @@ namespace SolbeRex.Properties {
             }
         }
         
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("https://updates.example/servicetool_version/")]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public string UpdateUrl {
             get {
                 return ((string)(this["UpdateUrl"]));
-            }
-            set {
-                this["UpdateUrl"] = value;
             }
         }
         
