@@ -406,6 +406,7 @@ namespace SolbeRex
 		private void MainForm_Load(object sender, EventArgs e)
 		{
 			this.signalLink = CreateSignalLinks();
+			CsvDataRecorder.CsvFileError += CsvDataRecorder_CsvFileError;
 			LanguageInit();
 			BaudrateInit();
 

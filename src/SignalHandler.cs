@@ -263,6 +263,7 @@ namespace SolbeRex
                 if (!unreqognized.Contains(msg.pgn))
                     unreqognized.Add(msg.pgn);
             }
+            NewDataReceived?.Invoke(this, new J1939RawDataEventArgs(msg, false));
         }
 
         // ReSharper disable once RedundantNameQualifier
@@ -785,7 +786,6 @@ namespace SolbeRex
                     reg.handler(this, new J1939DataEvent(msg));
 
             OnRawData(new J1939RawDataEventArgs(msg, false));
-            NewDataReceived?.Invoke(this, new J1939RawDataEventArgs(msg, false));
         }
 
         /// <summary>

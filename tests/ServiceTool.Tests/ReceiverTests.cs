@@ -124,31 +124,37 @@ namespace SolbeRex.Tests
     public class RecorderTests
     {
         [Fact]
-        public void CsvDataRecorderWritesSepHeaderAndLines()
+        public void SignalUpdaterRecordsOneCsvLinePerTick()
         {
             string file = Path.GetTempFileName();
-            CsvDataRecorder.StartRecording(file, new List<string> { "NOx_in", "MAF" });
-            CsvDataRecorder.WriteLine(new List<string> { "1.5", "2" });
-            CsvDataRecorder.StopRecording();
+            var sh = new SignalHandler();
+            var su = new SignalUpdater(sh);
+            su.Add(new SimpleSigReceiver(), SignalName.NOx_in);
+            su.Add(new SimpleSigReceiver(), SignalName.NOx_out);
+            sh.NewDataReceived += (s, e) => su.NewSignalsReceivedHandler(sh);   // as the main window links them
+            su.StartRecord(file);
+            sh.Receive(new J1939Msg(0x18FF693Du, new byte[] { 0xE8, 0x03, 210, 0, 0, 0, 0, 0 }, false));  // NOx in 100.0 ppm
+            sh.Receive(new J1939Msg(0x18FF683Du, new byte[] { 0xD2, 0x04, 2, 8, 0, 0, 0, 0 }, false));    // NOx out 123.4 ppm
+            su.StopRecord();
             string[] lines = File.ReadAllLines(file);
-            Assert.Equal(3, lines.Length);
+            Assert.Equal(4, lines.Length);
             Assert.Equal("sep=;", lines[0]);
-            var nox = Collect_relevant_MSCAN_data_signals__RelatesTo_x0021_.GetShortName("NOx_in") + " [" + Collect_relevant_MSCAN_data_signals__RelatesTo_x0021_.GetUnit("NOx_in") + "]";
-            Assert.Equal(3, lines[1].Split(';').Length);
-            Assert.Equal(nox, lines[1].Split(';')[1]);
-            Assert.Matches(@"^\d\d:\d\d:\d\d\.\d{3};1\.5;2$", lines[2]);
+            Assert.EndsWith(";NOx_in [ppm];NOx_out [ppm]", lines[1]);
+            Assert.Matches(@"^\d\d:\d\d:\d\d\.\d{3};100;$", lines[2]);
+            Assert.Matches(@"^\d\d:\d\d:\d\d\.\d{3};100;123\.4$", lines[3]);
         }
 
         [Fact]
-        public void J1939DataRecorderWritesHeaderAndOneLinePerFrame()
+        public void HandlerRecordsEachReceivedFrameToTheRawFile()
         {
             string file = Path.GetTempFileName();
+            var sh = new SignalHandler();
             var frames = new[] { new J1939Msg(0x18FECA3Du, new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 }, false),
-                                 new J1939Msg(0x0CF00400u, new byte[] { 0xFF, 0xFF }, false) };
-            J1939DataRecorder.StartRecording(file);
-            J1939DataRecorder.WriteLine(frames[0]);
-            J1939DataRecorder.WriteLine(frames[1]);
-            J1939DataRecorder.StopRecording();
+                                 new J1939Msg(0x0CF00400u, new byte[] { 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF }, false) };
+            sh.StartRecording(file);
+            sh.Receive(frames[0]);
+            sh.Receive(frames[1]);
+            sh.StopRecording();
             string[] lines = File.ReadAllLines(file);
             Assert.Equal(4, lines.Length);
             Assert.Equal(("sep=;", "Time;Pri; PGN;SA;DA;Len;D (hex)"), (lines[0], lines[1]));
