@@ -436,6 +436,7 @@ namespace SolbeRex
 					if (closeCleanly() == false)
 					{
 						e.Cancel = true;
+						this.Invoke((MethodInvoker)timer_retryClose.Start);
 					}
 				});
 				formClosingThread.Start();
@@ -964,6 +965,7 @@ namespace SolbeRex
 
 		private void timer_retryCloseTimeout(object sender, EventArgs e)
 		{
+			timer_retryClose.Stop();
 			this.Close();
 		}
 
