@@ -437,6 +437,7 @@ namespace SolbeRex
 					if (closeCleanly() == false)
 					{
 						e.Cancel = true;
+						this.Invoke((MethodInvoker)timer_retryClose.Start);
 					}
 				});
 				formClosingThread.Start();
@@ -965,6 +966,7 @@ namespace SolbeRex
 
 		private void timer_retryCloseTimeout(object sender, EventArgs e)
 		{
+			timer_retryClose.Stop();
 			this.Close();
 		}
 
