@@ -352,9 +352,9 @@ namespace SolbeRex
         private void handleAddressClaimedNotifications(J1939Msg msg)
         {            
             string description = string.Format("TX ECU addr 0x{0:X} name 0x{1:X}{2:X}",
-                msg.payload[13],
-                msg.payload[8] + msg.payload[9] * 0x100,
-                msg.payload[10] + (msg.payload[11] + (msg.payload[12] << 24)) * 0x100);
+                msg.payload[5],
+                msg.payload[0] + msg.payload[1] * 0x100,
+                msg.payload[2] + (msg.payload[3] + (msg.payload[4] << 24)) * 0x100);
             NotifyChanged(SignalName.ProprietarialA, description);
         }
 
