@@ -61,6 +61,7 @@ namespace SolbeRex.J1939Messaging
                 reader = new System.IO.StreamReader(initLogFile.logFileName, Encoding.ASCII);
                 syncTime = initLogFile.syncTime;
                 lastRxTimestampMs = 0;
+                TotalTime.time = TimeSpan.Zero;
 
                 // drop first row
                 getNextLine();
@@ -282,6 +283,7 @@ namespace SolbeRex.J1939Messaging
                         Thread.Sleep((int)((timestampMs - TotalTime.time.TotalMilliseconds)));
                     }
                     this.isFirstMsgSinceOpen = false;
+                    TotalTime.time = TimeSpan.FromMilliseconds(timestampMs);
                 }
                 msg.isTx = true;
 
