@@ -161,14 +161,17 @@ namespace SolbeRex
 
         /// <summary>
         /// Connects the signal handler to the PCAN adapter (J1939: extended ids, the baud rate of
-        /// the settings) and, once it is open, shows the signals again; false when the adapter
-        /// does not open.
+        /// the settings) and, once it is open, shows the signals again (with those that came meanwhile);
+        /// false when the adapter does not open.
         /// </summary>
         public bool ListenSignals()
         {
             bool connected = ((SignalHandler)signalHandler).ConnectListener(new J1939Init { baudrate = Settings.Default.baudrate, extendedMode = true });
             if (connected)
+            {
                 DisableSignals(false);
+                updatePendingSignalsToView();
+            }
             return connected;
         }
 
