@@ -423,6 +423,7 @@ namespace SolbeRex
 			}
 
 			errorViewUpdater.Changed += ActiveErrorsChanged;
+			valueQueryInit();
 
 			HttpVersionCheck();
 		}
@@ -550,16 +551,30 @@ namespace SolbeRex
 			UDA2Msg msgQueryProductDesc = new UDA2Msg(UDA2Msgs.ProductIdQuery, PRODUCT.Unknown, PumpType.Unknown);
 			signalHandler.setSenderCallback(msgQueryProductDesc, null);
 			signalHandler.sendMessage(msgQueryProductDesc, 0);
+			SetServicePageByPumpType(PumpType);
+			timer_autoConn.Enabled = Settings.Default.PcanAutoConnect;
 		}
 
 
 		private void toolStripMenuItem_logFile_Click(object sender, EventArgs e)
 		{
 			System.Windows.Forms.DialogResult drUpdateCheck = MessageBox.Show(Resources.UpdatingIsNotAvailableInLogPlayback, Resources.UpdatingIsNotAvailableInLogPlayback, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+			OpenFileDialog openFileDialog = new OpenFileDialog();
+			openFileDialog.Filter = "CAN trace (*.trc;*.asc;*.log)|*.trc;*.asc;*.log";
+			if (openFileDialog.ShowDialog() != DialogResult.OK)
+				return;
+
+			StartListenThread();
+			if (signalHandler.ConnectListener(new J1939LogFileInit(openFileDialog.FileName, true)))
+			{
+				signalLink.DisableSignals(false);
+				SetServicePageByPumpType(PumpType);
+			}
 		}
 
 		private void disconnectToolStripMenuItem_Click(object sender, EventArgs e)
 		{
+			timer_autoConn.Stop();
 			StopListenThread(true);
 			Reset(sender, e);
 		}
@@ -625,6 +640,7 @@ namespace SolbeRex
 
 		private void valueQuery_DoWork(object sender, DoWorkEventArgs e)
 		{
+			new ValueQuery(signalHandler).execute();
 		}
 
 		private void valueQuery_ProgressChanged(object sender, ProgressChangedEventArgs e)
@@ -704,7 +720,7 @@ namespace SolbeRex
 
 		private void SwitchSingleControlByPumpType(TableLayoutPanel panel, Control Uda2, Control G3)
 		{
-			if (Uda2.Visible != (currServicePage == ServicePageUda2) ||
+			if (Uda2.Visible != (currServicePage is TabPageServiceUda2) ||
 				G3.Visible != (currServicePage == ServicePageGen3))
 			{
 				TableLayoutPanelCellPosition cellPos;
@@ -714,7 +730,7 @@ namespace SolbeRex
 				}
 
 				// switch label visibility
-				Uda2.Visible = currServicePage == ServicePageUda2;
+				Uda2.Visible = currServicePage is TabPageServiceUda2;
 				G3.Visible = currServicePage == ServicePageGen3;
 				panel.SetColumnSpan(Uda2, Uda2.Visible ? 1 : 2);
 				panel.SetColumnSpan(G3, G3.Visible ? 1 : 2);
@@ -755,7 +771,13 @@ namespace SolbeRex
 			if (signalLink == null)
 				return;
 
-			setConnectionStatusView(false);
+			bool alive = signalHandler.pumpAlive();
+			setConnectionStatusView(alive);
+			if (alive == PumpIsConnected)
+				return;
+			PumpIsConnected = alive;
+			OnPumpConnectionChanged(alive);
+			startValueQuery(alive);
 		}
 
 		private void setConnectionStatusView(bool pumpAlive)
@@ -771,9 +793,9 @@ namespace SolbeRex
 
 		private void setBaudrateToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			if (menuItemConnectSetBaudrate.DropDownItems[0].Selected)
+			if (menuItemConnectSetBaudrate.DropDownItems[0] == sender)
 				baudrate = Signal.USBOLD_BAUDRATE;
-			else if (menuItemConnectSetBaudrate.DropDownItems[1].Selected)
+			else if (menuItemConnectSetBaudrate.DropDownItems[1] == sender)
 				baudrate = Signal.USBNEW_BAUDRATE;
 			menuItemConnectSetBaudrate.Text = (string)Resources.ResourceManager.GetObject("setBaudrateToolStripMenuItem")
 				+ " (" + baudrate / 1000 + " kbps)";
