@@ -1494,14 +1494,14 @@ namespace SolbeRex
 			this.dataGridViewActiveErrors.AllowUserToDeleteRows = false;
 			this.dataGridViewActiveErrors.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
 			this.dataGridViewActiveErrors.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-				this.errViewColStatus,
 				this.errViewColSPNFMI,
 				this.errViewColSuspectParam,
+				this.errViewColTimeOn,
+				this.errViewColStatus,
 				this.errViewColFailureMode,
 				this.errViewColVbat,
 				this.errViewColDoserTemp,
 				this.errViewColOC,
-				this.errViewColTimeOn,
 				this.errViewColTimeOff,
 				this.errViewColExtraInfo});
 			this.dataGridViewActiveErrors.Dock = System.Windows.Forms.DockStyle.Fill;
