@@ -19,7 +19,7 @@ namespace SolbeRex
         private J1939MsgCMTP cmtpMsg;
         private bool scrapOtherSources;
         private byte sourceAddr;
-        private J1939MsgBamHandler bamHandler;
+        private J1939MsgBamHandler bamHandler = new J1939MsgBamHandler();
         private const double NoxAveCalcTimeMinutes = 20;
         private J1939ListenerI currentListener = null; // message listener interface
         private PgnNotifier pgnNotifier;
@@ -273,6 +273,8 @@ namespace SolbeRex
                 handleGen3UdsMessages(msg);
             else if (msg.pgn == PGN.UdsGlobal)
                 handleUdsPhysicalMsg(msg);
+            else if (msg.IsBamMessage)
+                handleBam(msg);
             else if (msg.pgn == PGN.CanTP_CM)
                 handleCanTpFlowControl(msg);
             else if (pgnNotifier != null)
@@ -381,6 +383,16 @@ namespace SolbeRex
                     reqDiagMsg(new UDA2DiagMsg(UDA2DiagCmd.ReadProdInfo));
                 }
             }
+        }
+
+        /// <summary>
+        /// Broadcast transfer packets; each completed transfer is handled as a received message.
+        /// </summary>
+        private void handleBam(J1939Msg msg)
+        {
+            bamHandler.AddData(msg);
+            while (bamHandler.DataReady)
+                DeliverReceivedMessage(bamHandler.GetReadyData());
         }
 
         private void handleCanTpFlowControl(J1939Msg m)

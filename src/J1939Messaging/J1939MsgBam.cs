@@ -24,6 +24,8 @@ namespace SolbeRex.J1939Messaging
 
         public J1939MsgBam(J1939Msg startPacket) : base(startPacket, 8 * startPacket.payload[3])
         {
+            // the rebuilt message carries the PGN announced in bytes 5..7
+            canID = (canID & 0xFC0000FF) | (uint)(startPacket.payload[5] | startPacket.payload[6] << 8 | startPacket.payload[7] << 16) << 8;
         }
 
         public J1939MsgBam(PGN pgn, string v)
