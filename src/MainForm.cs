@@ -1102,10 +1102,11 @@ namespace SolbeRex
 				Thread.CurrentThread.CurrentUICulture = CultureInfo.CreateSpecificCulture("en-US");
 
 			dataCollector = new GraphDataCollector(signalHandler);
+			timerRecord.Start();
 			chart = new ChartGraph(dataCollector);
 			chart.FormClosing += Chart_FormClosing;
 
-			ComponentResourceManager resources = new ComponentResourceManager(currServicePage.GetType());
+			ComponentResourceManager resources = new ComponentResourceManager((currServicePage ?? ServicePageUda2PressureTest).GetType());
 			resources.ApplyResources(chart, "$this");
 
 			chart.calcBeginTime(signalLink.TimeNow);
