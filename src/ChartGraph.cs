@@ -84,6 +84,8 @@ namespace SolbeRex
             signSelector.ResetSelectedItemsFromList(gdc.ActiveSignals);
             if (signSelector.ShowDialog(this) == DialogResult.OK)
             {
+                removeAllSeries();
+                gdc.SetActiveSignals(signSelector.ActiveSignals);
                 UpdateSignalsIfChanged(gdc.ActiveSignals);
             }
             gdc.ActiveSignlsChanged += Gdc_ActiveSignlsChanged;
@@ -107,6 +109,7 @@ namespace SolbeRex
                     c++;
                     if (c == maxSeries) break;
                 }
+                timerUpdateGraphData.Enabled = chartBase.Series.Count > 0;
             }
         }
 
@@ -274,6 +277,7 @@ namespace SolbeRex
                             d = 0.0;
                     }
                     chartBase.Series[s.Name].Points.AddXY(i, d);
+                    while (s.Points.Count > gdc.maxValuesInSeries) s.Points.RemoveAt(0);
                 }
                 ++i;
                 gdc.dataCollectionIndex = i;
@@ -550,6 +554,8 @@ namespace SolbeRex
 
         private void clearToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            Reset();
+            gdc.ResetPoints();
         }
 
         private void recordToolStripMenuItem_DropDownOpening(object sender, EventArgs e)

@@ -79,7 +79,7 @@ namespace SolbeRex
             if (ActiveSignlsChanged != null)
                 ActiveSignlsChanged(this, EventArgs.Empty);
         }
-        private void SetActiveSignals(List<J1939Messaging.SignalName> newActSigList) {
+        internal void SetActiveSignals(List<J1939Messaging.SignalName> newActSigList) {
             if (!IsSignalsChanged(newActSigList))
                 return;
         
