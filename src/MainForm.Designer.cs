@@ -66,7 +66,7 @@ namespace SolbeRex
 			this.errViewColTimeOn = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.errViewColTimeOff = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.errViewColExtraInfo = new System.Windows.Forms.DataGridViewButtonColumn();
-			this.panelErrorIndication = new System.Windows.Forms.Panel();
+			this.panelErrorIndication = new System.Windows.Forms.Label();
 			this.tabPageNOxSensors = new System.Windows.Forms.TabPage();
 			this.noxSensorOut = new SolbeRex.NOxSensorInOut();
 			this.noxSensorIn = new SolbeRex.NOxSensorInOut();
@@ -1699,7 +1699,7 @@ namespace SolbeRex
 		private System.Windows.Forms.DataGridViewTextBoxColumn errViewColTimeOn;
 		private System.Windows.Forms.DataGridViewTextBoxColumn errViewColTimeOff;
 		private System.Windows.Forms.DataGridViewButtonColumn errViewColExtraInfo;
-		private System.Windows.Forms.Panel panelErrorIndication;
+		private System.Windows.Forms.Label panelErrorIndication;
 		private System.Windows.Forms.TabPage tabPageNOxSensors;
 		private NOxSensorInOut noxSensorOut;
 		private NOxSensorInOut noxSensorIn;

@@ -152,15 +152,6 @@ namespace SolbeRex.J1939Messaging
         protected MsgStatus stats;
 
         /// <summary>
-        /// A multi-packet buffer holds one numbered eight-byte packet per slot; it is complete once
-        /// its last slot holds the last packet number.
-        /// </summary>
-        protected bool isComplete
-        {
-            get { return payload.Length >= 8 && payload[payload.Length - 8] == payload.Length / 8; }
-        }
-
-        /// <summary>
         /// Broadcast announcement (TP.CM with control byte BAM).
         /// </summary>
         public bool IsBamStart

@@ -1,7 +1,7 @@
 /*
  * Reassembles a broadcast multi-packet transfer. Built from the announcing packet, it accepts
  * numbered data packets from the same source only in the expected order and copies each into its
- * buffer. It sets BamDone once the base class reports the message complete. The PGN-and-string
+ * buffer. It sets BamDone once every announced packet is in. The PGN-and-string
  * constructor instead builds an announcement frame whose length bytes come from the string length.
  */
 using SolbeRex.helpers;
@@ -14,6 +14,10 @@ namespace SolbeRex.J1939Messaging
         private int lastDataPacketIdx = 0;
 
         bool __BamDone = false;
+        bool isComplete
+        {
+            get { return 7 * lastDataPacketIdx >= payload.Length; }
+        }
         public bool BamDone
         {
             get { return __BamDone; }
@@ -22,7 +26,7 @@ namespace SolbeRex.J1939Messaging
         {
         }
 
-        public J1939MsgBam(J1939Msg startPacket) : base(startPacket, 8 * startPacket.payload[3])
+        public J1939MsgBam(J1939Msg startPacket) : base(startPacket, 7 * startPacket.payload[3])
         {
             // the rebuilt message carries the PGN announced in bytes 5..7
             canID = (canID & 0xFC0000FF) | (uint)(startPacket.payload[5] | startPacket.payload[6] << 8 | startPacket.payload[7] << 16) << 8;
@@ -65,8 +69,8 @@ namespace SolbeRex.J1939Messaging
 
             try
             {
-                // Packet n is written at position 8*(n-1): packet 1 goes at 0 and packet 3 at 16.
-                payload.InsertBegin(8 * (++lastDataPacketIdx - 1), packet.payload);
+                // The 7 data bytes after packet n's sequence number go at 7*(n-1): packet 3 goes at 14.
+                payload.InsertBegin(7 * (++lastDataPacketIdx - 1), packet.payload, 1);
             }
             catch (ArgumentOutOfRangeException) { }
             stats = MsgStatus.used;

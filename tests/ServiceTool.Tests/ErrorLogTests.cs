@@ -17,7 +17,7 @@ namespace SolbeRex.Tests
                 TestUtil.Field<TabControl>(form, "tabControlLiveData").SelectedTab = TestUtil.Field<TabPage>(form, "tabPageUDSErrorLog");
                 Application.DoEvents();
                 var grid = TestUtil.Field<DataGridView>(form, "dataGridViewActiveErrors");
-                var indicator = TestUtil.Field<Panel>(form, "panelErrorIndication");
+                var indicator = TestUtil.Field<Label>(form, "panelErrorIndication");
 
                 // lamp word 2 (active), byte 5 module, then spn 100 fmi 3 and spn 110 fmi 5
                 byte[] dm1 = { 0x02, 0x00, 0x00, 0x00, 0x00, 0x3A, 0x64, 0x00, 0x03, 0x00, 0x6E, 0x00, 0x05, 0x00 };
