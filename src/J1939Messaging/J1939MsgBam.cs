@@ -6,6 +6,7 @@
  */
 using SolbeRex.helpers;
 using System;
+using System.Linq;
 
 namespace SolbeRex.J1939Messaging
 {
@@ -14,6 +15,8 @@ namespace SolbeRex.J1939Messaging
         private int lastDataPacketIdx = 0;
 
         bool __BamDone = false;
+        // message size announced in bytes 1..2
+        int size;
         bool isComplete
         {
             get { return 7 * lastDataPacketIdx >= payload.Length; }
@@ -30,6 +33,7 @@ namespace SolbeRex.J1939Messaging
         {
             // the rebuilt message carries the PGN announced in bytes 5..7
             canID = (canID & 0xFC0000FF) | (uint)(startPacket.payload[5] | startPacket.payload[6] << 8 | startPacket.payload[7] << 16) << 8;
+            size = startPacket.payload[1] | startPacket.payload[2] << 8;
         }
 
         public J1939MsgBam(PGN pgn, string v)
@@ -76,6 +80,7 @@ namespace SolbeRex.J1939Messaging
             stats = MsgStatus.used;
             if (isComplete)
             {
+                payload = payload.Take(size).ToArray();
                 __BamDone = true;
                 stats = MsgStatus.used;
             }

@@ -35,7 +35,7 @@ namespace SolbeRex.Tests
             Assert.False(bams.DataReady);
             p.ForEach(bams.AddData);
             Assert.True(bams.DataReady);
-            Assert.Equal(p.SelectMany(m => m.payload.Skip(1)), bams.GetReadyData().payload);
+            Assert.Equal(p.SelectMany(m => m.payload.Skip(1)).Take(20), bams.GetReadyData().payload);
             Assert.False(bams.DataReady);
         }
 
