@@ -5,8 +5,9 @@
  * LabelMarkStyle.TriangleSolid, LabelStyle.IsStartLabelVisible, CustomLabelsCollection.AddRange).
  * It holds only the types and members those classes call: named collections, plain properties, and a Chart
  * control that paints each series as a line in its color, scaled to its chart area's axis Minimum/Maximum
- * (the data range where those are NaN). Areas whose Position is Auto are stacked top to bottom; the others
- * are placed by their Position, in percent of the chart.
+ * (the data range where those are NaN). An area whose Position is Auto fills the chart (its Position reads
+ * 0, 0, 100, 100 until a value is set); the others are placed by their Position, in percent of the chart,
+ * and cut to the chart.
  */
 using System.Collections;
 using System.Collections.Generic;
@@ -70,16 +71,12 @@ namespace System.Windows.Forms.DataVisualization.Charting
             base.OnPaint(e);
             if (initializing)
                 return;
-            ChartArea[] areas = ChartAreas.Where(a => a.Visible).ToArray();
-            int stacked = areas.Count(a => a.Position.Auto);
-            int slot = 0;
             float w = ClientSize.Width, h = ClientSize.Height;
-            foreach (ChartArea area in areas)
+            foreach (ChartArea area in ChartAreas.Where(a => a.Visible).ToArray())
             {
                 ElementPosition p = area.Position;
-                RectangleF r = p.Auto
-                    ? new RectangleF(0, h * slot++ / stacked, w, h / stacked)
-                    : new RectangleF(p.X * w / 100, p.Y * h / 100, p.Width * w / 100, p.Height * h / 100);
+                RectangleF r = RectangleF.Intersect(new RectangleF(0, 0, w, h),
+                    new RectangleF(p.X * w / 100, p.Y * h / 100, p.Width * w / 100, p.Height * h / 100));
                 PrePaint?.Invoke(this, new ChartPaintEventArgs(area));
                 if (r.Width <= 0 || r.Height <= 0)
                     continue;
@@ -255,10 +252,10 @@ namespace System.Windows.Forms.DataVisualization.Charting
         }
     }
 
-    /// <summary>A rectangle in percent of its container; Auto until a value is set.</summary>
+    /// <summary>A rectangle in percent of its container; Auto (the whole container) until a value is set.</summary>
     public class ElementPosition
     {
-        private float x, y, width, height;
+        private float x, y, width = 100, height = 100;
 
         public bool Auto { get; set; } = true;
         public float X { get { return x; } set { x = value; Auto = false; } }
