@@ -565,7 +565,7 @@ namespace SolbeRex
             this.menuItemStopRecord.Enabled = recOn == true;
         }
 
-        private void ChartGraph_FormClosing(object sender, FormClosingEventArgs e)
+        private void ChartGraph_FormClosed(object sender, FormClosedEventArgs e)
         {
             MainForm.self4Graph = null;     // to enable creation of a new instance
             for (int i = gdc.cdvs.firstIdx; i < gdc.cdvs.lastIdx; i++)
@@ -700,7 +700,7 @@ namespace SolbeRex
             this.MainMenuStrip = this.menuStrip1;
             this.Name = "ChartGraph";
             this.Text = "Trends";
-            this.FormClosing += new FormClosingEventHandler(this.ChartGraph_FormClosing);
+            this.FormClosed += new FormClosedEventHandler(this.ChartGraph_FormClosed);
             ((System.ComponentModel.ISupportInitialize)(this.chartBase)).EndInit();
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();
