@@ -551,6 +551,10 @@ namespace SolbeRex
             {
                 if (diag.isDtcClear())
                     NotifyChanged(SignalName.DTCClear, "BC clear message");
+                Dictionary<SignalName, string> values;
+                if (diag.tryGetValues(out values))
+                    foreach (var v in values)
+                        NotifyChanged(v.Key, v.Value);
             }                
             else
                 rc = false;
