@@ -363,7 +363,7 @@ namespace SolbeRex
 
         private void handleGen3UdsMessages(J1939Msg msg)
         {                      
-            if (msg.payload[8] == this.sourceAddr) //if we are the creator (sourceAddress is set to DA by de initialization of UDS block) we should broad cast this message
+            if (msg.payload[0] == this.sourceAddr) //if we are the creator (sourceAddress is set to DA by de initialization of UDS block) we should broad cast this message
             {
                 Gen3UdsPhysBuild = new CanTpBuilder(msg);
                 sendCanTpMessage(Gen3UdsPhysBuild.GetMessage());
@@ -373,10 +373,10 @@ namespace SolbeRex
         private void handleUdsPhysicalMsg(J1939Msg m)
         {
             ushort fault;
-            if (m.payload[8] == sourceAddr &&
+            if (m.payload[0] == sourceAddr &&
                 m.sourceAddr == 0xF9 &&
-                m.payload[9] == 0x08 &&
-                m.payload[11] == 0x43)
+                m.payload[1] == 0x08 &&
+                m.payload[3] == 0x43)
             {
                 if (!Utils.FaultCode.parseUdsResponse(m, out fault))
                 {
@@ -399,10 +399,10 @@ namespace SolbeRex
         private void handleCanTpFlowControl(J1939Msg m)
         {
             // check if the request is for us (DA of the "target" message)
-            if (m.payload[8] == sourceAddr && //is it a message for us?
+            if (m.payload[0] == sourceAddr && //is it a message for us?
                 m.sourceAddr != sourceAddr && //is it coming from a different device
-                m.payload[9] == 0x11 && //size in Byte01-Byte02
-                m.payload[11] == 0x82)
+                m.payload[1] == 0x11 && //size in Byte01-Byte02
+                m.payload[3] == 0x82)
             {
                 sendOnePartMessage(Gen3UdsPhysBuild.GetMessage());
                 Gen3UdsPhysBuild = null;
