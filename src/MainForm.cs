@@ -308,6 +308,9 @@ namespace SolbeRex
 			map.addSignalLink(textBox_BackPressure);
 			map.addSignalLink(textBox_ProTorqLimiterStatus);
 			map.addSignalLink(textBox_ProTorqTimeToDerate);
+			foreach (NOxSensorInOut s in new[] { noxSensorIn, noxSensorOut })
+				foreach (var tb in new[] { s.textBoxO2Sig, s.textBoxO2, s.textBoxNOxSig, s.textBox_NOxPpm, s.textBoxSensTemp, s.textBoxSensSupp, s.textBoxHeaterMode, s.textBoxO2FMI, s.textBoxNOxFMI, s.textBoxHeaterFMI, s.textBoxNoxOperHours, s.textBoxNoxManufacturer })
+					map.addSignalLink(tb);
 			signalHandler.NewDataReceived += SignalHandler_RawDataReceiver;
 			return map;
 		}
