@@ -723,6 +723,7 @@ namespace SolbeRex
 			// 
 			this.textBox_batVoltage.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
 			this.textBox_batVoltage.ContextMenuStrip = this.contextMenu;
+			this.textBox_batVoltage.ContextMenu = null;
 			this.textBox_batVoltage.Name = "textBox_batVoltage";
 			this.textBox_batVoltage.ReadOnly = true;
 			this.textBox_batVoltage.Size = new System.Drawing.Size(180, 20);
@@ -734,6 +735,7 @@ namespace SolbeRex
 			// 
 			this.textBox_G3BatVoltage.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
 			this.textBox_G3BatVoltage.ContextMenuStrip = this.contextMenu;
+			this.textBox_G3BatVoltage.ContextMenu = null;
 			this.textBox_G3BatVoltage.Name = "textBox_G3BatVoltage";
 			this.textBox_G3BatVoltage.ReadOnly = true;
 			this.textBox_G3BatVoltage.Size = new System.Drawing.Size(180, 20);
@@ -755,6 +757,7 @@ namespace SolbeRex
 			// 
 			this.textBox_pcbTemp.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
 			this.textBox_pcbTemp.ContextMenuStrip = this.contextMenu;
+			this.textBox_pcbTemp.ContextMenu = null;
 			this.textBox_pcbTemp.Name = "textBox_pcbTemp";
 			this.textBox_pcbTemp.ReadOnly = true;
 			this.textBox_pcbTemp.Size = new System.Drawing.Size(180, 20);
@@ -766,6 +769,7 @@ namespace SolbeRex
 			// 
 			this.textBox_G3PcbTemp.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
 			this.textBox_G3PcbTemp.ContextMenuStrip = this.contextMenu;
+			this.textBox_G3PcbTemp.ContextMenu = null;
 			this.textBox_G3PcbTemp.Name = "textBox_G3PcbTemp";
 			this.textBox_G3PcbTemp.ReadOnly = true;
 			this.textBox_G3PcbTemp.Size = new System.Drawing.Size(180, 20);

@@ -846,7 +846,6 @@ namespace SolbeRex
 				item.Text = "Reset MIN/MAX";
 				item.Click += toolStripMenuItem_CheckedChanged;
 				item.ToolTipText = "Reset Min/Max values of \"Battery voltage\"";
-				item.Visible = false;
 				cs.Items.Add(item);
 				bShowAtAll = true;
 			}
@@ -858,7 +857,6 @@ namespace SolbeRex
 				item.Text = "Reset MIN/MAX";
 				item.Click += toolStripMenuItem_CheckedChanged;
 				item.ToolTipText = "Reset Min/Max values of \"Battery voltage\"";
-				item.Visible = false;
 				cs.Items.Add(item);
 				bShowAtAll = true;
 			}
@@ -870,7 +868,6 @@ namespace SolbeRex
 				item.Text = "Reset MIN/MAX";
 				item.Click += toolStripMenuItem_CheckedChanged;
 				item.ToolTipText = "Reset Min/Max values of \"PCB Temp\"";
-				item.Visible = false;
 				cs.Items.Add(item);
 				bShowAtAll = true;
 			}
@@ -882,7 +879,6 @@ namespace SolbeRex
 				item.Text = "Reset MIN/MAX";
 				item.Click += toolStripMenuItem_CheckedChanged;
 				item.ToolTipText = "Reset Min/Max values of \"PCB Temp\"";
-				item.Visible = false;
 				cs.Items.Add(item);
 				bShowAtAll = true;
 			}
@@ -899,8 +895,6 @@ namespace SolbeRex
 				DebugMsg.Log("menuItem is null!", DebugMsg.MessageLevel.ERROR);
 				return;
 			}
-
-			if (!menuItem.Checked) return;
 
 			switch (menuItem.Name)
 			{
