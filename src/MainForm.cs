@@ -308,6 +308,9 @@ namespace SolbeRex
 			map.addSignalLink(textBox_BackPressure);
 			map.addSignalLink(textBox_ProTorqLimiterStatus);
 			map.addSignalLink(textBox_ProTorqTimeToDerate);
+			foreach (NOxSensorInOut s in new[] { noxSensorIn, noxSensorOut })
+				foreach (var tb in new[] { s.textBoxO2Sig, s.textBoxO2, s.textBoxNOxSig, s.textBox_NOxPpm, s.textBoxSensTemp, s.textBoxSensSupp, s.textBoxHeaterMode, s.textBoxO2FMI, s.textBoxNOxFMI, s.textBoxHeaterFMI, s.textBoxNoxOperHours, s.textBoxNoxManufacturer })
+					map.addSignalLink(tb);
 			signalHandler.NewDataReceived += SignalHandler_RawDataReceiver;
 			return map;
 		}
@@ -843,7 +846,6 @@ namespace SolbeRex
 				item.Text = "Reset MIN/MAX";
 				item.Click += toolStripMenuItem_CheckedChanged;
 				item.ToolTipText = "Reset Min/Max values of \"Battery voltage\"";
-				item.Visible = false;
 				cs.Items.Add(item);
 				bShowAtAll = true;
 			}
@@ -855,7 +857,6 @@ namespace SolbeRex
 				item.Text = "Reset MIN/MAX";
 				item.Click += toolStripMenuItem_CheckedChanged;
 				item.ToolTipText = "Reset Min/Max values of \"Battery voltage\"";
-				item.Visible = false;
 				cs.Items.Add(item);
 				bShowAtAll = true;
 			}
@@ -867,7 +868,6 @@ namespace SolbeRex
 				item.Text = "Reset MIN/MAX";
 				item.Click += toolStripMenuItem_CheckedChanged;
 				item.ToolTipText = "Reset Min/Max values of \"PCB Temp\"";
-				item.Visible = false;
 				cs.Items.Add(item);
 				bShowAtAll = true;
 			}
@@ -879,7 +879,6 @@ namespace SolbeRex
 				item.Text = "Reset MIN/MAX";
 				item.Click += toolStripMenuItem_CheckedChanged;
 				item.ToolTipText = "Reset Min/Max values of \"PCB Temp\"";
-				item.Visible = false;
 				cs.Items.Add(item);
 				bShowAtAll = true;
 			}
@@ -896,8 +895,6 @@ namespace SolbeRex
 				DebugMsg.Log("menuItem is null!", DebugMsg.MessageLevel.ERROR);
 				return;
 			}
-
-			if (!menuItem.Checked) return;
 
 			switch (menuItem.Name)
 			{
