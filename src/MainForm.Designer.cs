@@ -1201,7 +1201,7 @@ namespace SolbeRex
 			this.textBox_swVersionApp.ReadOnly = true;
 			this.textBox_swVersionApp.Size = new System.Drawing.Size(180, 20);
 			this.textBox_swVersionApp.TabIndex = 67;
-			this.textBox_swVersionApp.setSignalReceiver(SolbeRex.J1939Messaging.SignalName.DiagSwVerApp);
+			this.textBox_swVersionApp.setSignalReceiver(SolbeRex.J1939Messaging.SignalName.ObdEcuDclVer);
 			// 
 			// textBox_swVersionTest
 			// 
@@ -1300,7 +1300,7 @@ namespace SolbeRex
 			this.textBox_runningHours.ReadOnly = true;
 			this.textBox_runningHours.Size = new System.Drawing.Size(180, 20);
 			this.textBox_runningHours.TabIndex = 68;
-			this.textBox_runningHours.setSignalReceiver(SolbeRex.J1939Messaging.SignalName.DiagRunHours);
+			this.textBox_runningHours.setSignalReceiver(SolbeRex.J1939Messaging.SignalName.PUMP_NOX_HOURS);
 			// 
 			// label_totalUreaL
 			// 

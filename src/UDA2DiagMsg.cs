@@ -73,7 +73,7 @@ namespace SolbeRex
                     switch (msg.payload[3])
                     {
                         case 0x03: // This ivar == 3 is not defined in 3101_07-09
-                            diag = new UDA2DiagReadPumpHours(msg);
+                            diag = new UDA2DiagReadHours(msg);
                             break;
                         case 0x1B:
                             diag = new UDA2DiagReadErrors(msg);

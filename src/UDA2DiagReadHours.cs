@@ -9,6 +9,10 @@ namespace SolbeRex
 {
     class UDA2DiagReadHours: UDA2DiagMsg
     {
+        public UDA2DiagReadHours(J1939Msg msg) : base(msg)
+        {
+        }
+
         public override bool tryGetValues(out Dictionary<SignalName, string> sigValues)
         {
             sigValues = null;

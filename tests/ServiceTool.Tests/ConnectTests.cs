@@ -13,8 +13,9 @@ namespace SolbeRex.Tests
         public void ConnectShowsReceivedValueAndSendsProductIdQuery()
         {
             string rx = Path.GetTempFileName(), tx = Path.GetTempFileName();
-            // NOx sensor operating hours 5 (PGN 0xFF52); intake gas sensor (BA1/Innovate1 decoders): NOx in 1000 / 10
-            File.WriteAllLines(rx, new[] { "18FF5251 8 00 00 01 00 05 00 00 00", "18FF6951 8 E8 03 D2 00 FF FF FF FF" });
+            // NOx sensor operating hours 5 (PGN 0xFF52); intake gas sensor (BA1/Innovate1 decoders): NOx in 1000 / 10;
+            // UDA2 software-version reply (0xFF07, DCL) 301 * 0.01
+            File.WriteAllLines(rx, new[] { "18FF5251 8 00 00 01 00 05 00 00 00", "18FF6951 8 E8 03 D2 00 FF FF FF FF", "18EFF93D 8 FF 07 01 00 00 00 2D 01" });
             File.Delete(tx);
             Environment.SetEnvironmentVariable("PCANBASIC_STUB_RX", rx);
             Environment.SetEnvironmentVariable("PCANBASIC_STUB_TX", tx);
@@ -27,12 +28,14 @@ namespace SolbeRex.Tests
                     TestUtil.Field<ToolStripMenuItem>(form, "menuItemConnectConnect").PerformClick();
 
                     var box = TestUtil.Field<TextBoxSignalReceiver>(form, "textBox_NOx_in");
-                    for (int i = 0; i < 250 && (box.Text == "" || !File.Exists(tx)); i++)
+                    var swVer = TestUtil.Field<TextBoxSignalReceiver>(form, "textBox_swVersionApp");
+                    for (int i = 0; i < 250 && (box.Text == "" || swVer.Text == "" || !File.Exists(tx)); i++)
                     {
                         Application.DoEvents();
                         Thread.Sleep(20);
                     }
                     Assert.Equal((100.0).ToString("F"), box.Text);
+                    Assert.Equal((3.01).ToString("F"), swVer.Text);
                     Assert.Equal("5:00:00", TestUtil.Field<NOxSensorInOut>(form, "noxSensorIn").textBoxNoxOperHours.Text);
                     // product-ID query: a request (PGN 0xEA00) for the address claim PGN 0xEE00
                     Assert.Equal("18EAFFF9 8 00 EE 00 FF FF FF FF FF", File.ReadAllLines(tx).First());
