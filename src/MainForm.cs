@@ -561,6 +561,7 @@ namespace SolbeRex
 		private void disconnectToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			StopListenThread(true);
+			currServicePage?.onDisconnect();
 			Reset(sender, e);
 		}
 

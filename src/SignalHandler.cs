@@ -775,7 +775,12 @@ namespace SolbeRex
                 if (entry.pgn == msg.pgn)
                     entry.Raise(this, msg);
             if (new DM1(msg.payload, msg.sourceAddr).SPN_FMI == 607490)
+            {
+                // it carries the pump cycle's minimum pressure in bytes 6-7 (the pressure test's graph plots it)
+                double minPressure = msg.payload[6] | msg.payload[7] << 8;
+                NotifyChanged(SignalName.PumpCyclMinPress, minPressure.ToString(), minPressure);
                 PGN_607490_recevied_Event?.Invoke(this, EventArgs.Empty);
+            }
 
             PgnRegistration[] regs;
             lock (pgnRegistrations)

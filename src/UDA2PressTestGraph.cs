@@ -26,7 +26,7 @@ namespace SolbeRex
         private MainForm mainform;
         /// <summary>
         /// Suffix for the transparent copy series that CreateYAxis makes when makeInvisibleCopy is
-        /// true. The tick also looks up a chart area under this suffix.
+        /// true.
         /// </summary>
         const string strInvisiblePostfix = "_invisible";
         GraphDataCollector gdc;
@@ -213,8 +213,15 @@ namespace SolbeRex
 
         internal void Start()
         {
+            mainform = this.ParentForm as MainForm;     // the constructor ran before the control sat on the form
             if(gdc == null && mainform != null)
                 gdc = new GraphDataCollector(mainform.logger);
+            if (gdc != null)
+            {
+                // the pressure test plots the pump cycle's minimum pressure
+                gdc.ActiveSignals = new List<J1939Messaging.SignalName> { J1939Messaging.SignalName.PumpCyclMinPress };
+                SetNewGraphSignals(new List<J1939Messaging.SignalName>(gdc.ActiveSignals));
+            }
             this.timerUpdateGraphData.Start();
         }
         /// <summary>
@@ -506,7 +513,7 @@ namespace SolbeRex
 
         /// <summary>
         /// For each active signal that has both a still-valid value in the collector and a series
-        /// under its readable name, appends (Unix seconds, value). Signals missing either are
+        /// under its enum name, appends (Unix seconds, value). Signals missing either are
         /// skipped. Both counters count only signals that got a point, and xAxisCounter selects the
         /// legend item to update.
         /// </summary>
@@ -531,7 +538,7 @@ namespace SolbeRex
                 // Example: 1 January 1970 00:01:40 UTC gives 100.0. X values are UTC seconds,
                 // fractions included.
                 double unixTime = DateTime.UtcNow.Subtract(new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
-                string poolName = J1939Messaging.SignalNameToStr.Convert(sn);
+                string poolName = sn.ToString();
 
                 // Find series with the same name as area
                 Series s1 = chart.Series.FindByName(poolName);
@@ -576,11 +583,10 @@ namespace SolbeRex
                 }
                 // Is it "old" signal or a "new" - any way we have the last data here!
                 ChartMinMax mm = ChartMinMaxDefaults.getChartMinMax(sn);
-                // The _invisible area's Y range is derived from the defaults: max × 1.1 and min ×
-                // 0.9. For UreaTemp -40..130 this gives -36..143. Indexing by a name no area has
-                // throws.
-                chart.ChartAreas[s1.Name + "_invisible"].AxisY.Maximum = mm.max * 1.1;
-                chart.ChartAreas[s1.Name + "_invisible"].AxisY.Minimum = mm.min * 0.9;
+                // The series' area's Y range is derived from the defaults: max × 1.1 and min ×
+                // 0.9. For UreaTemp -40..130 this gives -36..143.
+                chart.ChartAreas[s1.ChartArea].AxisY.Maximum = mm.max * 1.1;
+                chart.ChartAreas[s1.ChartArea].AxisY.Minimum = mm.min * 0.9;
 
                 // Update value text from latest data
                 s1.Legend = "Legend_AreaSeries";

@@ -152,6 +152,7 @@ namespace SolbeRex.J1939Messaging
         {
             myLock = new object();
             timer = new System.Timers.Timer();
+            timer.Elapsed += (onTimerTimeElapsed);
             timer_progressReported = new System.Timers.Timer(progressReportIntervalMs);
             timer_progressReported.Elapsed += onProgressReportTimerElapsed;
             spuckTimer = new System.Timers.Timer();
@@ -284,7 +285,6 @@ namespace SolbeRex.J1939Messaging
             timer_progressReported.Stop();
             timer.Stop();
             timer.Interval = timeMs + 10;
-            timer.Elapsed += (onTimerTimeElapsed);
             timer.Start();
             timer_progressReported.Start();
         }
@@ -303,6 +303,15 @@ namespace SolbeRex.J1939Messaging
 
         private SeqState StateEvent_testOngoing(StateChangeEvent eve, EventArgs args)
         {
+            if (eve == StateChangeEvent.GUI && (args as GuiEventArgs).action == GuiEvent.Stop)
+            {
+                OnProgressChanged(0, ProgressState.Cleanup);
+                timer.Stop();
+                timer_progressReported.Stop();
+                return SeqState.PurgeStage1;
+            }
+            if (eve == StateChangeEvent.Timer)
+                ChangeStateAction(State, numDoserSensorMsgs == 0 ? SeqState.DoneMissingPressureSignal : SeqState.DoneTestTimeout);
             return State;
         }
 
@@ -330,6 +339,8 @@ namespace SolbeRex.J1939Messaging
             }
             else if (eve == StateChangeEvent.Timer)
             {
+                SetupTimer(StartingWaitMs);
+                OnProgressChanged(0, ProgressState.Starting);
                 return SeqState.PumpStarting;
             }
             return SeqState.Error;

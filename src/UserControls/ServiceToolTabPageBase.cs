@@ -31,7 +31,7 @@ namespace SolbeRex.UserControls
         /// <summary>
         /// The page is usable while a pump is connected.
         /// </summary>
-        public void onConnect(PumpType pumpType)
+        public virtual void onConnect(PumpType pumpType)
         {
             Enabled = true;
         }

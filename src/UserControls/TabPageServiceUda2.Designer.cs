@@ -439,7 +439,7 @@ namespace SolbeRex.UserControls
          // TabPageServiceUda2
          // 
          this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 24F);
-         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
          this.BackColor = System.Drawing.SystemColors.Control;
          this.Controls.Add(this.panelSequencerState);
          this.Controls.Add(this.panelTestFlowControls);
@@ -494,6 +494,6 @@ namespace SolbeRex.UserControls
       private System.Windows.Forms.RadioButton radioButtonNormalMode;
       private System.Windows.Forms.Timer timerTimeLeftTextBoxUpdater;
       private System.Windows.Forms.ToolTip toolTip;
-      private System.Windows.Forms.Button buttonPressureTest;
+      protected System.Windows.Forms.Button buttonPressureTest;
    }
 }

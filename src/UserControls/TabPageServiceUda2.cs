@@ -114,7 +114,7 @@ namespace SolbeRex.UserControls
       {
          string newStateText = null;
 
-         Color newBackColor = Color.Transparent;
+         Color newBackColor = SystemColors.Window;
 
          switch(newState) {
             case UDA2PumpSeqStates.InactiveMode:
@@ -303,6 +303,7 @@ namespace SolbeRex.UserControls
          // Start the pump as long as we have remaining 
          // pump time and run time left, but at least the minimum pump run time:
          if (remainingTestTime_s < 0) {
+            timerTimeLeftTextBoxUpdater.Enabled = false;
             sequencer.StartTimedPump();
             return;
          }
@@ -333,6 +334,12 @@ namespace SolbeRex.UserControls
       }     
 
       #endregion
+
+      public override void onConnect(PumpType pumpType)
+      {
+         base.onConnect(pumpType);
+         StartPumpSequence(false);
+      }
 
       public override void PageSelected(object sender, EventArgs e)
       {

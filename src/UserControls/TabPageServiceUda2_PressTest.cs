@@ -1,7 +1,7 @@
 /*
  * The UDA2 service page with the pressure test. The page's "Pressure Test" button starts a
- * UDA2PressureTestSequencer on the form's signal handler (pressed again while the test can still
- * be stopped, it stops it). While the test runs the graph plots the signals and the bar shows the
+ * UDA2PressureTestSequencer on the form's signal handler (pressed again while the test primes,
+ * starts or tests, it stops it). While the test runs the graph plots the signals and the bar shows the
  * sequencer's progress. When the sequencer is done PressTestResult shows the average of the
  * minimum pressures, the shortest and longest time between two pressure reports, and whether the
  * test received all its pressure data.
@@ -30,7 +30,7 @@ namespace SolbeRex.UserControls
 
       private void pressureTestRequested(object sender, EventArgs e)
       {
-         if (pressureTest != null && pressureTest.StoppableState) {
+         if (pressureTest != null && pressureTest.State <= UDA2PressureTestSequencer.SeqState.TestOngoing) {
             pressureTest.StateEvent(UDA2PressureTestSequencer.StateChangeEvent.GUI,
                new UDA2PressureTestSequencer.GuiEventArgs(UDA2PressureTestSequencer.GuiEvent.Stop));
             return;
@@ -125,11 +125,16 @@ namespace SolbeRex.UserControls
          this.pressTestGraph.Size = new System.Drawing.Size(492, 217);
          this.pressTestGraph.TabIndex = 12;
          // 
+         // buttonPressureTest: the base page's table has no free cell for it (it fell below the table)
+         // 
+         this.buttonPressureTest.Location = new System.Drawing.Point(4, 154);
+         // 
          // TabPageServiceUda2_PressTest
          // 
          this.Controls.Add(this.pressTestResult);
          this.Controls.Add(this.progressBarPressureTest);
          this.Controls.Add(this.pressTestGraph);
+         this.Controls.Add(this.buttonPressureTest);
          this.Name = "TabPageServiceUda2_PressTest";
          this.ResumeLayout(false);
       }
