@@ -323,7 +323,7 @@ namespace SolbeRex.UserControls
       
       private void StartPumpSequence(bool openAirValve)
       {
-         groupBoxPumpMode.Enabled = false;
+         groupBoxPumpMode.Enabled = true;
          tableLayoutPanel_servToolActive.Enabled = true;
          button_pump.Enabled = true;
          button_heaterOnOff.Enabled = true;
