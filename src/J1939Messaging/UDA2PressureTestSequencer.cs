@@ -271,7 +271,7 @@ namespace SolbeRex.J1939Messaging
         {
             if (state != newState)
             {
-                State = __state = newState;
+                __state = State = newState;
             }
         }
         private void SetupTimer(double timeMs, double extraTimeToEndMs = 0, bool updateEndTime = true)
