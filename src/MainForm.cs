@@ -581,6 +581,7 @@ namespace SolbeRex
 		{
 			timer_autoConn.Stop();
 			StopListenThread(true);
+			currServicePage?.onDisconnect();
 			Reset(sender, e);
 		}
 
