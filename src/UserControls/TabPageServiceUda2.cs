@@ -162,7 +162,7 @@ namespace SolbeRex.UserControls
       }
 
 
-      private void button_drain_click(object sender, EventArgs e)
+      protected void button_drain_click(object sender, EventArgs e)
       {
          sequencer.StartDrainingMode();
       }

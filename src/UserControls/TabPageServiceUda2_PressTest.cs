@@ -20,6 +20,7 @@ namespace SolbeRex.UserControls
       private UDA2PressTestGraph pressTestGraph;
       private PressTestResult pressTestResult;
       private ProgressBar progressBarPressureTest;
+      private Button buttonDrain;
 
       public TabPageServiceUda2_PressTest()
       {
@@ -101,6 +102,7 @@ namespace SolbeRex.UserControls
       {
          this.pressTestResult = new PressTestResult();
          this.progressBarPressureTest = new System.Windows.Forms.ProgressBar();
+         this.buttonDrain = new System.Windows.Forms.Button();
          this.pressTestGraph = new UDA2PressTestGraph();
          this.SuspendLayout();
          // 
@@ -129,12 +131,21 @@ namespace SolbeRex.UserControls
          // 
          this.buttonPressureTest.Location = new System.Drawing.Point(4, 154);
          // 
+         // buttonDrain: the base page has a drain handler and no button for it
+         // 
+         this.buttonDrain.Location = new System.Drawing.Point(4, 192);
+         this.buttonDrain.Name = "buttonDrain";
+         this.buttonDrain.Size = new System.Drawing.Size(180, 28);
+         this.buttonDrain.Text = "Drain";
+         this.buttonDrain.Click += new System.EventHandler(this.button_drain_click);
+         // 
          // TabPageServiceUda2_PressTest
          // 
          this.Controls.Add(this.pressTestResult);
          this.Controls.Add(this.progressBarPressureTest);
          this.Controls.Add(this.pressTestGraph);
          this.Controls.Add(this.buttonPressureTest);
+         this.Controls.Add(this.buttonDrain);
          this.Name = "TabPageServiceUda2_PressTest";
          this.ResumeLayout(false);
       }
