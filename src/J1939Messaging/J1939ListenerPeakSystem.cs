@@ -5,7 +5,7 @@ using System.Threading;
 
 namespace SolbeRex.J1939Messaging
 {
-    class J1939ListenerPeakSystem : J1939ListenerI, IDisposable
+    class J1939ListenerPeakSystem : J1939ListenerBase, IDisposable
     {
         // PEAK API reference
         // Handle of the USB hardware interface
@@ -43,7 +43,7 @@ namespace SolbeRex.J1939Messaging
         /// </summary>
         /// <param name="initData"></param>
         /// <returns>Error code</returns>
-        public uint Open(J1939Init initData)
+        public override uint Open(J1939Init initData)
         {
             TPCANStatus Status;
 
@@ -116,7 +116,7 @@ namespace SolbeRex.J1939Messaging
         /// <summary>
         /// Closes the connection with the peak device
         /// </summary>
-        public void Close()
+        public override void Close()
         {
             PCANBasic.SetValue(m_PcanHandle, TPCANParameter.PCAN_MESSAGE_FILTER, BitConverter.GetBytes(filterUpperLimit), sizeof(uint));
             PCANBasic.Uninitialize(m_PcanHandle);
@@ -185,7 +185,7 @@ namespace SolbeRex.J1939Messaging
         /// </summary>
         /// <param name="msg">Message to be sent.</param>
         /// <returns>True if message was copied.</returns>
-        public bool putMsg(J1939Msg msg)
+        public override bool putMsg(J1939Msg msg)
         {
             TPCANMsg peak_msg; //PcanMessage
             bool isResent = false;
@@ -253,7 +253,7 @@ namespace SolbeRex.J1939Messaging
             return errMsg.ToString();
         }
 
-        public string GetFormattedError()
+        public override string GetFormattedError()
         {
             return GetFormattedError(this.lastErrorCode);
         }
@@ -262,67 +262,14 @@ namespace SolbeRex.J1939Messaging
         #endregion Error messages
 
         #region J1939ListenerI
-        // J1939 address of the service tool; its diagnostic requests go out as 0x18EF3DF9.
-        private const byte sourceAddress = 0xF9;
 
         // Adapter channel that was last connected and read from.
         private static byte lastGoodPcanHandle = 1;
 
-        private bool isConnected;
-
         // Frame read by hasReceivedMsg and not yet handed out by receiveMsg.
         private J1939Msg receivedMsg;
 
-        public ProcessMessageFuncDelegate ProcessMessageFunc { get; set; }
-
-        public ConnectionStatusFuncDelegate ConnectionStatusFunc { get; set; }
-
-        public byte GetSourceAddress
-        {
-            get { return sourceAddress; }
-        }
-
-        public bool Connect(J1939Init initData)
-        {
-            isConnected = Open(initData) == 0;
-            if (isConnected)
-            {
-                ConnectionStatusFunc?.Invoke();
-            }
-            return isConnected;
-        }
-
-        public void Disconnect()
-        {
-            Close();
-            if (isConnected)
-            {
-                isConnected = false;
-                ConnectionStatusFunc?.Invoke();
-            }
-        }
-
-        public bool IsConnected()
-        {
-            return isConnected;
-        }
-
-        public string GetLastError()
-        {
-            return GetFormattedError();
-        }
-
-        public bool SendMessage(J1939Msg msg)
-        {
-            return putMsg(msg);
-        }
-
-        public bool SendCanTpMessage(J1939Msg msg)
-        {
-            return putMsg(msg);
-        }
-
-        public bool hasReceivedMsg()
+        public override bool hasReceivedMsg()
         {
             if (receivedMsg == null)
             {
@@ -331,7 +278,7 @@ namespace SolbeRex.J1939Messaging
             return receivedMsg != null;
         }
 
-        public J1939Msg receiveMsg()
+        public override J1939Msg receiveMsg()
         {
             J1939Msg msg = receivedMsg ?? getMsg();
             receivedMsg = null;

@@ -11,7 +11,7 @@ namespace SolbeRex.J1939Messaging
     /// <summary>
     /// Reads CAN messages from a log file.
     /// </summary>
-    class J1939Listener_LogFile : J1939ListenerI
+    class J1939Listener_LogFile : J1939ListenerBase
     {
         private const uint filterUpperLimit = 0x7FFFFFFF;
         private LogFileType logFileType;
@@ -28,7 +28,7 @@ namespace SolbeRex.J1939Messaging
         }
 
 
-        public uint Open(J1939Init initData)
+        public override uint Open(J1939Init initData)
         {
             J1939LogFileInit initLogFile = (J1939LogFileInit)initData;
 
@@ -138,7 +138,7 @@ namespace SolbeRex.J1939Messaging
         /// <summary>
         /// Closes the log file
         /// </summary>
-        public void Close()
+        public override void Close()
         {
             try
             {
@@ -322,7 +322,7 @@ namespace SolbeRex.J1939Messaging
         /// </summary>
         /// <param name="msg">Message to be sent.</param>
         /// <returns>Always true.</returns>
-        public bool putMsg(J1939Msg msg)
+        public override bool putMsg(J1939Msg msg)
         {
 
             
@@ -340,7 +340,7 @@ namespace SolbeRex.J1939Messaging
             return "";
         }
 
-        public string GetFormattedError()
+        public override string GetFormattedError()
         {
             
 
@@ -351,69 +351,16 @@ namespace SolbeRex.J1939Messaging
         #endregion Error messages
 
         #region J1939ListenerI
-        // J1939 address of the service tool; its diagnostic requests go out as 0x18EF3DF9.
-        private const byte sourceAddress = 0xF9;
-
-        private bool isConnected;
-
-        public ProcessMessageFuncDelegate ProcessMessageFunc { get; set; }
-
-        public ConnectionStatusFuncDelegate ConnectionStatusFunc { get; set; }
-
-        public byte GetSourceAddress
-        {
-            get { return sourceAddress; }
-        }
-
-        public bool Connect(J1939Init initData)
-        {
-            isConnected = Open(initData) == 0;
-            if (isConnected)
-            {
-                ConnectionStatusFunc?.Invoke();
-            }
-            return isConnected;
-        }
-
-        public void Disconnect()
-        {
-            Close();
-            if (isConnected)
-            {
-                isConnected = false;
-                ConnectionStatusFunc?.Invoke();
-            }
-        }
-
-        public bool IsConnected()
-        {
-            return isConnected;
-        }
-
-        public string GetLastError()
-        {
-            return GetFormattedError();
-        }
-
-        public bool SendMessage(J1939Msg msg)
-        {
-            return putMsg(msg);
-        }
-
-        public bool SendCanTpMessage(J1939Msg msg)
-        {
-            return putMsg(msg);
-        }
 
         /// <summary>
         /// True while lines of the open log file are left to read.
         /// </summary>
-        public bool hasReceivedMsg()
+        public override bool hasReceivedMsg()
         {
             return isConnected && nextLine != "";
         }
 
-        public J1939Msg receiveMsg()
+        public override J1939Msg receiveMsg()
         {
             return getMsg();
         }
