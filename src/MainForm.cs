@@ -766,6 +766,7 @@ namespace SolbeRex
 				signalHandler.EndRawDataReceiver(-1);
 			else
 				signalHandler.EndRawDataReceiver(1000);
+			signalHandler.DisconnectListener();
 		}
 
 		private void timer_DebugMessageInjector_Tick(object sender, EventArgs e)

@@ -222,8 +222,6 @@ namespace SolbeRex
 
         private void CANReadThreadMainLoop()
         {
-            runReceiverThread = true;
-
             while (runReceiverThread)
             {
                 if (listener.hasReceivedMsg())
@@ -233,7 +231,7 @@ namespace SolbeRex
                     if (msg != null)  // next available message passed to us
                     {
                         DeliverReceivedMessage(msg);
-                        while (listener.hasReceivedMsg())
+                        while (runReceiverThread && listener.hasReceivedMsg())
                         {
                             msg = listener.receiveMsg();
                             if (msg != null)
@@ -648,6 +646,7 @@ namespace SolbeRex
             if (!ReadThreadRunning())
             {
                 m_ReadThread = new Thread(CANReadThreadFunc) { Name = "signalHandler", IsBackground = true };
+                runReceiverThread = true;
                 // Start the thread
                 m_ReadThread.Start();
             }
@@ -702,7 +701,7 @@ namespace SolbeRex
        
         internal void DisconnectListener()
         {           
-            listener.Disconnect();        
+            listener?.Disconnect();        
         }	
 		
         private bool sendOnePartMessage(J1939Msg msg)
@@ -906,7 +905,8 @@ namespace SolbeRex
         }
 
         /// <summary>
-        /// Stops the receive thread, waiting for it up to timeoutMs (-1: do not wait).
+        /// Stops the receive thread, waiting for it up to timeoutMs (-1: until it has ended, letting the
+        /// window's Invoke calls of that thread through meanwhile).
         /// </summary>
         public void EndRawDataReceiver(int timeoutMs)
         {
@@ -914,6 +914,9 @@ namespace SolbeRex
             KillListenThread();
             if (t != null && timeoutMs >= 0)
                 t.Join(timeoutMs);
+            else
+                while (t != null && !t.Join(20))
+                    System.Windows.Forms.Application.DoEvents();
         }
 
         /// <summary>

@@ -51,5 +51,39 @@ namespace SolbeRex.Tests
                 File.Delete(tx);
             }
         }
+
+        [Fact]
+        public void SecondConnectWithoutDisconnectReadsTheNewFrames()
+        {
+            string rx = Path.GetTempFileName();
+            Environment.SetEnvironmentVariable("PCANBASIC_STUB_RX", rx);
+            try
+            {
+                using (var form = new MainForm())
+                {
+                    form.Show();
+                    var box = TestUtil.Field<TextBoxSignalReceiver>(form, "textBox_NOx_in");
+                    // NOx in 500.0, then 600.0 once the adapter is opened again
+                    foreach (var (frame, nox) in new[] { ("18FF6900 8 88 13 7D 00 FF FF FF FF", 500.0), ("18FF6900 8 70 17 7D 00 FF FF FF FF", 600.0) })
+                    {
+                        File.WriteAllText(rx, frame);
+                        TestUtil.Field<ToolStripMenuItem>(form, "menuItemConnectConnect").PerformClick();
+                        string expected = nox.ToString("F");
+                        for (int i = 0; i < 100 && box.Text != expected; i++)
+                        {
+                            Application.DoEvents();
+                            Thread.Sleep(20);
+                        }
+                        Assert.Equal(expected, box.Text);
+                    }
+                    TestUtil.Field<ToolStripMenuItem>(form, "menuItemConnectDisconnect").PerformClick();
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PCANBASIC_STUB_RX", null);
+                File.Delete(rx);
+            }
+        }
     }
 }
