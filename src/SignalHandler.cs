@@ -222,6 +222,8 @@ namespace SolbeRex
 
         private void CANReadThreadMainLoop()
         {
+            runReceiverThread = true;
+
             while (runReceiverThread)
             {
                 if (listener.hasReceivedMsg())
@@ -646,7 +648,6 @@ namespace SolbeRex
             if (!ReadThreadRunning())
             {
                 m_ReadThread = new Thread(CANReadThreadFunc) { Name = "signalHandler", IsBackground = true };
-                runReceiverThread = true;
                 // Start the thread
                 m_ReadThread.Start();
             }
