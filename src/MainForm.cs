@@ -308,6 +308,7 @@ namespace SolbeRex
 			map.addSignalLink(textBox_BackPressure);
 			map.addSignalLink(textBox_ProTorqLimiterStatus);
 			map.addSignalLink(textBox_ProTorqTimeToDerate);
+			noxSensorIn.BindSignals(true);
 			foreach (NOxSensorInOut s in new[] { noxSensorIn, noxSensorOut })
 				foreach (var tb in new[] { s.textBoxO2Sig, s.textBoxO2, s.textBoxNOxSig, s.textBox_NOxPpm, s.textBoxSensTemp, s.textBoxSensSupp, s.textBoxHeaterMode, s.textBoxO2FMI, s.textBoxNOxFMI, s.textBoxHeaterFMI, s.textBoxNoxOperHours, s.textBoxNoxManufacturer })
 					map.addSignalLink(tb);
@@ -412,6 +413,7 @@ namespace SolbeRex
 			CsvDataRecorder.CsvFileError += CsvDataRecorder_CsvFileError;
 			LanguageInit();
 			BaudrateInit();
+			HideUnwantedLabelsAndControls();
 
 			TableLayoutPanelCellPosition pos = new TableLayoutPanelCellPosition(1, 3);
 			Control currTable = tableLayoutPanel_VehiData;
@@ -749,7 +751,6 @@ namespace SolbeRex
 			SwitchSingleControlByPumpType(tableLayoutPanel_liveData, textBox_flowRateMlPerH, textBox_G3FlowRateMlPerH);
 			SwitchSingleControlByPumpType(tableLayoutPanel_liveData, textBox_batVoltage, textBox_G3BatVoltage);
 			SwitchSingleControlByPumpType(tableLayoutPanel_liveData, textBox_pcbTemp, textBox_G3PcbTemp);
-			SwitchSingleControlByPumpType(tableLayoutPanel_liveData, textBox_pumpIntPressure, textBox_G3PumpIntPressure);
 		}
 
 		private void StartListenThread()

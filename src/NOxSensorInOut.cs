@@ -2,10 +2,10 @@
  * Lays out one NOx sensor's readings as a 480x270 user control made of four group boxes in a
  * two-by-two grid: values, statuses, FMI codes and sensor information. Each group holds a
  * two-column table pairing a caption label with a read-only TextBoxWithSignalTimeout. The
- * constructor builds the controls first and then ties every text box to one signal name through
- * setSignalReceiver. After that, text arriving through SetText fills the boxes, and each box greys
- * out again when its own timeout expires. The outer group box caption doubles as the control's
- * display name.
+ * constructor builds the controls first and then ties every text box to one signal name of the
+ * outlet sensor through setSignalReceiver (BindSignals(true) ties them to the inlet sensor's).
+ * After that, text arriving through SetText fills the boxes, and each box greys out again when
+ * its own timeout expires. The outer group box caption doubles as the control's display name.
  */
 using System;
 using System.ComponentModel;
@@ -64,26 +64,33 @@ namespace SolbeRex
             // fields that it creates.
             InitializeComponent();
 
+            BindSignals(false);
+        }
+
+        /// <summary>
+        /// Ties every text box to the signal of the inlet (upstream) sensor, or of the outlet
+        /// (downstream) sensor, which the constructor binds.
+        /// </summary>
+        public void BindSignals(bool inlet)
+        {
             // Emission
-            textBoxO2Sig.setSignalReceiver(SignalName.gasSensO2Read_out);
-            // The bindings are the same for every instance, so two copies of this control show the
-            // same E2_Out signals whatever InOutName says.
-            textBoxO2.setSignalReceiver(SignalName.O2perc_out);
-            textBoxNOxSig.setSignalReceiver(SignalName.gasSensNoxRead_out);
-            textBox_NOxPpm.setSignalReceiver(SignalName.NOx_out);
+            textBoxO2Sig.setSignalReceiver(inlet ? SignalName.gasSensO2Read_in : SignalName.gasSensO2Read_out);
+            textBoxO2.setSignalReceiver(inlet ? SignalName.O2perc_in : SignalName.O2perc_out);
+            textBoxNOxSig.setSignalReceiver(inlet ? SignalName.gasSensNoxRead_in : SignalName.gasSensNoxRead_out);
+            textBox_NOxPpm.setSignalReceiver(inlet ? SignalName.NOx_in : SignalName.NOx_out);
 
             // Sensor temp/voltage/heater mode
-            textBoxSensTemp.setSignalReceiver(SignalName.gasSensTempValid_out);
-            textBoxSensSupp.setSignalReceiver(SignalName.gasSensPowValid_out);
-            textBoxHeaterMode.setSignalReceiver(SignalName.heaterMode_out);
+            textBoxSensTemp.setSignalReceiver(inlet ? SignalName.gasSensTempValid_in : SignalName.gasSensTempValid_out);
+            textBoxSensSupp.setSignalReceiver(inlet ? SignalName.gasSensPowValid_in : SignalName.gasSensPowValid_out);
+            textBoxHeaterMode.setSignalReceiver(inlet ? SignalName.heaterMode_in : SignalName.heaterMode_out);
 
             // FMI
-            textBoxO2FMI.setSignalReceiver(SignalName.O2FMI_out);
-            textBoxNOxFMI.setSignalReceiver(SignalName.NOxFMI_out);
-            textBoxHeaterFMI.setSignalReceiver(SignalName.HeaterFMI_out);
+            textBoxO2FMI.setSignalReceiver(inlet ? SignalName.O2FMI_in : SignalName.O2FMI_out);
+            textBoxNOxFMI.setSignalReceiver(inlet ? SignalName.NOxFMI_in : SignalName.NOxFMI_out);
+            textBoxHeaterFMI.setSignalReceiver(inlet ? SignalName.HeaterFMI_in : SignalName.HeaterFMI_out);
 
-            textBoxNoxOperHours.setSignalReceiver(SignalName.OperHoursDStream);
-            textBoxNoxManufacturer.setSignalReceiver(SignalName.AclManuNoxDownstr);
+            textBoxNoxOperHours.setSignalReceiver(inlet ? SignalName.OperHoursUStream : SignalName.OperHoursDStream);
+            textBoxNoxManufacturer.setSignalReceiver(inlet ? SignalName.AclManuNoxUpstr : SignalName.AclManuNoxDownstr);
         }
 
         private void groupBoxMain_Enter(object sender, EventArgs e)

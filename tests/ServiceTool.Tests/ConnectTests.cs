@@ -13,9 +13,9 @@ namespace SolbeRex.Tests
         public void ConnectShowsReceivedValueAndSendsProductIdQuery()
         {
             string rx = Path.GetTempFileName(), tx = Path.GetTempFileName();
-            // NOx sensor operating hours 5 (PGN 0xFF52); intake gas sensor (BA1/Innovate1 decoders): NOx in 1000 / 10;
-            // UDA2 software-version reply (0xFF07, DCL) 301 * 0.01
-            File.WriteAllLines(rx, new[] { "18FF5251 8 00 00 01 00 05 00 00 00", "18FF6951 8 E8 03 D2 00 FF FF FF FF", "18EFF93D 8 FF 07 01 00 00 00 2D 01" });
+            // NOx sensor operating hours 5 (PGN 0xFF52); intake gas sensor (BA1/Innovate1 decoders): NOx in 1000 / 10,
+            // O2 in 210 / 10; outlet sensor: NOx out 1234 / 10, O2 out 1050 / 100; UDA2 software-version reply (0xFF07, DCL) 301 * 0.01
+            File.WriteAllLines(rx, new[] { "18FF5251 8 00 00 01 00 05 00 00 00", "18FF6951 8 E8 03 D2 00 FF FF FF FF", "18FF6800 8 D2 04 1A 04 FF FF FF FF", "18EFF93D 8 FF 07 01 00 00 00 2D 01" });
             File.Delete(tx);
             Environment.SetEnvironmentVariable("PCANBASIC_STUB_RX", rx);
             Environment.SetEnvironmentVariable("PCANBASIC_STUB_TX", tx);
@@ -36,7 +36,16 @@ namespace SolbeRex.Tests
                     }
                     Assert.Equal((100.0).ToString("F"), box.Text);
                     Assert.Equal((3.01).ToString("F"), swVer.Text);
-                    Assert.Equal("5:00:00", TestUtil.Field<NOxSensorInOut>(form, "noxSensorIn").textBoxNoxOperHours.Text);
+                    // each NOx sensor panel shows its own sensor
+                    var noxIn = TestUtil.Field<NOxSensorInOut>(form, "noxSensorIn");
+                    var noxOut = TestUtil.Field<NOxSensorInOut>(form, "noxSensorOut");
+                    Assert.Equal(new[] { (21.0).ToString("F"), (100.0).ToString("F") }, new[] { noxIn.textBoxO2.Text, noxIn.textBox_NOxPpm.Text });
+                    Assert.Equal(new[] { (10.5).ToString("F"), (123.4).ToString("F") }, new[] { noxOut.textBoxO2.Text, noxOut.textBox_NOxPpm.Text });
+                    Assert.Equal("5:00:00", noxOut.textBoxNoxOperHours.Text);
+                    // the pump-type switch shows the pump's boxes; the unwanted ones stay hidden
+                    TestUtil.Field<TabControl>(form, "tabControlLiveData").SelectedIndex = 0;
+                    Assert.True(TestUtil.Field<Control>(form, "textBox_pumpState").Visible);
+                    Assert.False(TestUtil.Field<Control>(form, "textBox_pumpIntPressure").Visible);
                     // product-ID query: a request (PGN 0xEA00) for the address claim PGN 0xEE00
                     Assert.Equal("18EAFFF9 8 00 EE 00 FF FF FF FF FF", File.ReadAllLines(tx).First());
 

@@ -25,6 +25,9 @@ namespace SolbeRex.Tests
                 // Load ran: the error view sits on the error grid
                 var errors = TestUtil.Field<ActiveErrorViewUpdater>(form, "errorViewUpdater");
                 Assert.Same(TestUtil.Field<DataGridView>(form, "dataGridViewActiveErrors"), TestUtil.Field<DataGridView>(errors, "errorView"));
+                // and hid the boxes that no frame fills
+                Assert.False(TestUtil.Field<Control>(form, "label_welvotraScrData").Visible);
+                Assert.True(TestUtil.Field<Control>(form, "textBox_NOx_in").Visible);
 
                 // the tab control's Selected handler makes the pressure-test page current
                 tabs.SelectedTab = TestUtil.Field<TabPage>(form, "tabPageServiceTool");
