@@ -240,6 +240,10 @@ namespace SolbeRex
             // shows as 100-3; fmi must stay below 2048 for the key to decode back.
             foreach (var entry in newErrs) // For each received DM1 error
             {
+                // the placeholder of a DM1 that carries no DTC
+                if (!entry.isActive)
+                    continue;
+
                 // Does this error exist yet?
                 // Convert newDm1Err into a uint
                 UInt32 newErrInt = (UInt32)((((UInt32)entry.SPN << 11) + entry.FMI));
@@ -349,7 +353,10 @@ namespace SolbeRex
                 {
                     text = "*" + text;
                 }
-                errorView.Rows.Add(text, "sample desc", "sample time");
+                string desc;
+                if (!ErrorNames.SPN.TryGetValue(entry.Key >> 11, out desc))
+                    desc = missingInput;
+                errorView.Rows.Add(text, desc, entry.Value.time.ToString("yyyy-MM-dd HH:mm:ss"));
                 // Filled in the same loop as the rows, so errorLightAct[i] describes grid row i.
                 errorLightAct.Add(entry.Value.doAct);
                 errorView.ClearSelection();
