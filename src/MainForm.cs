@@ -559,6 +559,7 @@ namespace SolbeRex
 			signalHandler.setSenderCallback(msgQueryProductDesc, null);
 			signalHandler.sendMessage(msgQueryProductDesc, 0);
 			SetServicePageByPumpType(PumpType);
+			autoReconnectCtr = 0;
 			timer_autoConn.Enabled = Settings.Default.PcanAutoConnect;
 		}
 
@@ -1001,7 +1002,7 @@ namespace SolbeRex
 				AutoReconnCall.DoWork += new DoWorkEventHandler(
 				delegate (object o, DoWorkEventArgs args)
 				{
-					if (this.autoReconnectCtr % 8 == 0)
+					if (this.autoReconnectCtr % 8 == 0 && this.autoReconnectCtr / 8 < Settings.Default.PcanAutoConnMaxRetries)
 						broadcastACLMessageRequest();
 					this.autoReconnectCtr++;
 				});

@@ -1,8 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using SolbeRex.Properties;
 using Xunit;
 
 namespace SolbeRex.Tests
@@ -92,6 +94,44 @@ namespace SolbeRex.Tests
             {
                 Environment.SetEnvironmentVariable("PCANBASIC_STUB_RX", null);
                 File.Delete(rx);
+            }
+        }
+
+        [Fact]
+        public void AutoConnectSendsMaxRetriesRequestsAfterEachConnect()
+        {
+            string tx = Path.GetTempFileName();
+            File.Delete(tx);
+            Environment.SetEnvironmentVariable("PCANBASIC_STUB_TX", tx);
+            Settings.Default.PcanAutoConnect = true;
+            Settings.Default.PcanAutoConnMaxRetries = 2;
+            try
+            {
+                using (var form = new MainForm())
+                {
+                    form.Show();
+                    var tick = typeof(MainForm).GetMethod("timer_autoConnTimeout", BindingFlags.Instance | BindingFlags.NonPublic);
+                    for (int connects = 1; connects <= 2; connects++)
+                    {
+                        TestUtil.Field<ToolStripMenuItem>(form, "menuItemConnectConnect").PerformClick();
+                        // 40 s of the 1 s timer, a tick at a time
+                        for (uint ticks = 1; ticks <= 40; ticks++)
+                        {
+                            tick.Invoke(form, new object[] { null, EventArgs.Empty });
+                            while (TestUtil.Field<uint>(form, "autoReconnectCtr") < ticks)
+                                Thread.Sleep(1);
+                        }
+                        // the address claim request to any pump
+                        Assert.Equal(2 * connects, File.ReadAllLines(tx).Count(l => l.StartsWith("18EF3DF9 8 00 EE 00 06")));
+                    }
+                    TestUtil.Field<ToolStripMenuItem>(form, "menuItemConnectDisconnect").PerformClick();
+                }
+            }
+            finally
+            {
+                Settings.Default.Reload();
+                Environment.SetEnvironmentVariable("PCANBASIC_STUB_TX", null);
+                File.Delete(tx);
             }
         }
     }
