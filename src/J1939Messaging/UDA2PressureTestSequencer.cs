@@ -433,6 +433,7 @@ namespace SolbeRex.J1939Messaging
         {
             // https://stackoverflow.com/questions/6202957/signal-a-system-timers-timer-to-stop-itself
             timer?.Dispose();
+            timer_progressReported?.Dispose();
             spuckTimer?.Dispose();
             adc_reportTimer?.Dispose();
         }

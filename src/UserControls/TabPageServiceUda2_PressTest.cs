@@ -37,7 +37,11 @@ namespace SolbeRex.UserControls
             return;
          }
 
-         pressureTest?.Dispose();
+         if (pressureTest != null) {
+            pressureTest.StateChanged -= pressureTestStateChanged;
+            pressureTest.ProgressChanged -= pressureTestProgressChanged;
+            pressureTest.Dispose();
+         }
          pressureTest = new UDA2PressureTestSequencer(signalHandler);
          pressureTest.StateChanged += pressureTestStateChanged;
          pressureTest.ProgressChanged += pressureTestProgressChanged;

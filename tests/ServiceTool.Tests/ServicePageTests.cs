@@ -97,7 +97,13 @@ namespace SolbeRex.Tests
             Until(() => result.TestResult);
             Assert.Equal(266.5, result.AverageMins);
             Assert.True(result.MinCycleTimeS <= result.MaxCycleTimeS);
-            pt.Dispose();
+
+            // a second test: the first sequencer no longer reports progress to the page
+            TestUtil.Field<Button>(page, "buttonPressureTest").PerformClick();
+            Assert.NotSame(pt, TestUtil.Field<PT>(page, "pressureTest"));
+            Assert.False(TestUtil.Field<System.Timers.Timer>(pt, "timer_progressReported").Enabled);
+            Assert.Null(TestUtil.Field<Delegate>(pt, "ProgressChanged"));
+            TestUtil.Field<PT>(page, "pressureTest").Dispose();
         }
     }
 }
