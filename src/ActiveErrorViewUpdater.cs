@@ -268,9 +268,9 @@ namespace SolbeRex
                 if (entry.lamp_status == 1)
                 {
                     uint asm_uint = entry.SPN << 11;
+                    errors.Remove(newErrInt);
                     errors[asm_uint | entry.FMI] = new ErrorRow(newErrInt, entry.date_time);
                     seenDM1s.Add(newErrInt);
-                    errors.Remove(newErrInt);
                 }
                 else if (entry.lamp_status == 2)
                 {

@@ -39,6 +39,12 @@ namespace SolbeRex.Tests
                 TestUtil.Field<Button>(form, "button_clearErrorCodes").PerformClick();
                 Assert.Equal(0, grid.Rows.Count);
                 Assert.Equal(Resources.NoActiveDTCs, indicator.Text);
+
+                // lamp word 1: the code shows too, marked as an indicator
+                dm1[0] = 0x01;
+                form.signalHandler.Receive(new J1939Msg(0x18FECA3Du, dm1, false));
+                Assert.Equal(3, grid.Rows.Count);
+                Assert.Equal("*168-3", grid.Rows[0].Cells[0].Value);
             }
         }
     }
