@@ -35,11 +35,9 @@ namespace SolbeRex
 
                 // CAN_TP packet
                 finalJ1939Message[0] = (byte)CanTpHeader.CONN_MSG; //connection manager message
-                // Only the low byte of the length is written and byte 2 is always zero, so the
-                // announced length covers 0 to 255.
                 finalJ1939Message[1] = (byte)CanTpPayload.Length;  // number of bytes
-                finalJ1939Message[2] = 0x00;                       //number of bytes
-                finalJ1939Message[3] = 8;                          //Number of packets that we will be sending
+                finalJ1939Message[2] = (byte)(CanTpPayload.Length >> 8); //number of bytes
+                finalJ1939Message[3] = (byte)((CanTpPayload.Length + 6) / 7); //Number of packets that we will be sending
                 finalJ1939Message[4] = 255;                        // reserved
                 finalJ1939Message[5] = (byte)CanMessageId.DATA_PACKET;              // PGN (of data log response) fixed value.
                 finalJ1939Message[6] = (byte)CanMessageId.DATA_PACKET;              // PGN (of data log response) fixed value.

@@ -29,6 +29,7 @@ namespace SolbeRex
         {
             if (notifyPgnOngoing == true)
             {
+                toRemove.Remove(new Tuple<PGN, PgnEventHandler>(pgn, eh));
                 toAdd.Add(new Tuple<PGN, PgnEventHandler>(pgn, eh));
                 return;
             }
@@ -46,6 +47,7 @@ namespace SolbeRex
         {
             if (notifyPgnOngoing == true)
             {
+                toAdd.Remove(new Tuple<PGN, PgnEventHandler>(pgn, eh));
                 toRemove.Add(new Tuple<PGN, PgnEventHandler>(pgn, eh));
                 return;
             }
@@ -67,7 +69,7 @@ namespace SolbeRex
         {
             notifyPgnOngoing = true;
 
-            if (pgnRecvEventDict.ContainsKey(msg.pgn))
+            if (msg.pgn != PGN.SP_PGN && msg.pgn != PGN.GD_PGN && pgnRecvEventDict.ContainsKey(msg.pgn))
             {
                 List<PgnEventHandler> pehList = pgnRecvEventDict[msg.pgn];
                 PgnRecvEventArgs args = new PgnRecvEventArgs(msg);
@@ -120,8 +122,8 @@ namespace SolbeRex
             // The flag is cleared before replaying, so these calls act on the dictionary directly
             // instead of queueing again.
             notifyPgnOngoing = false;
-            // Removals are replayed before additions, so a handler that was both added and removed
-            // during one dispatch ends up subscribed.
+            // A request cancels the opposite one queued before it, so the later of an add and a
+            // remove of the same handler during one dispatch is the one that holds.
             foreach (var pehComb in toRemove)
             {
                 PgnEventRemove(pehComb.Item1, pehComb.Item2);

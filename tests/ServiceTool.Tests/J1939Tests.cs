@@ -42,12 +42,15 @@ namespace SolbeRex.Tests
         [Fact]
         public void PacketizerThenBuilderGiveBackThePayload()
         {
-            byte[] data = Enumerable.Range(0, 20).Select(x => (byte)x).ToArray();
+            byte[] data = Enumerable.Range(0, 300).Select(x => (byte)x).ToArray();
             var tp = new CanTpPacketizer(data);
-            var builder = new CanTpBuilder(new J1939Msg(CanMessageId.TP_DM, tp.getNextPacket()));
-            for (byte[] f = tp.getNextPacket(); f != null; f = tp.getNextPacket())
+            byte[] first = tp.getNextPacket();
+            var builder = new CanTpBuilder(new J1939Msg(CanMessageId.TP_DM, first));
+            int packets = 0;
+            for (byte[] f = tp.getNextPacket(); f != null; f = tp.getNextPacket(), packets++)
                 Assert.True(builder.Concatenate(new J1939Msg(CanMessageId.DATA_PACKET, f)));
             Assert.Equal(data, builder.GetMessage().payload);
+            Assert.Equal(packets, first[3]);
         }
 
         [Fact]
@@ -90,6 +93,11 @@ namespace SolbeRex.Tests
             n.NotifyPgnReceived(msg);
             n.NotifyPgnReceived(msg);
             Assert.Equal(new[] { "a", "b" }, calls);
+
+            // a handler for every message is called once for a message of its own PGN too
+            n.PgnEventAdd(PGN.SP_PGN, b);
+            n.NotifyPgnReceived(new J1939Msg(PGN.SP_PGN, 0x3D));
+            Assert.Equal(new[] { "a", "b", "b" }, calls);
         }
 
         [Fact]
