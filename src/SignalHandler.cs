@@ -357,7 +357,7 @@ namespace SolbeRex
             string description = string.Format("TX ECU addr 0x{0:X} name 0x{1:X}{2:X}",
                 msg.payload[5],
                 msg.payload[0] + msg.payload[1] * 0x100,
-                msg.payload[2] + (msg.payload[3] + (msg.payload[4] << 24)) * 0x100);
+                msg.payload[2] + (msg.payload[3] + (msg.payload[4] << 8)) * 0x100);
             NotifyChanged(SignalName.ProprietarialA, description);
         }
 
@@ -673,7 +673,7 @@ namespace SolbeRex
 
         internal bool IsListenerConnected
         {
-            get { return listener.IsConnected(); }
+            get { return listener != null && listener.IsConnected(); }
         }
        
         internal bool ConnectListener(J1939Init initData)

@@ -150,22 +150,22 @@ namespace SolbeRex
             switch (sigState)
             {
                 case ValueQuerySignalingState.ReqSwVerMomentRAV:
-                    // PumpType becomes MOMENTRAV as soon as this first request is sent, before any
-                    // reply. It changes to MOMENTSTM only after a SwVerDiagResp has been accepted
-                    // and the next step runs.
+                    // PumpType becomes MOMENTSTM as soon as this first request is sent, before any
+                    // reply. It changes to MOMENTRAV only after a SwVerDiagResp to this request has
+                    // been accepted and the next step runs.
                     reqSwVer(UDA2SwType.MomentRav);
-                    PumpType = PumpType.MOMENTRAV;
+                    PumpType = PumpType.MOMENTSTM;
                     if (PumpTypeRx != null)
                         PumpTypeRx.SetText(PumpType.ToString());
                     sigState = ValueQuerySignalingState.ReqSwVerMomentStm;
                     break;
                 case ValueQuerySignalingState.ReqSwVerMomentStm:
                     reqSwVer(UDA2SwType.MomentStm);
-                    // NDUFC is kept once set; any other value, including the MOMENTRAV from the
+                    // NDUFC is kept once set; any other value, including the MOMENTSTM from the
                     // previous step, is replaced.
                     if (PumpType != PumpType.NDUFC)
                     {
-                        PumpType = PumpType.MOMENTSTM;
+                        PumpType = PumpType.MOMENTRAV;
                         if (PumpTypeRx != null)
                             PumpTypeRx.SetText(PumpType.ToString());
                     }
@@ -198,6 +198,7 @@ namespace SolbeRex
                     // Last step: state becomes Done instead of sigState advancing, so the tank
                     // heater reply still reaches PGNReceived but starts nothing further.
                     state = ValueQueryState.Done;
+                    isDone = true;
                     break;
                 default:
                     state = ValueQueryState.Close;
@@ -353,11 +354,12 @@ namespace SolbeRex
         }
 
         /// <summary>
-        /// Stops the SignalUpdater if one was set, then marks the instance disposed; Dispose()
-        /// routes here, so both paths do the same work.
+        /// Stops listening for replies and the SignalUpdater if one was set, then marks the
+        /// instance disposed; Dispose() routes here, so both paths do the same work.
         /// </summary>
         public void Close()
         {
+            removePgnListener();
             if (su != null)
                 su.stop();
 

@@ -78,6 +78,23 @@ namespace SolbeRex.Tests
         }
 
         [Fact]
+        public void SendBeforeConnectFailsThenAddressClaimNamesTheEcu()
+        {
+            var sh = new SignalHandler();
+            Assert.False(sh.SendMessage(new J1939Msg(PGN.DM2, 0xF9)));
+            var li = Connect(sh);
+            try
+            {
+                // name bytes 0-1 then 2-4, address in byte 5
+                Assert.Equal("TX ECU addr 0x3D name 0x20150403", Feed(sh, li, 0x18EEFF3D, 1, 2, 3, 4, 5, 0x3D, 0, 0)[SignalName.ProprietarialA]);
+            }
+            finally
+            {
+                sh.EndRawDataReceiver(1000);
+            }
+        }
+
+        [Fact]
         public void Uda2SoftwareVersionReplyGivesVersionText()
         {
             var reply = new J1939Msg(0x18EFF93D, new byte[] { 0xFF, 0x07, (byte)UDA2SwType.DCL, 0, 0, 0, 0x2D, 0x01 });
@@ -106,6 +123,13 @@ namespace SolbeRex.Tests
                 Feed(sh, li, 0x18FF6B3D, 0xFF, 0x07, 0, 0, 0, 0, 0, 0);   // SwVerDiagResp
                 Assert.Equal(2, li.Sent.Count);
                 Assert.Equal((byte)UDA2SwType.MomentStm, li.Sent[1].payload[3]);
+                // the pump that answered the first request is that request's type
+                Assert.Equal(PumpType.MOMENTRAV, vq.PumpType);
+
+                // closed, it takes no further reply
+                vq.Close();
+                Feed(sh, li, 0x18FF6B3D, 0xFF, 0x07, 0, 0, 0, 0, 0, 0);
+                Assert.Equal(2, li.Sent.Count);
             }
             finally
             {
