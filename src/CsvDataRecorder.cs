@@ -64,10 +64,13 @@ namespace SolbeRex
 
         public static void StopRecording()
         {
-            if(f != null)
+            lock (myLock)
             {
-                f.Close();
-                f = null;
+                if(f != null)
+                {
+                    f.Close();
+                    f = null;
+                }
             }
         }
 

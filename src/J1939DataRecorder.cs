@@ -41,12 +41,15 @@ namespace SolbeRex
 
         public static void StopRecording()
         {
-            if (f != null)
+            lock (myLock)
             {
-                DateTime et = DateTime.Now;
-                System.Diagnostics.Debug.WriteLine("Recording duration was " + et.Subtract(startTime).ToString());
-                f.Close();
-                f = null;
+                if (f != null)
+                {
+                    DateTime et = DateTime.Now;
+                    System.Diagnostics.Debug.WriteLine("Recording duration was " + et.Subtract(startTime).ToString());
+                    f.Close();
+                    f = null;
+                }
             }
         }
 

@@ -57,7 +57,7 @@ namespace SolbeRex {
         {
             Logger.log.WriteLine("Logging started.");
             Logger.log.Flush();
-            while (Logger.runWriter)
+            while (Logger.runWriter || Logger.logQueue.Count > 0)
             {
                 while (Logger.logQueue.Count > 0)
                 {
