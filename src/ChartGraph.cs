@@ -413,7 +413,7 @@ namespace SolbeRex
             {
                 area.Name += strInvisiblePostfix;
                 area.Position.X = 0f;
-                area.Position.Width = chart.Width-axisOffset;
+                area.Position.Width = (chart.Width-axisOffset)*100f/chart.Width;
                 area.AxisX.LineColor = Color.Transparent;
                 area.AxisX.LabelStyle.Enabled = false;
                 area.AxisX.MinorTickMark.Enabled = false;

@@ -61,6 +61,19 @@ namespace SolbeRex.Tests
         }
 
         [Fact]
+        public void ChartGraphKeepsEachSignalAreaWithinTheChart()
+        {
+            var gdc = new GraphDataCollector(new SignalHandler());
+            gdc.ActiveSignals = new List<SignalName> { SignalName.MAF };
+            using (var g = new ChartGraph(gdc))
+            {
+                // an area's position is in percent of the chart
+                var area = TestUtil.Field<Chart>(g, "chartBase").ChartAreas["chartAreaMAF_invisible"];
+                Assert.InRange(area.Position.Width, 1f, 100f - area.Position.X);
+            }
+        }
+
+        [Fact]
         public void UDA2PressTestGraphAddsAndRemovesSeriesWithCollectorSignals()
         {
             var gdc = new GraphDataCollector(new SignalHandler());
