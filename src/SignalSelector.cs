@@ -147,7 +147,7 @@ namespace SolbeRex
             // populate the checkbox list box
             foreach (ListViewItem name in listViewSignalSelection.Items)
                 {
-                if (name.Checked == true)
+                if (name.Checked == true && SignalIsDisabled((J1939Messaging.SignalName)name.Tag) == false)
                     {
                     ret.Add((J1939Messaging.SignalName)name.Tag);
                     }

@@ -35,6 +35,18 @@ namespace SolbeRex.Tests
             }
         }
 
+        [Fact]
+        public void SignalSelectorLeavesOutACheckedDisabledSignal()
+        {
+            using (var sel = new SignalSelector(PumpType.UDA2))
+            {
+                sel.ActiveSignals = new List<SignalName> { SignalName.MAF };
+                var items = TestUtil.Field<ListView>(sel, "listViewSignalSelection").Items.Cast<ListViewItem>();
+                items.First(it => (SignalName)it.Tag == SignalName.G3BatVoltage).Checked = true;
+                Assert.Equal(new[] { SignalName.MAF }, sel.ActiveSignals.ToArray());
+            }
+        }
+
         const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
 
         static string[] SeriesNames(Chart c) { return c.Series.Cast<Series>().Select(s => s.Name).ToArray(); }
