@@ -35,8 +35,8 @@ namespace SolbeRex
         internal ScaleEditor( string name, decimal min, decimal max, double defaultMin, double defaultMax)
         {
             InitializeComponent();
-            this.labelMin.Text = "Drag";
-            this.labelMax.Text = "And Drop";
+            this.labelMin.Text = "Min";
+            this.labelMax.Text = "Max";
             this.buttonCancel.Text = "Cancel";
             this.buttonOk.Text = "OK";
             this.Text = "Update " + name +" Scale";

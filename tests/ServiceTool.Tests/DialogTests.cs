@@ -25,6 +25,16 @@ namespace SolbeRex.Tests
         }
 
         [Fact]
+        public void ScaleEditorLabelsItsBoxesMinAndMax()
+        {
+            using (var ed = new ScaleEditor("NOx", 10, 100, -5, 50))
+            {
+                Assert.Equal("Min", TestUtil.Field<Label>(ed, "labelMin").Text);
+                Assert.Equal("Max", TestUtil.Field<Label>(ed, "labelMax").Text);
+            }
+        }
+
+        [Fact]
         public void LogLevelFollowsCheckedButton()
         {
             using (var q = new LogLevelQuery())
