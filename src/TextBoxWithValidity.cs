@@ -1,6 +1,6 @@
 /*
  * A signal text box that also shows a validity flag. SetValidity stores the flag on the UI thread
- * and re-sets the text. OnPaint then draws greenBall or redBall 15 pixels from the right edge,
+ * and repaints the box. OnPaint then draws greenBall or redBall 15 pixels from the right edge,
  * depending on that flag.
  */
 using System.ComponentModel;
@@ -43,12 +43,11 @@ namespace SolbeRex
         }
 
         /// <summary>
-        /// Re-assigns the current Text, so each change of valid is followed by a text update with
-        /// the new flag in place.
+        /// Repaints the box, so each change of valid shows the image of the new flag.
         /// </summary>
         private void redrawText()
         {
-            Text = Text;
+            Invalidate();
         }
 
         // This delegate enables asynchronous calls for setting

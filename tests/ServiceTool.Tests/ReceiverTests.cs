@@ -38,6 +38,22 @@ namespace SolbeRex.Tests
         }
 
         [Fact]
+        public void TextBoxWithValidityRepaintsWhenItsFlagChanges()
+        {
+            using (var form = new Form())
+            using (var box = new TextBoxWithValidity())
+            {
+                form.Controls.Add(box);
+                form.Show();
+                box.Text = "100.00";
+                int invalidated = 0;
+                box.Invalidated += (s, e) => invalidated++;
+                box.IsValid = true;
+                Assert.True(invalidated > 0);
+            }
+        }
+
+        [Fact]
         public void TextBoxWithSignalTimeoutGreysAfterItsTimeout()
         {
             using (var tb = new TextBoxWithSignalTimeout { InvalidationTimeoutMs = 100 })
