@@ -461,7 +461,7 @@ namespace SolbeRex
 				}
 			}
 
-			this.Reset(this, null);
+			this.Invoke((EventHandler)this.Reset, this, null);
 
 			closeRetryCount++;
 			if (signalHandler.IsRunning)

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using SolbeRex.UserControls;
 using Xunit;
@@ -38,6 +39,25 @@ namespace SolbeRex.Tests
                 j1939Start.Available = true;
                 TestUtil.Field<ToolStripMenuItem>(form, "menuItemFile").PerformClick();
                 Assert.False(j1939Start.Available);
+            }
+        }
+
+        [Fact]
+        public void ClosingTheWindowResetsItOnItsOwnThread()
+        {
+            using (var form = new MainForm())
+            {
+                form.Show();
+                Application.DoEvents();
+                bool? onUiThread = null;
+                form.ResetAllData += (s, e) => onUiThread = !form.InvokeRequired;
+                form.Close();
+                for (int i = 0; i < 500 && !form.IsDisposed; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+                Assert.True(onUiThread);
             }
         }
     }
