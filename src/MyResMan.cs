@@ -31,7 +31,8 @@ namespace SolbeRex
                     {
                     if (missing.Contains (strName))
                         {
-                        return (strName + "??");
+                        ret = res_man.GetString (strName, defCul);
+                        return (ret == null ? strName + "??" : ret.StartsWith ("!!") ? ret.Replace ("!!", "") : ret);
                         }
 
                     missing.Add (strName);

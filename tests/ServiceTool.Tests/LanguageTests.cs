@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.Reflection;
+using System.Resources;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -38,6 +40,24 @@ namespace SolbeRex.Tests
             {
                 Thread.CurrentThread.CurrentCulture = culture;
             }
+        }
+
+        class EnglishOnlyResources : ResourceManager
+        {
+            public override string GetString(string name, CultureInfo culture)
+            {
+                return culture.TwoLetterISOLanguageName == "en" ? "Address" : null;
+            }
+        }
+
+        [Fact]
+        public void TextMissingInTheLanguageFallsBackOnEnglishEachTime()
+        {
+            MyResMan.SetResMan(new EnglishOnlyResources());
+            MyResMan.SwitchLanguage("de-DE");
+            // an item of the ignore list, so no error dialog comes up
+            Assert.Equal("Address", MyResMan.getStr("BaseAddress.Text"));
+            Assert.Equal("Address", MyResMan.getStr("BaseAddress.Text"));
         }
 
         [Fact]
