@@ -502,7 +502,7 @@ namespace SolbeRex
 
 		private void switch_language(string newLanguage)
 		{
-			Thread.CurrentThread.CurrentCulture = CultureInfo.CreateSpecificCulture(newLanguage);
+			Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = CultureInfo.CreateSpecificCulture(newLanguage);
 			foreach (Form form in Application.OpenForms)
 			{
 				ComponentResourceManager resources = new ComponentResourceManager(form.GetType());

@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.Reflection;
 using System.Resources;
+using System.Runtime.Serialization;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -19,6 +20,7 @@ namespace SolbeRex.Tests
         public void SwitchingLanguageReappliesResourcesAndFormatsNumbersInThatCulture()
         {
             var culture = Thread.CurrentThread.CurrentCulture;
+            var uiCulture = Thread.CurrentThread.CurrentUICulture;
             try
             {
                 using (var form = new MainForm())
@@ -39,6 +41,25 @@ namespace SolbeRex.Tests
             finally
             {
                 Thread.CurrentThread.CurrentCulture = culture;
+                Thread.CurrentThread.CurrentUICulture = uiCulture;
+            }
+        }
+
+        [Fact]
+        public void SwitchingLanguageLoadsResourcesInThatLanguage()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            var uiCulture = Thread.CurrentThread.CurrentUICulture;
+            try
+            {
+                Call((MainForm)FormatterServices.GetUninitializedObject(typeof(MainForm)), "switch_language", "de-DE");
+                // resource managers look their texts up by the UI culture
+                Assert.Equal("de-DE", Thread.CurrentThread.CurrentUICulture.Name);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+                Thread.CurrentThread.CurrentUICulture = uiCulture;
             }
         }
 
