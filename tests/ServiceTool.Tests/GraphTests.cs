@@ -35,6 +35,18 @@ namespace SolbeRex.Tests
             }
         }
 
+        [Fact]
+        public void SignalSelectorLeavesOutACheckedDisabledSignal()
+        {
+            using (var sel = new SignalSelector(PumpType.UDA2))
+            {
+                sel.ActiveSignals = new List<SignalName> { SignalName.MAF };
+                var items = TestUtil.Field<ListView>(sel, "listViewSignalSelection").Items.Cast<ListViewItem>();
+                items.First(it => (SignalName)it.Tag == SignalName.G3BatVoltage).Checked = true;
+                Assert.Equal(new[] { SignalName.MAF }, sel.ActiveSignals.ToArray());
+            }
+        }
+
         const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
 
         static string[] SeriesNames(Chart c) { return c.Series.Cast<Series>().Select(s => s.Name).ToArray(); }
@@ -57,6 +69,19 @@ namespace SolbeRex.Tests
                 typeof(ChartGraph).GetMethod("timerUpdateGraphData_Tick", Private).Invoke(g, new object[] { TestUtil.Field<Timer>(g, "timerUpdateGraphData"), EventArgs.Empty });
                 Assert.Contains(120.0, chart.Series["MAF"].Points.Select(p => TestUtil.Field<double>(p, "yValue")));
                 Assert.Contains(25.0, chart.Series["UreaTemp"].Points.Select(p => TestUtil.Field<double>(p, "yValue")));
+            }
+        }
+
+        [Fact]
+        public void ChartGraphKeepsEachSignalAreaWithinTheChart()
+        {
+            var gdc = new GraphDataCollector(new SignalHandler());
+            gdc.ActiveSignals = new List<SignalName> { SignalName.MAF };
+            using (var g = new ChartGraph(gdc))
+            {
+                // an area's position is in percent of the chart
+                var area = TestUtil.Field<Chart>(g, "chartBase").ChartAreas["chartAreaMAF_invisible"];
+                Assert.InRange(area.Position.Width, 1f, 100f - area.Position.X);
             }
         }
 

@@ -1,5 +1,8 @@
 using System;
+using System.Globalization;
 using System.Reflection;
+using System.Resources;
+using System.Runtime.Serialization;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -17,6 +20,7 @@ namespace SolbeRex.Tests
         public void SwitchingLanguageReappliesResourcesAndFormatsNumbersInThatCulture()
         {
             var culture = Thread.CurrentThread.CurrentCulture;
+            var uiCulture = Thread.CurrentThread.CurrentUICulture;
             try
             {
                 using (var form = new MainForm())
@@ -37,7 +41,44 @@ namespace SolbeRex.Tests
             finally
             {
                 Thread.CurrentThread.CurrentCulture = culture;
+                Thread.CurrentThread.CurrentUICulture = uiCulture;
             }
+        }
+
+        [Fact]
+        public void SwitchingLanguageLoadsResourcesInThatLanguage()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            var uiCulture = Thread.CurrentThread.CurrentUICulture;
+            try
+            {
+                Call((MainForm)FormatterServices.GetUninitializedObject(typeof(MainForm)), "switch_language", "de-DE");
+                // resource managers look their texts up by the UI culture
+                Assert.Equal("de-DE", Thread.CurrentThread.CurrentUICulture.Name);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+                Thread.CurrentThread.CurrentUICulture = uiCulture;
+            }
+        }
+
+        class EnglishOnlyResources : ResourceManager
+        {
+            public override string GetString(string name, CultureInfo culture)
+            {
+                return culture.TwoLetterISOLanguageName == "en" ? "Address" : null;
+            }
+        }
+
+        [Fact]
+        public void TextMissingInTheLanguageFallsBackOnEnglishEachTime()
+        {
+            MyResMan.SetResMan(new EnglishOnlyResources());
+            MyResMan.SwitchLanguage("de-DE");
+            // an item of the ignore list, so no error dialog comes up
+            Assert.Equal("Address", MyResMan.getStr("BaseAddress.Text"));
+            Assert.Equal("Address", MyResMan.getStr("BaseAddress.Text"));
         }
 
         [Fact]
