@@ -198,8 +198,8 @@ namespace SolbeRex
 
         /// <summary>
         /// Disposing the collector drops its active signals and stored values. Start only builds a
-        /// new collector when a MainForm was found, and unlike ConnectToMainFormEvents it does not
-        /// attach the ActiveSignlsChanged handler.
+        /// new collector when a MainForm was found, and attaches the ActiveSignlsChanged handler to
+        /// it as ConnectToMainFormEvents does.
         /// </summary>
         internal void Stop()
         {
@@ -213,9 +213,13 @@ namespace SolbeRex
 
         internal void Start()
         {
-            mainform = this.ParentForm as MainForm;     // the constructor ran before the control sat on the form
+            if (mainform == null)
+                ConnectToMainFormEvents();      // the constructor ran before the control sat on the form
             if(gdc == null && mainform != null)
+            {
                 gdc = new GraphDataCollector(mainform.logger);
+                gdc.ActiveSignlsChanged += new GraphDataCollector.ChangedEventHandler(this.Gdc_ActiveSignlsChanged);
+            }
             if (gdc != null)
             {
                 // the pressure test plots the pump cycle's minimum pressure

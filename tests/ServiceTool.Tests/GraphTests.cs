@@ -77,5 +77,23 @@ namespace SolbeRex.Tests
                 Assert.Equal(new[] { "UreaTemp" }, SeriesNames(chart));
             }
         }
+
+        [Fact]
+        public void UDA2PressTestGraphOnTheMainFormFollowsItsEventsAfterStopAndStart()
+        {
+            using (var form = new MainForm())
+            {
+                var g = new UDA2PressTestGraph();
+                form.Controls.Add(g);
+                g.Start();
+                typeof(MainForm).GetMethod("OnPumpConnectionChanged", Private).Invoke(form, new object[] { true });
+                Assert.True(g.pumpConnected);
+                g.Stop();
+                g.Start();
+                TestUtil.Field<GraphDataCollector>(g, "gdc").SetActiveSignals(new List<SignalName> { SignalName.MAF });
+                Assert.Equal(new[] { "MAF" }, SeriesNames(TestUtil.Field<Chart>(g, "chart")));
+                g.Stop();
+            }
+        }
     }
 }
