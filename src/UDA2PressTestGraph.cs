@@ -150,8 +150,9 @@ namespace SolbeRex
             // Remove old signals
             foreach (J1939Messaging.SignalName sn in removeSig)
             {
-                // Remove corresponding chart area
-                designerChartArea.Visible = false;  
+                // Remove the shared chart area with the last signal (addNewSeries adds it back)
+                if (plottedSignals.Count == 1)
+                    chart.ChartAreas.Remove(designerChartArea);
 
                 // Find series with the same name as area
                 Series s1 = chart.Series.FindByName(sn.ToString());
@@ -167,6 +168,7 @@ namespace SolbeRex
                 // Remove series from chart
                 chart.Series.Remove(chart.Series.FindByName(sn.ToString()));
                 chart.Series.Remove(chart.Series.FindByName(sn.ToString() + strInvisiblePostfix));
+                chart.Legends["Legend_AreaSeries"].CustomItems.RemoveAt(plottedSignals.IndexOf(sn));   // its legend item sits at its place
                 plottedSignals.Remove(sn);
             }
 
@@ -518,8 +520,8 @@ namespace SolbeRex
         /// <summary>
         /// For each active signal that has both a still-valid value in the collector and a series
         /// under its enum name, appends (Unix seconds, value). Signals missing either are
-        /// skipped. Both counters count only signals that got a point, and xAxisCounter selects the
-        /// legend item to update.
+        /// skipped. Both counters count only signals that got a point; the signal's place in
+        /// plottedSignals selects the legend item to update.
         /// </summary>
         private void timerUpdateGraphData_Tick(object sender, EventArgs e)
         {
@@ -596,7 +598,7 @@ namespace SolbeRex
                 s1.Legend = "Legend_AreaSeries";
 
                 // Select area's legend cell and update Text property
-                IList<LegendCell> leCells = chart.Legends[s1.Legend].CustomItems[xAxisCounter].Cells;
+                IList<LegendCell> leCells = chart.Legends[s1.Legend].CustomItems[plottedSignals.IndexOf(sn)].Cells;
 
                 // Fewer values get more decimals as the magnitude shrinks, in the current culture:
                 // 12.34 gives "12.3", 0.07 gives "0.07", 0.0123 gives "0.012" and 0.0007 gives

@@ -63,18 +63,29 @@ namespace SolbeRex.Tests
         [Fact]
         public void UDA2PressTestGraphAddsAndRemovesSeriesWithCollectorSignals()
         {
-            var gdc = new GraphDataCollector(new SignalHandler());
+            var sh = new SignalHandler();
+            var gdc = new GraphDataCollector(sh);
             using (var g = new UDA2PressTestGraph())
             {
                 typeof(UDA2PressTestGraph).GetField("gdc", Private).SetValue(g, gdc);
                 var changed = typeof(UDA2PressTestGraph).GetMethod("Gdc_ActiveSignlsChanged", Private);
                 var chart = TestUtil.Field<Chart>(g, "chart");
+                var legend = chart.Legends["Legend_AreaSeries"].CustomItems;
                 gdc.ActiveSignals = new List<SignalName> { SignalName.MAF, SignalName.UreaTemp };
                 changed.Invoke(g, new object[] { gdc, EventArgs.Empty });
                 Assert.Equal(new[] { "MAF", "UreaTemp" }, SeriesNames(chart));
+                // only the second signal has a value: it goes into that signal's legend row
+                typeof(SignalHandler).GetMethod("NotifyChanged", Private, null, new[] { typeof(SignalName), typeof(string), typeof(double) }, null)
+                    .Invoke(sh, new object[] { SignalName.UreaTemp, "25", 25.0 });
+                typeof(UDA2PressTestGraph).GetMethod("timerUpdateGraphData_Tick", Private).Invoke(g, new object[] { null, EventArgs.Empty });
+                Assert.Equal(new[] { "", (25.0).ToString("F1") }, legend.Select(li => li.Cells[2].Text));
                 gdc.ActiveSignals.Remove(SignalName.MAF);
                 changed.Invoke(g, new object[] { gdc, EventArgs.Empty });
                 Assert.Equal(new[] { "UreaTemp" }, SeriesNames(chart));
+                // the signal left keeps its plot area and its legend row
+                var area = TestUtil.Field<ChartArea>(g, "designerChartArea");
+                Assert.True(chart.ChartAreas.Contains(area) && area.Visible);
+                Assert.Equal(new[] { (25.0).ToString("F1") }, legend.Select(li => li.Cells[2].Text));
             }
         }
 
