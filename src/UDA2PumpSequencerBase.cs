@@ -64,7 +64,6 @@ namespace SolbeRex
 
         public virtual void StopSimplePump()
         {
-            if (FlowMagnitudeMlPerH == 0) return;
             this.ControlStopPump();
         }
 

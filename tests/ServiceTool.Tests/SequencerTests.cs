@@ -98,6 +98,17 @@ namespace SolbeRex.Tests
         }
 
         [Fact]
+        public void Uda2SimplePumpStopsAfterTheFlowIsSetToZero()
+        {
+            var seq = new UDA2PumpSequence(null, sh) { FlowMagnitudeMlPerH = 36000 };
+            seq.StartSimplePump();
+            Assert.EndsWith(" F5 FF FF FF FF FF FF FF", LastSent("18FF72"));
+            seq.FlowMagnitudeMlPerH = 0;
+            seq.StopSimplePump();
+            Assert.EndsWith(" F0 FF FF FF FF FF FF FF", LastSent("18FF72"));
+        }
+
+        [Fact]
         public void PressureTestRunsOnTimerEventsAndEndsAfter20PressureFrames()
         {
             var pt = new PT(sh);
