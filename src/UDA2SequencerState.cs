@@ -130,7 +130,8 @@ namespace SolbeRex
             timer.Start();
 
             // start operation
-            purgeTimeMs = Math.Max(purgeTimeMs, minPurgeTimeMs + 300);    // make sure after purging there will be some time for pumping
+            if (purgeTimeMs != 0)   // zero: a simple pump without purging
+                purgeTimeMs = Math.Max(purgeTimeMs, minPurgeTimeMs + 300);    // make sure after purging there will be some time for pumping
             if (this.purgeTimeMs != 0)
                 this.purgeTimeMs = purgeTimeMs;
             this.purgeStage1ms = purgeStage2ms = purgeTimeMs / 2.0;

@@ -109,6 +109,15 @@ namespace SolbeRex.Tests
         }
 
         [Fact]
+        public void Uda2TimedPumpWithPurgeTimeZeroPumpsWithoutPurging()
+        {
+            var seq = new UDA2PumpSequence(null, sh) { FlowMagnitudeMlPerH = 36000 };
+            seq.StartTimedPump(1000, 0);
+            Assert.Equal(UDA2PumpSeqStates.Pumping, seq.state);
+            seq.Dispose();
+        }
+
+        [Fact]
         public void PressureTestRunsOnTimerEventsAndEndsAfter20PressureFrames()
         {
             var pt = new PT(sh);
