@@ -372,6 +372,8 @@ namespace SolbeRex.J1939Messaging
             else if (eve == StateChangeEvent.Timer)
             {
                 timer.Stop();
+                numDoserSensorMsgs = 0;     // the test counts only its own pressure reports
+                pressureTestEvents.Clear();
                 TimerEndTime = DateTime.Now.AddMilliseconds(MaximumTestTimeMs+1000); // we now have the true end time 
                 SetupTimer(MaximumTestTimeMs, 0, false); // Set timer to the time until we hit the maximum ms value. Don't update end time
                 timer_progressReported.Stop();

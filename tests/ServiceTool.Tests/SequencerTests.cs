@@ -127,6 +127,9 @@ namespace SolbeRex.Tests
 
             pt.StateEvent(PT.StateChangeEvent.GUI, new PT.GuiEventArgs(PT.GuiEvent.Start));
             Assert.Equal(PT.SeqState.Priming, pt.State);
+            // the pump reports its pressure while priming too: the test does not count these
+            Receive(Enumerable.Range(1, 20).Select(i => $"18FECA3D 8 45 09 02 00 FF FF {i:X2} 00").ToArray());
+            Until(() => pt.GetPressureData().Count == 20);
             timerElapsed.Invoke(pt, new object[] { null, null });
             Assert.Equal(PT.SeqState.PumpStarting, pt.State);
             timerElapsed.Invoke(pt, new object[] { null, null });
