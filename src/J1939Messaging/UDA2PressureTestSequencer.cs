@@ -71,6 +71,7 @@ namespace SolbeRex.J1939Messaging
 
                     NewPumpMinPressureEventReceived(new TimeStampedDouble(msg.payload[6], msg.payload[7]));
                     numDoserSensorMsgs += 1;
+                    lock (myLock)
                     if (State == SeqState.TestOngoing)
                     {
                         if (numDoserSensorMsgs >= neededPumpCycleMeasurements)
