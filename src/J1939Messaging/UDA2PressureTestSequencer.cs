@@ -439,6 +439,7 @@ namespace SolbeRex.J1939Messaging
             timer_progressReported?.Dispose();
             spuckTimer?.Dispose();
             adc_reportTimer?.Dispose();
+            M3_logger.SignalHandler.PGN_607490_recevied_Event -= SignalHandler_Changed;
         }
 
 
