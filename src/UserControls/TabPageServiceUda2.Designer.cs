@@ -226,6 +226,11 @@ namespace SolbeRex.UserControls
          // 
          this.numericUpDownTestFlowMagn.Anchor = System.Windows.Forms.AnchorStyles.Left;
          this.numericUpDownTestFlowMagn.Location = new System.Drawing.Point(3, 4);
+         this.numericUpDownTestFlowMagn.Maximum = new decimal(new int[] {
+            5000,
+            0,
+            0,
+            0});
          this.numericUpDownTestFlowMagn.Minimum = new decimal(new int[] {
             200,
             0,

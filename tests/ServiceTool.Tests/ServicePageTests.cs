@@ -77,6 +77,15 @@ namespace SolbeRex.Tests
         }
 
         [Fact]
+        public void FlowStartsAtItsDefaultAndCanBeChanged()
+        {
+            var flow = TestUtil.Field<NumericUpDown>(Show(new TabPageServiceUda2()), "numericUpDownTestFlowMagn");
+            Assert.Equal(1000m, flow.Value);
+            flow.UpButton();
+            Assert.Equal(1001m, flow.Value);
+        }
+
+        [Fact]
         public void PressureTestPassesOn20PressureFrames()
         {
             var page = Show(new TabPageServiceUda2_PressTest());
