@@ -71,6 +71,7 @@ namespace SolbeRex.J1939Messaging
 
                     NewPumpMinPressureEventReceived(new TimeStampedDouble(msg.payload[6], msg.payload[7]));
                     numDoserSensorMsgs += 1;
+                    lock (myLock)
                     if (State == SeqState.TestOngoing)
                     {
                         if (numDoserSensorMsgs >= neededPumpCycleMeasurements)
@@ -372,6 +373,8 @@ namespace SolbeRex.J1939Messaging
             else if (eve == StateChangeEvent.Timer)
             {
                 timer.Stop();
+                numDoserSensorMsgs = 0;     // the test counts only its own pressure reports
+                pressureTestEvents.Clear();
                 TimerEndTime = DateTime.Now.AddMilliseconds(MaximumTestTimeMs+1000); // we now have the true end time 
                 SetupTimer(MaximumTestTimeMs, 0, false); // Set timer to the time until we hit the maximum ms value. Don't update end time
                 timer_progressReported.Stop();
@@ -436,6 +439,7 @@ namespace SolbeRex.J1939Messaging
             timer_progressReported?.Dispose();
             spuckTimer?.Dispose();
             adc_reportTimer?.Dispose();
+            M3_logger.SignalHandler.PGN_607490_recevied_Event -= SignalHandler_Changed;
         }
 
 

@@ -98,6 +98,26 @@ namespace SolbeRex.Tests
         }
 
         [Fact]
+        public void Uda2SimplePumpStopsAfterTheFlowIsSetToZero()
+        {
+            var seq = new UDA2PumpSequence(null, sh) { FlowMagnitudeMlPerH = 36000 };
+            seq.StartSimplePump();
+            Assert.EndsWith(" F5 FF FF FF FF FF FF FF", LastSent("18FF72"));
+            seq.FlowMagnitudeMlPerH = 0;
+            seq.StopSimplePump();
+            Assert.EndsWith(" F0 FF FF FF FF FF FF FF", LastSent("18FF72"));
+        }
+
+        [Fact]
+        public void Uda2TimedPumpWithPurgeTimeZeroPumpsWithoutPurging()
+        {
+            var seq = new UDA2PumpSequence(null, sh) { FlowMagnitudeMlPerH = 36000 };
+            seq.StartTimedPump(1000, 0);
+            Assert.Equal(UDA2PumpSeqStates.Pumping, seq.state);
+            seq.Dispose();
+        }
+
+        [Fact]
         public void PressureTestRunsOnTimerEventsAndEndsAfter20PressureFrames()
         {
             var pt = new PT(sh);
@@ -107,6 +127,9 @@ namespace SolbeRex.Tests
 
             pt.StateEvent(PT.StateChangeEvent.GUI, new PT.GuiEventArgs(PT.GuiEvent.Start));
             Assert.Equal(PT.SeqState.Priming, pt.State);
+            // the pump reports its pressure while priming too: the test does not count these
+            Receive(Enumerable.Range(1, 20).Select(i => $"18FECA3D 8 45 09 02 00 FF FF {i:X2} 00").ToArray());
+            Until(() => pt.GetPressureData().Count == 20);
             timerElapsed.Invoke(pt, new object[] { null, null });
             Assert.Equal(PT.SeqState.PumpStarting, pt.State);
             timerElapsed.Invoke(pt, new object[] { null, null });
