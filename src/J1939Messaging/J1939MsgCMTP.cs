@@ -75,9 +75,8 @@ namespace SolbeRex.J1939Messaging
             {
                 numPacketsBeforeAck = 0xff;
                 numPacketsRecvAftAck = 0xff;
-                // Packet count is the length of the enum member name shifted right by three, that
-                // is divided by eight: a 13-character name gives 1.
-                totalNumPackets = (byte)( typeof(PGN).GetEnumName(reqmsg).Length >> 3);
+                // Packet count is byte 3 of the start packet.
+                totalNumPackets = startPacket.payload[3];
             }
             nextRespMsg = RespMsg.NormalCts;
         }
@@ -95,22 +94,21 @@ namespace SolbeRex.J1939Messaging
                     if (startPacket.payload[6] != 0
                         || startPacket.payload[7] + (startPacket.payload[6] & 7) * 0xff != startPacket.payload[1])
                         return PGN.notdefined;
-                    // Addition binds tighter than the shift, so the sum is shifted as a whole.
-                    // With data[7] = 0x12 and data[6] = 0, the result is 0x12 << 16 = 0x120000.
-                    return (PGN)(((int)startPacket.payload[7] + ((int)startPacket.payload[6] & 7)<<16));
+                    // The PGN is in bytes 5 to 7, least significant first.
+                    return (PGN)(startPacket.payload[5] | startPacket.payload[6] << 8 | startPacket.payload[7] << 16);
 
                 case (byte)J1939ControlByte.RequestToSend:
                     if (startPacket.payload[5] != 0
                         || startPacket.payload[6] + (startPacket.payload[5] & 7) * 0xff != startPacket.payload[1])
                         return PGN.notdefined;
-                    return (PGN)(((int)startPacket.payload[6] + ((int)startPacket.payload[5] & 7)<<16));
+                    return (PGN)(startPacket.payload[5] | startPacket.payload[6] << 8 | startPacket.payload[7] << 16);
 
                 case (byte)J1939ControlByte.BAM:
                     if( startPacket.payload[5]!= 0
                         || startPacket.payload[6]!= 0
                         || startPacket.payload[7] != 0)
                         return PGN.notdefined;
-                    return (PGN)(((int)startPacket.payload[6] + ((int)startPacket.payload[5] & 7) << 16));
+                    return (PGN)(startPacket.payload[5] | startPacket.payload[6] << 8 | startPacket.payload[7] << 16);
 
                 default:
                     return PGN.notdefined;

@@ -40,6 +40,15 @@ namespace SolbeRex.Tests
         }
 
         [Fact]
+        public void RequestToSendIsAnsweredWithClearToSendForItsPackets()
+        {
+            // 218 bytes of PGN 0xDA00 in 32 packets: the reply asks for the first 7
+            var cmtp = new J1939MsgCMTP(new J1939Msg(0x1CEC003Du, Frame(0x10, 0xDA, 0, 32, 0xFF, 0, 0xDA, 0)));
+            J1939Msg cts = cmtp.responseMsg();
+            Assert.Equal(new byte[] { 0x11, 7 }, cts.payload.Take(2));
+        }
+
+        [Fact]
         public void PacketizerThenBuilderGiveBackThePayload()
         {
             byte[] data = Enumerable.Range(0, 20).Select(x => (byte)x).ToArray();
