@@ -3,7 +3,7 @@
  * InsertDataPacket accepts numbered data packets and stores them at seven-position steps, and
  * CMTPDone is set after the last one. responseMsg builds the reply chosen by the most recent step.
  * nextRespMsg is the state these share: the constructor sets it to NormalCts or AbortMsg, and
- * InsertDataPacket may change it to FailureCts or AbortMsg. Because of that, a reply should be
+ * InsertDataPacket may change it to FailureCts, AbortMsg or EndOfMsgAck. Because of that, a reply should be
  * requested after each insert. isTimeouted compares timeStamp with the current time against a 1250
  * ms limit.
  */
@@ -137,11 +137,12 @@ namespace SolbeRex.J1939Messaging
                 return;
             }
 
-            if (packet.payload[1] != ++lastDataPacketIdx)
+            if (packet.payload[1] != lastDataPacketIdx + 1)
             {
                 stats = MsgStatus.unused;
                 return;
             }
+            lastDataPacketIdx++;
             // Counts packets received beyond numPacketsBeforeAck. The checks below compare data[5]
             // with this count.
             if(lastDataPacketIdx > numPacketsBeforeAck)
@@ -158,10 +159,13 @@ namespace SolbeRex.J1939Messaging
             // Reached even when InsertBegin threw ArgumentOutOfRangeException, so such a packet
             // still counts as used.
             stats = MsgStatus.used;
-            // Receiving the last packet finishes the transfer and leaves nextRespMsg as it was.
+            // Receiving the last packet finishes the transfer and queues the end-of-message ack.
             // Otherwise the packet's PGN chooses the next reply.
             if (lastDataPacketIdx == totalNumPackets)
+            {
                 __CMTPDone = true;
+                nextRespMsg = RespMsg.EndOfMsgAck;
+            }
             else
             {
                 PGN pgn;
@@ -217,7 +221,7 @@ namespace SolbeRex.J1939Messaging
             }
         }
         /// <summary>
-        /// None and EndOfMsgAck give null. FailureCts goes to errorCts, which also returns null.
+        /// None gives null. FailureCts goes to errorCts, which also returns null.
         /// </summary>
         public J1939Msg responseMsg()
         {
@@ -229,6 +233,8 @@ namespace SolbeRex.J1939Messaging
                     return errorCts();
                 case RespMsg.AbortMsg:
                     return SendAbort();
+                case RespMsg.EndOfMsgAck:
+                    return endOfMsgAck();
                 default:
                     return null;
             }
