@@ -268,7 +268,7 @@ namespace SolbeRex.J1939Messaging
                     // Check if messages are too close to each other and in this case delay them, save busfree time message.
                     if (TotalTime.time.TotalMilliseconds > timestampMs + 10)
                     {
-                        Thread.Sleep((int)((timestampMs + 100- TotalTime.time.TotalMilliseconds) * 100));
+                        Thread.Sleep((int)Math.Max(0, timestampMs + 100- TotalTime.time.TotalMilliseconds));
                     }
 
                     var TimeSpan = DateTime.Now - start;
@@ -280,7 +280,7 @@ namespace SolbeRex.J1939Messaging
 
                     if (this.isFirstMsgSinceOpen || msg.pgn != PGN.EngineFluidLPT)
                     {
-                        Thread.Sleep((int)((timestampMs - TotalTime.time.TotalMilliseconds)));
+                        Thread.Sleep((int)Math.Max(0, timestampMs - TotalTime.time.TotalMilliseconds));
                     }
                     this.isFirstMsgSinceOpen = false;
                     TotalTime.time = TimeSpan.FromMilliseconds(timestampMs);

@@ -93,5 +93,31 @@ namespace SolbeRex.Tests
                 File.Delete(asc);
             }
         }
+
+        // a trace whose frames are a little out of time order is played on at once, with time sync on
+        [Theory]
+        [InlineData("0.198")]
+        [InlineData("0.150")]
+        [InlineData("0.050")]
+        public void PlaybackGoesOnAtOnceWhenTheTraceStepsBackInTime(string earlier)
+        {
+            string asc = Path.GetTempFileName() + ".asc";
+            File.WriteAllLines(asc, new[] { "date Fri Dec 18 10:00:00 2026", "base hex timestamps absolute",
+                " 0.200 18FEF100x Rx 11 22 33 44 55 66 77 88", " " + earlier + " 18FEF200x Rx 01 02 03 04 05 06 07 08" });
+            var li = new J1939Listener_LogFile();
+            try
+            {
+                Assert.Equal(0u, li.Open(new J1939LogFileInit(asc, true)));
+                Assert.Equal(0x18FEF100u, li.getMsg().canID);
+                DateTime t = DateTime.Now;
+                Assert.Equal(0x18FEF200u, li.getMsg().canID);
+                Assert.True(DateTime.Now - t < TimeSpan.FromSeconds(1));
+            }
+            finally
+            {
+                li.Close();
+                File.Delete(asc);
+            }
+        }
     }
 }
