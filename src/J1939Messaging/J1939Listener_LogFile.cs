@@ -417,7 +417,7 @@ namespace SolbeRex.J1939Messaging
             if (linePayload.Length > startOfPayload)
             {
                 uint tempCanID = Convert.ToUInt32(linePayload[4], 16);
-                timestampMs = Convert.ToDouble(linePayload[1]);
+                timestampMs = Convert.ToDouble(linePayload[1], System.Globalization.CultureInfo.InvariantCulture);
 
                 byte[] tempData = new Byte[8];
 
@@ -466,7 +466,7 @@ namespace SolbeRex.J1939Messaging
 
             if (linePayload.Length > startOfPayload)
             {
-                timestampMs = Convert.ToDouble(linePayload[2]);
+                timestampMs = Convert.ToDouble(linePayload[2], System.Globalization.CultureInfo.InvariantCulture);
                 var msgPayload = new byte[8];
                 uint tmpCanID = Convert.ToUInt32(linePayload[7], 16);
                 short payloadLen = Convert.ToInt16(linePayload[8], 16);

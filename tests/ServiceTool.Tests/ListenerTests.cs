@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using SolbeRex.J1939Messaging;
 using Xunit;
 
@@ -69,6 +71,26 @@ namespace SolbeRex.Tests
             Assert.False(J1939Listener_LogFile.parseTrcLine(";$FILEVERSION=2.1", out msg, out ms));
             Assert.False(J1939Listener_LogFile.parseAscLine("Begin Triggerblock", out msg, out ms));
             Assert.False(J1939Listener_LogFile.parseBusmasterLine("***BUSMASTER Ver 3.2.2***", out msg, out ms));
+        }
+
+        [Fact]
+        public void TraceTimesReadTheSameWhereTheDecimalMarkIsAComma()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                J1939Msg msg;
+                double ms;
+                Assert.True(J1939Listener_LogFile.parseTrcLine("1 1059.900 DT 1 18FEF100 Rx - 8 - - - 11 22 33 44 55 66 77 88", out msg, out ms));
+                Assert.Equal(1059.9, ms);
+                Assert.True(J1939Listener_LogFile.parseBusmasterLine("1 Rx 2500.5 1 x - - 0x18FEF100 8 - - 11 22 33 44 55 66 77 88", out msg, out ms));
+                Assert.Equal(2500.5, ms);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]
