@@ -145,10 +145,10 @@ namespace SolbeRex.J1939Messaging
                 if (logFileType == LogFileType.asc)
                 {
                     nextLine = "date " + DateTime.Now.ToString().Replace("  ", " ");
-                    // Closing the stream of the Log File
-                    reader.Close();
 
                 }
+                // Closing the stream of the Log File
+                reader.Close();
             }
             catch (Exception)
             {

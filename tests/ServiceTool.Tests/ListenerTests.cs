@@ -93,6 +93,20 @@ namespace SolbeRex.Tests
             }
         }
 
+        [Theory]
+        [InlineData(".trc")]
+        [InlineData(".log")]
+        public void CloseReleasesTheLogFile(string type)
+        {
+            string file = Path.GetTempFileName() + type;
+            File.WriteAllLines(file, new[] { "head", "head", "1 1059.900 DT 1 18FEF100 Rx - 8 - - - 11 22 33 44 55 66 77 88" });
+            var li = new J1939Listener_LogFile();
+            Assert.Equal(0u, li.Open(new J1939LogFileInit(file)));
+            li.Close();
+            File.Open(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+            File.Delete(file);
+        }
+
         [Fact]
         public void AscFileIsReadFrameByFrame()
         {
