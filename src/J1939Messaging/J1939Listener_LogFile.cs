@@ -165,11 +165,14 @@ namespace SolbeRex.J1939Messaging
                 return null;
             }
 
-            // Simply call getMsg() which works on this.nextLine.
+            // Simply call getMsg() which works on this.nextLine; meanwhile it reads no line of the file.
             var savedLine = nextLine;
+            var savedReader = reader;
+            reader = new StreamReader(Stream.Null);
             nextLine = line;
             J1939Msg msg = getMsg();
             nextLine = savedLine;
+            reader = savedReader;
 
             return msg;
         }

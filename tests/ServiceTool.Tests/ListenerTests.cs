@@ -130,6 +130,29 @@ namespace SolbeRex.Tests
             }
         }
 
+        [Fact]
+        public void LineGivenToGetMsgTakesNoLineOfTheOpenFile()
+        {
+            string asc = Path.GetTempFileName() + ".asc";
+            File.WriteAllLines(asc, new[] { "date Fri Dec 18 10:00:00 2026", "base hex timestamps absolute",
+                " 18.138 18FEF100x Rx 11 22 33 44 55 66 77 88", " 18.238 18FEF200x Rx 01 02 03 04 05 06 07 08",
+                " 18.338 18FEF300x Rx 01 02 03 04 05 06 07 08" });
+            var li = new J1939Listener_LogFile();
+            try
+            {
+                Assert.Equal(0u, li.Open(new J1939LogFileInit(asc)));
+                Assert.Equal(0x18FEF100u, li.getMsg().canID);
+                Assert.Equal(0x18FEF900u, li.getMsg(" 19.000 18FEF900x Rx 11 22 33 44 55 66 77 88").canID);
+                Assert.Equal(0x18FEF200u, li.getMsg().canID);
+                Assert.Equal(0x18FEF300u, li.getMsg().canID);
+            }
+            finally
+            {
+                li.Close();
+                File.Delete(asc);
+            }
+        }
+
         // a trace whose frames are a little out of time order is played on at once, with time sync on
         [Theory]
         [InlineData("0.198")]
