@@ -112,8 +112,8 @@ namespace SolbeRex.J1939Messaging
             SendTimer.Interval = 10;
             lock (SendQueueLock)
             {
-                // Validator is going to be notnull when a sending sequence has been started - so don't disturb that
-                if (SendQueue.Count > 0 && msgValidator == null)
+                // Validator is going to be running while a sent message waits for its response - so don't disturb that
+                if (SendQueue.Count > 0 && (msgValidator == null || msgValidator.IsStopped))
                 {
                     SendFromTimer(SendQueue[0]);
                     SendQueue.RemoveAt(0);

@@ -122,6 +122,22 @@ namespace SolbeRex.Tests
         }
 
         [Fact]
+        public void Gen3SenderSendsEachQueuedMessage()
+        {
+            Gen3DiadMsgSender.Open(sh);
+            try
+            {
+                Gen3DiadMsgSender.Send(Gen3MsgStore.IoControl(Gen3DiagIOCtrlById.Identifier.ReqState, 1));
+                Gen3DiadMsgSender.Send(Gen3MsgStore.IoControl(Gen3DiagIOCtrlById.Identifier.ReqState, 2));
+                Until(() => File.Exists(tx) && File.ReadAllLines(tx).Count(l => l.StartsWith("18DA3DF0")) == 2);
+            }
+            finally
+            {
+                Gen3DiadMsgSender.Close();
+            }
+        }
+
+        [Fact]
         public void Gen3PrimesOnDosingStateFrameAndStops()
         {
             var g = new G3(sh);
