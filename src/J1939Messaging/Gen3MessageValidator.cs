@@ -66,7 +66,7 @@ namespace SolbeRex.J1939Messaging
             {
                 OnMessageValidated(null, false);
             }
-            IsStopped = true;
+            Stop();
         }
 
         private void messageReceivedHandler(object sender, PgnRecvEventArgs e)
@@ -86,10 +86,10 @@ namespace SolbeRex.J1939Messaging
 
             byte pduFormat = (byte)((((UInt32)msg.canID & 0x00FF0000) >> 16) & (UInt32)0xFF);
 
-            if (pduFormat == (byte)msg.pgn)
+            if (pduFormat == reqmsg.PF)
             {
+                Stop();
                 OnMessageValidated(signalHandler.GetMostRecentPgnReceived(), true);
-                IsStopped = true;
             }
         }
 
@@ -97,6 +97,7 @@ namespace SolbeRex.J1939Messaging
         {
             timeout.Stop();
             wasValidated = true;
+            IsStopped = true;
             signalHandler.PGN_Received_Event -= messageReceivedHandler;
         }
 

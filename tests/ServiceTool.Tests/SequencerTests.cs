@@ -137,6 +137,22 @@ namespace SolbeRex.Tests
             }
         }
 
+        // the pump's reply (0x18DAF03D) is reported valid, no reply invalid, each once
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void Gen3ValidatorReportsReplyOrTimeoutOnce(bool reply)
+        {
+            var reports = new List<bool>();
+            new Gen3MessageValidator(Gen3MsgStore.IoControl(Gen3DiagIOCtrlById.Identifier.ReqState, 1), sh,
+                (s, e) => { lock (reports) reports.Add(e.valid); });
+            if (reply)
+                sh.Receive(new J1939Msg(0x18DAF03Du, new byte[] { 0x3F, 0x05, 0x00, 0x6F, 0xEB, 0x0D, 0x03, 0x01 }));
+            Thread.Sleep(500);
+            lock (reports)
+                Assert.Equal(new[] { reply }, reports);
+        }
+
         [Fact]
         public void Gen3PrimesOnDosingStateFrameAndStops()
         {
