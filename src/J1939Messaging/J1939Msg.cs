@@ -252,7 +252,7 @@ namespace SolbeRex.J1939Messaging
             {
                 uint n = pgn_uint;
                 if (pgn_uint > 65536)
-                    n &= 0X7EFFF;
+                    n &= 0x3FFFF;
                 
                 return (PGN)n;
             }

@@ -24,6 +24,14 @@ namespace SolbeRex.Tests
             Assert.Equal((PGN.Hmi3202, (byte)0x3D, (byte)0xFF, (byte)6), (pdu2.pgn, pdu2.sourceAddr, pdu2.destAddr, pdu2.priority));
         }
 
+        [Theory]
+        [InlineData(0x19F0043Du, 0x1F004)]      // data page 1, PDU2
+        [InlineData(0x19DA3DF0u, 0x1DA00)]      // data page 1, PDU1
+        public void PgnKeepsDataPageAndPduFormat(uint id, int pgn)
+        {
+            Assert.Equal((PGN)pgn, new J1939Msg(id, null).pgn);
+        }
+
         [Fact]
         public void BamRebuildsThreePacketsFromOneSourceInOrder()
         {
