@@ -38,7 +38,7 @@ namespace SolbeRex.J1939Messaging
 
         public J1939MsgBam(PGN pgn, string v)
         {
-            init(new byte[] { (byte)J1939ControlByte.BAM, getFirstByteOfLength(v.Length), (byte)v.Length, 0xff, (byte)pgn, (byte)((int)pgn >> 8), 0x00 }, true);
+            init(new byte[] { (byte)J1939ControlByte.BAM, getFirstByteOfLength(v.Length), (byte)(v.Length >> 8), (byte)((v.Length + 6) / 7), 0xff, (byte)pgn, (byte)((int)pgn >> 8), (byte)((int)pgn >> 16) }, true);
         }
 
         /// <summary>

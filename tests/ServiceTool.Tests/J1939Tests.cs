@@ -57,6 +57,13 @@ namespace SolbeRex.Tests
         }
 
         [Fact]
+        public void BamAnnouncementCarriesSizePacketsAndPgn()
+        {
+            var bam = new J1939MsgBam(PGN.VehicleIdentificationNumber, "WDB12345678901234");   // 17 bytes in 3 packets
+            Assert.Equal(Frame(0x20, 17, 0, 3, 0xFF, 0xEC, 0xFE, 0), bam.payload);
+        }
+
+        [Fact]
         public void PacketizerThenBuilderGiveBackThePayload()
         {
             byte[] data = Enumerable.Range(0, 20).Select(x => (byte)x).ToArray();
