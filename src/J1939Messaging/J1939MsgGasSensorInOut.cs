@@ -241,7 +241,7 @@ namespace SolbeRex.J1939Messaging
         }
         /// <summary>
         /// Looks up the description for a fault-mode code. Codes with no case return "Not
-        /// available": 0x09 to 0x10, 0x14, and everything above 0x18.
+        /// available": 0x09 to 0x0E, and everything above 0x13.
         /// </summary>
         private string getFMI(byte fmiCode)
         {
@@ -265,18 +265,14 @@ namespace SolbeRex.J1939Messaging
                     return "Mechanical System Not Responding or Out of Adjustment";
                 case 0x08:
                     return "Abnormal Frequency, Pulse Width, or Period";
-                case 0x15:
+                case 0x0F:
                     return "Data Valid But Above Normal Operational Range-Least Severe Level";
-                case 0x16:
+                case 0x10:
                     return "Data Valid But Above Normal Operational Range-Moderately Severe Level";
-                case 0x17:
-                    return "Data Valid But Above Normal Operational Range-Least Severe Level";
-                case 0x18:
-                    return "Data Valid But Below Normal Operational Range-Least Severe Level";
                 case 0x11:
-                    return "Data Valid But Below Normal Operational Range—Moderately Severe Level";
-                case 0x12:
                     return "Data Valid But Below Normal Operational Range-Least Severe Level";
+                case 0x12:
+                    return "Data Valid But Below Normal Operational Range—Moderately Severe Level";
                 case 0x13:
                     return "Received Network Data In Error";
                 default:

@@ -101,6 +101,19 @@ namespace SolbeRex.Tests
             Assert.Equal(("...", "...", "...", "25.0"), (g.gasSensPowStr, g.gasSensNoxReadStr, g.NOxStr, g.o2percstr));
         }
 
+        [Theory]
+        [InlineData(15, "Data Valid But Above Normal Operational Range-Least Severe Level")]
+        [InlineData(16, "Data Valid But Above Normal Operational Range-Moderately Severe Level")]
+        [InlineData(17, "Data Valid But Below Normal Operational Range-Least Severe Level")]
+        [InlineData(18, "Data Valid But Below Normal Operational Range—Moderately Severe Level")]
+        [InlineData(23, "Not available")]
+        public void GasSensorFmiTextsFollowTheStandardCodes(int fmi, string text)
+        {
+            var g = new J1939MsgGasSensorInOut(new J1939Msg(0x18FF693Du, new byte[22], false));
+            g.payload[19] = g.payload[20] = g.payload[21] = (byte)fmi;
+            Assert.Equal(new[] { text, text, text }, new[] { g.HeaterFMIStr, g.O2FMIStr, g.NOxFMIStr });
+        }
+
         [Fact]
         public void PgnNotifierDefersAddAndRemoveDuringDispatch()
         {
