@@ -16,6 +16,9 @@ namespace SolbeRex.J1939Messaging
         // default value standard
         private TPCANMode mode;
 
+        // Settings of the last Open, used again when the connection is reopened
+        private J1939Init initData;
+
         // Receive event handler
         private AutoResetEvent m_ReceiveEvent;
 
@@ -46,6 +49,7 @@ namespace SolbeRex.J1939Messaging
         public override uint Open(J1939Init initData)
         {
             TPCANStatus Status;
+            this.initData = initData;
 
             // use fixed handle (1) until other values for nox-buster-tool are known
             m_PcanHandle = (byte)1;
@@ -220,7 +224,8 @@ namespace SolbeRex.J1939Messaging
                     {
                         // A reset does not recover from bus off, so the connection is closed and opened again.
                         Close();
-                        Open(new J1939Init());
+                        if (Open(initData) != (uint)TPCANStatus.PCAN_ERROR_OK)
+                            return false;
                         isResent = true;
                         continue;
                     }
