@@ -64,7 +64,7 @@ namespace SolbeRex.J1939Messaging
             lastErrorCode = (uint)Status;
             if (Status != TPCANStatus.PCAN_ERROR_OK)
             {
-                lastErrorCode = (uint)PCANBasic.SetValue(PCANBasic.PCAN_NONEBUS, TPCANParameter.PCAN_MESSAGE_FILTER, BitConverter.GetBytes(filterUpperLimit), sizeof(uint));
+                PCANBasic.SetValue(PCANBasic.PCAN_NONEBUS, TPCANParameter.PCAN_MESSAGE_FILTER, BitConverter.GetBytes(filterUpperLimit), sizeof(uint));
                 return lastErrorCode;
             }
 
