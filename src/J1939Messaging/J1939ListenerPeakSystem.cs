@@ -149,7 +149,7 @@ namespace SolbeRex.J1939Messaging
                 return null;
             }
             // Is the message valid, only standard and extended frames accepted.
-            else if ((msg.MSGTYPE & TPCANMessageType.PCAN_MESSAGE_STANDARD) == TPCANMessageType.PCAN_MESSAGE_STANDARD)
+            else if ((msg.MSGTYPE & ~TPCANMessageType.PCAN_MESSAGE_EXTENDED) == TPCANMessageType.PCAN_MESSAGE_STANDARD)
             {
                 return new J1939Msg(msg.ID, msg.DATA);
             }

@@ -49,6 +49,7 @@ namespace Peak.Can.Basic
     public enum TPCANMessageType : byte
     {
         PCAN_MESSAGE_STANDARD = 0x00,
+        PCAN_MESSAGE_EXTENDED = 0x02,
     }
 
     public struct TPCANMsg
