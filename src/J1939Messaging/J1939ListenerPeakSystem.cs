@@ -125,6 +125,7 @@ namespace SolbeRex.J1939Messaging
             PCANBasic.SetValue(m_PcanHandle, TPCANParameter.PCAN_MESSAGE_FILTER, BitConverter.GetBytes(filterUpperLimit), sizeof(uint));
             PCANBasic.Uninitialize(m_PcanHandle);
             lastErrorCode = (uint)PCANBasic.Uninitialize(PCANBasic.PCAN_NONEBUS);
+            m_ReceiveEvent?.Dispose();
         }
         #endregion Close Connection
 
