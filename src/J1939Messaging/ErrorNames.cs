@@ -171,7 +171,7 @@ namespace SolbeRex.J1939Messaging
             {1, "Data Valid but Below Normal Operational Range, Most Severe Level"},
             {2, "Data Erratic, Intermittent or Incorrect (rationality)"},
             {3, "Voltage Above Normal, or Shorted to High Source"},
-            {4, "Voltage Below Normal, or Shorted to High Source"},
+            {4, "Voltage Below Normal, or Shorted to Low Source"},
             {5, "Current Below Normal, or Open Circuit"},
             {6, "Current Above Normal, or Grounded Circuit"},
             {7, "Mechanical System not Responding or Out of Adjustment"},
