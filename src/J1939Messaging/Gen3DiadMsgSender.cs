@@ -112,8 +112,8 @@ namespace SolbeRex.J1939Messaging
             SendTimer.Interval = 10;
             lock (SendQueueLock)
             {
-                // Validator is going to be notnull when a sending sequence has been started - so don't disturb that
-                if (SendQueue.Count > 0 && msgValidator == null)
+                // Validator is going to be running while a sent message waits for its response - so don't disturb that
+                if (SendQueue.Count > 0 && (msgValidator == null || msgValidator.IsStopped))
                 {
                     SendFromTimer(SendQueue[0]);
                     SendQueue.RemoveAt(0);
@@ -128,6 +128,7 @@ namespace SolbeRex.J1939Messaging
             messageValidationResponseControl = so.FeedbackControl;
             CreateMessageValidator(so.Msg, so.MessageValidatedHandler);
             M3_logger.signal_pgn_event_Class_public.Send_New_CM2_CC(so.Msg);
+            signalHandler.PGN_Received_Event -= pgnReceivedEventHandler;
             signalHandler.PGN_Received_Event += pgnReceivedEventHandler;
         }
 

@@ -16,6 +16,9 @@ namespace SolbeRex.J1939Messaging
         // default value standard
         private TPCANMode mode;
 
+        // Settings of the last Open, used again when the connection is reopened
+        private J1939Init initData;
+
         // Receive event handler
         private AutoResetEvent m_ReceiveEvent;
 
@@ -46,6 +49,7 @@ namespace SolbeRex.J1939Messaging
         public override uint Open(J1939Init initData)
         {
             TPCANStatus Status;
+            this.initData = initData;
 
             // use fixed handle (1) until other values for nox-buster-tool are known
             m_PcanHandle = (byte)1;
@@ -60,7 +64,7 @@ namespace SolbeRex.J1939Messaging
             lastErrorCode = (uint)Status;
             if (Status != TPCANStatus.PCAN_ERROR_OK)
             {
-                lastErrorCode = (uint)PCANBasic.SetValue(PCANBasic.PCAN_NONEBUS, TPCANParameter.PCAN_MESSAGE_FILTER, BitConverter.GetBytes(filterUpperLimit), sizeof(uint));
+                PCANBasic.SetValue(PCANBasic.PCAN_NONEBUS, TPCANParameter.PCAN_MESSAGE_FILTER, BitConverter.GetBytes(filterUpperLimit), sizeof(uint));
                 return lastErrorCode;
             }
 
@@ -121,6 +125,7 @@ namespace SolbeRex.J1939Messaging
             PCANBasic.SetValue(m_PcanHandle, TPCANParameter.PCAN_MESSAGE_FILTER, BitConverter.GetBytes(filterUpperLimit), sizeof(uint));
             PCANBasic.Uninitialize(m_PcanHandle);
             lastErrorCode = (uint)PCANBasic.Uninitialize(PCANBasic.PCAN_NONEBUS);
+            m_ReceiveEvent?.Dispose();
         }
         #endregion Close Connection
 
@@ -145,7 +150,7 @@ namespace SolbeRex.J1939Messaging
                 return null;
             }
             // Is the message valid, only standard and extended frames accepted.
-            else if ((msg.MSGTYPE & TPCANMessageType.PCAN_MESSAGE_STANDARD) == TPCANMessageType.PCAN_MESSAGE_STANDARD)
+            else if ((msg.MSGTYPE & ~TPCANMessageType.PCAN_MESSAGE_EXTENDED) == TPCANMessageType.PCAN_MESSAGE_STANDARD)
             {
                 return new J1939Msg(msg.ID, msg.DATA);
             }
@@ -220,7 +225,8 @@ namespace SolbeRex.J1939Messaging
                     {
                         // A reset does not recover from bus off, so the connection is closed and opened again.
                         Close();
-                        Open(new J1939Init());
+                        if (Open(initData) != (uint)TPCANStatus.PCAN_ERROR_OK)
+                            return false;
                         isResent = true;
                         continue;
                     }

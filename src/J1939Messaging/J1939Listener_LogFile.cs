@@ -145,10 +145,10 @@ namespace SolbeRex.J1939Messaging
                 if (logFileType == LogFileType.asc)
                 {
                     nextLine = "date " + DateTime.Now.ToString().Replace("  ", " ");
-                    // Closing the stream of the Log File
-                    reader.Close();
 
                 }
+                // Closing the stream of the Log File
+                reader.Close();
             }
             catch (Exception)
             {
@@ -165,11 +165,14 @@ namespace SolbeRex.J1939Messaging
                 return null;
             }
 
-            // Simply call getMsg() which works on this.nextLine.
+            // Simply call getMsg() which works on this.nextLine; meanwhile it reads no line of the file.
             var savedLine = nextLine;
+            var savedReader = reader;
+            reader = new StreamReader(Stream.Null);
             nextLine = line;
             J1939Msg msg = getMsg();
             nextLine = savedLine;
+            reader = savedReader;
 
             return msg;
         }
@@ -268,7 +271,7 @@ namespace SolbeRex.J1939Messaging
                     // Check if messages are too close to each other and in this case delay them, save busfree time message.
                     if (TotalTime.time.TotalMilliseconds > timestampMs + 10)
                     {
-                        Thread.Sleep((int)((timestampMs + 100- TotalTime.time.TotalMilliseconds) * 100));
+                        Thread.Sleep((int)Math.Max(0, timestampMs + 100- TotalTime.time.TotalMilliseconds));
                     }
 
                     var TimeSpan = DateTime.Now - start;
@@ -280,7 +283,7 @@ namespace SolbeRex.J1939Messaging
 
                     if (this.isFirstMsgSinceOpen || msg.pgn != PGN.EngineFluidLPT)
                     {
-                        Thread.Sleep((int)((timestampMs - TotalTime.time.TotalMilliseconds)));
+                        Thread.Sleep((int)Math.Max(0, timestampMs - TotalTime.time.TotalMilliseconds));
                     }
                     this.isFirstMsgSinceOpen = false;
                     TotalTime.time = TimeSpan.FromMilliseconds(timestampMs);
@@ -417,7 +420,7 @@ namespace SolbeRex.J1939Messaging
             if (linePayload.Length > startOfPayload)
             {
                 uint tempCanID = Convert.ToUInt32(linePayload[4], 16);
-                timestampMs = Convert.ToDouble(linePayload[1]);
+                timestampMs = Convert.ToDouble(linePayload[1], System.Globalization.CultureInfo.InvariantCulture);
 
                 byte[] tempData = new Byte[8];
 
@@ -466,7 +469,7 @@ namespace SolbeRex.J1939Messaging
 
             if (linePayload.Length > startOfPayload)
             {
-                timestampMs = Convert.ToDouble(linePayload[2]);
+                timestampMs = Convert.ToDouble(linePayload[2], System.Globalization.CultureInfo.InvariantCulture);
                 var msgPayload = new byte[8];
                 uint tmpCanID = Convert.ToUInt32(linePayload[7], 16);
                 short payloadLen = Convert.ToInt16(linePayload[8], 16);

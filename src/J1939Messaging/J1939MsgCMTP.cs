@@ -3,7 +3,7 @@
  * InsertDataPacket accepts numbered data packets and stores them at seven-position steps, and
  * CMTPDone is set after the last one. responseMsg builds the reply chosen by the most recent step.
  * nextRespMsg is the state these share: the constructor sets it to NormalCts or AbortMsg, and
- * InsertDataPacket may change it to FailureCts or AbortMsg. Because of that, a reply should be
+ * InsertDataPacket may change it to FailureCts, AbortMsg or EndOfMsgAck. Because of that, a reply should be
  * requested after each insert. isTimeouted compares timeStamp with the current time against a 1250
  * ms limit.
  */
@@ -75,9 +75,8 @@ namespace SolbeRex.J1939Messaging
             {
                 numPacketsBeforeAck = 0xff;
                 numPacketsRecvAftAck = 0xff;
-                // Packet count is the length of the enum member name shifted right by three, that
-                // is divided by eight: a 13-character name gives 1.
-                totalNumPackets = (byte)( typeof(PGN).GetEnumName(reqmsg).Length >> 3);
+                // Packet count is byte 3 of the start packet.
+                totalNumPackets = startPacket.payload[3];
             }
             nextRespMsg = RespMsg.NormalCts;
         }
@@ -95,22 +94,21 @@ namespace SolbeRex.J1939Messaging
                     if (startPacket.payload[6] != 0
                         || startPacket.payload[7] + (startPacket.payload[6] & 7) * 0xff != startPacket.payload[1])
                         return PGN.notdefined;
-                    // Addition binds tighter than the shift, so the sum is shifted as a whole.
-                    // With data[7] = 0x12 and data[6] = 0, the result is 0x12 << 16 = 0x120000.
-                    return (PGN)(((int)startPacket.payload[7] + ((int)startPacket.payload[6] & 7)<<16));
+                    // The PGN is in bytes 5 to 7, least significant first.
+                    return (PGN)(startPacket.payload[5] | startPacket.payload[6] << 8 | startPacket.payload[7] << 16);
 
                 case (byte)J1939ControlByte.RequestToSend:
                     if (startPacket.payload[5] != 0
                         || startPacket.payload[6] + (startPacket.payload[5] & 7) * 0xff != startPacket.payload[1])
                         return PGN.notdefined;
-                    return (PGN)(((int)startPacket.payload[6] + ((int)startPacket.payload[5] & 7)<<16));
+                    return (PGN)(startPacket.payload[5] | startPacket.payload[6] << 8 | startPacket.payload[7] << 16);
 
                 case (byte)J1939ControlByte.BAM:
                     if( startPacket.payload[5]!= 0
                         || startPacket.payload[6]!= 0
                         || startPacket.payload[7] != 0)
                         return PGN.notdefined;
-                    return (PGN)(((int)startPacket.payload[6] + ((int)startPacket.payload[5] & 7) << 16));
+                    return (PGN)(startPacket.payload[5] | startPacket.payload[6] << 8 | startPacket.payload[7] << 16);
 
                 default:
                     return PGN.notdefined;
@@ -139,11 +137,12 @@ namespace SolbeRex.J1939Messaging
                 return;
             }
 
-            if (packet.payload[1] != ++lastDataPacketIdx)
+            if (packet.payload[1] != lastDataPacketIdx + 1)
             {
                 stats = MsgStatus.unused;
                 return;
             }
+            lastDataPacketIdx++;
             // Counts packets received beyond numPacketsBeforeAck. The checks below compare data[5]
             // with this count.
             if(lastDataPacketIdx > numPacketsBeforeAck)
@@ -160,10 +159,13 @@ namespace SolbeRex.J1939Messaging
             // Reached even when InsertBegin threw ArgumentOutOfRangeException, so such a packet
             // still counts as used.
             stats = MsgStatus.used;
-            // Receiving the last packet finishes the transfer and leaves nextRespMsg as it was.
+            // Receiving the last packet finishes the transfer and queues the end-of-message ack.
             // Otherwise the packet's PGN chooses the next reply.
             if (lastDataPacketIdx == totalNumPackets)
+            {
                 __CMTPDone = true;
+                nextRespMsg = RespMsg.EndOfMsgAck;
+            }
             else
             {
                 PGN pgn;
@@ -219,7 +221,7 @@ namespace SolbeRex.J1939Messaging
             }
         }
         /// <summary>
-        /// None and EndOfMsgAck give null. FailureCts goes to errorCts, which also returns null.
+        /// None gives null. FailureCts goes to errorCts, which also returns null.
         /// </summary>
         public J1939Msg responseMsg()
         {
@@ -231,6 +233,8 @@ namespace SolbeRex.J1939Messaging
                     return errorCts();
                 case RespMsg.AbortMsg:
                     return SendAbort();
+                case RespMsg.EndOfMsgAck:
+                    return endOfMsgAck();
                 default:
                     return null;
             }

@@ -24,6 +24,14 @@ namespace SolbeRex.Tests
             Assert.Equal((PGN.Hmi3202, (byte)0x3D, (byte)0xFF, (byte)6), (pdu2.pgn, pdu2.sourceAddr, pdu2.destAddr, pdu2.priority));
         }
 
+        [Theory]
+        [InlineData(0x19F0043Du, 0x1F004)]      // data page 1, PDU2
+        [InlineData(0x19DA3DF0u, 0x1DA00)]      // data page 1, PDU1
+        public void PgnKeepsDataPageAndPduFormat(uint id, int pgn)
+        {
+            Assert.Equal((PGN)pgn, new J1939Msg(id, null).pgn);
+        }
+
         [Fact]
         public void BamRebuildsThreePacketsFromOneSourceInOrder()
         {
@@ -37,6 +45,22 @@ namespace SolbeRex.Tests
             Assert.True(bams.DataReady);
             Assert.Equal(p.SelectMany(m => m.payload.Skip(1)).Take(20), bams.GetReadyData().payload);
             Assert.False(bams.DataReady);
+        }
+
+        [Fact]
+        public void RequestToSendIsAnsweredWithClearToSendForItsPackets()
+        {
+            // 218 bytes of PGN 0xDA00 in 32 packets: the reply asks for the first 7
+            var cmtp = new J1939MsgCMTP(new J1939Msg(0x1CEC003Du, Frame(0x10, 0xDA, 0, 32, 0xFF, 0, 0xDA, 0)));
+            J1939Msg cts = cmtp.responseMsg();
+            Assert.Equal(new byte[] { 0x11, 7 }, cts.payload.Take(2));
+        }
+
+        [Fact]
+        public void BamAnnouncementCarriesSizePacketsAndPgn()
+        {
+            var bam = new J1939MsgBam(PGN.VehicleIdentificationNumber, "WDB12345678901234");   // 17 bytes in 3 packets
+            Assert.Equal(Frame(0x20, 17, 0, 3, 0xFF, 0xEC, 0xFE, 0), bam.payload);
         }
 
         [Fact]
@@ -78,6 +102,19 @@ namespace SolbeRex.Tests
             Assert.Equal(("7999.0", "25214"), (g.gasSensPowStr, g.gasSensNoxReadStr));
             d[9] = 0x40; d[13] = 0x7F; d[3] = 40;                         // 8000, 0x627f, NOx invalid
             Assert.Equal(("...", "...", "...", "25.0"), (g.gasSensPowStr, g.gasSensNoxReadStr, g.NOxStr, g.o2percstr));
+        }
+
+        [Theory]
+        [InlineData(15, "Data Valid But Above Normal Operational Range-Least Severe Level")]
+        [InlineData(16, "Data Valid But Above Normal Operational Range-Moderately Severe Level")]
+        [InlineData(17, "Data Valid But Below Normal Operational Range-Least Severe Level")]
+        [InlineData(18, "Data Valid But Below Normal Operational Range—Moderately Severe Level")]
+        [InlineData(23, "Not available")]
+        public void GasSensorFmiTextsFollowTheStandardCodes(int fmi, string text)
+        {
+            var g = new J1939MsgGasSensorInOut(new J1939Msg(0x18FF693Du, new byte[22], false));
+            g.payload[19] = g.payload[20] = g.payload[21] = (byte)fmi;
+            Assert.Equal(new[] { text, text, text }, new[] { g.HeaterFMIStr, g.O2FMIStr, g.NOxFMIStr });
         }
 
         [Fact]
