@@ -177,7 +177,7 @@ namespace SolbeRex
         {
             // create a new 'Graph series' for each new signal
             Series newSeries = new Charting.Series();
-            string name = Collect_relevant_MSCAN_data_signals__RelatesTo_x0021_.GetShortName(sn);
+            string name = SignalInfo.GetShortName(sn);
             newSeries.Name = name;
             newSeries.YAxisType = Charting.AxisType.Secondary;
             newSeries.ChartType = SeriesChartType.Line;
@@ -308,7 +308,7 @@ namespace SolbeRex
             ca.AxisY2.Maximum = SignalConstants.signalUpperHwLimits[sn];
             ca.AxisY.CustomLabels.Clear();
             ca.AxisY2.CustomLabels.Clear();
-            Tuple<double[], string[]> scaleAndLabels = Collect_relevant_MSCAN_data_signals__RelatesTo_x0021_.GetDataScaleFactor(sn);
+            Tuple<double[], string[]> scaleAndLabels = SignalInfo.GetDataScaleFactor(sn);
             ca.AxisY.LabelStyle.Interval = scaleAndLabels != null ? double.NaN : 1;
             if (scaleAndLabels != null)
             {
@@ -386,7 +386,7 @@ namespace SolbeRex
             y.MaximumAutoSize = yOld.MaximumAutoSize;
             y.Minimum = yOld.Minimum;
             y.IsInterlaced = false;
-            y.Title = $"{Collect_relevant_MSCAN_data_signals__RelatesTo_x0021_.GetShortName(series.Name)}";
+            y.Title = $"{SignalInfo.GetShortName(series.Name)}";
             if(makeInvisibleCopy)
             {
                 y.LineColor = Color.Transparent;

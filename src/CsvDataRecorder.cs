@@ -114,7 +114,7 @@ namespace SolbeRex
 
             foreach (string dn in dataNameList)
             {
-                headerList.Add($"{Collect_relevant_MSCAN_data_signals__RelatesTo_x0021_.GetShortName(dn)} [{Collect_relevant_MSCAN_data_signals__RelatesTo_x0021_.GetUnit(dn)}]");
+                headerList.Add($"{SignalInfo.GetShortName(dn)} [{SignalInfo.GetUnit(dn)}]");
             }
             WriteLine(headerList.GetRange(1, headerList.Count - 1), false, headerList[0]);
         }

@@ -12,8 +12,8 @@ namespace SolbeRex.J1939Messaging
         {
             foreach (SignalName sn in SignalConstants.signalUpperHwLimits.Keys)
             {
-                string unit = Collect_relevant_MSCAN_data_signals__RelatesTo_x0021_.GetUnit(sn.ToString());
-                d[sn] = Collect_relevant_MSCAN_data_signals__RelatesTo_x0021_.GetShortName(sn) + (unit != "" ? " [" + unit + "]" : "");
+                string unit = SignalInfo.GetUnit(sn.ToString());
+                d[sn] = SignalInfo.GetShortName(sn) + (unit != "" ? " [" + unit + "]" : "");
             }
         }
     }

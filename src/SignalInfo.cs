@@ -10,7 +10,7 @@ using SolbeRex.J1939Messaging;
 
 namespace SolbeRex
 {
-    static class Collect_relevant_MSCAN_data_signals__RelatesTo_x0021_
+    static class SignalInfo
     {
         private static readonly Dictionary<SignalName, string> units = new Dictionary<SignalName, string>()
         {
