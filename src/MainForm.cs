@@ -111,8 +111,6 @@ namespace SolbeRex
 		internal static CultureInfo ci { get { return Thread.CurrentThread.CurrentCulture; } }
 		internal System.Resources.ResourceManager locMan = Resources.ResourceManager;
 
-		// the signal handler, which also writes the graph's errors to the log
-		internal SignalHandler logger { get { return signalHandler; } }
 		private const int DebugUpSNoxSensorAgeHours = 1000;
 		private const int DebugDwSNoxSensorAgeHours = 2000;
 

@@ -20,8 +20,8 @@ namespace SolbeRex
     public class UDA2PressTestGraph : UserControl
     {
         /// <summary>
-        /// Set only when the control's ParentForm is a MainForm. It supplies the logger that serves
-        /// as the collector's signal handler and error log.
+        /// Set only when the control's ParentForm is a MainForm. It supplies the signal handler that
+        /// serves as the collector's source and error log.
         /// </summary>
         private MainForm mainform;
         /// <summary>
@@ -79,7 +79,7 @@ namespace SolbeRex
             if (mainform == null)
                 return;
 
-            gdc = new GraphDataCollector(mainform.logger);
+            gdc = new GraphDataCollector(mainform.signalHandler);
             gdc.ActiveSignlsChanged += new GraphDataCollector.ChangedEventHandler(this.Gdc_ActiveSignlsChanged);
 
             // Need to know when the data is "paused"
@@ -219,7 +219,7 @@ namespace SolbeRex
                 ConnectToMainFormEvents();      // the constructor ran before the control sat on the form
             if(gdc == null && mainform != null)
             {
-                gdc = new GraphDataCollector(mainform.logger);
+                gdc = new GraphDataCollector(mainform.signalHandler);
                 gdc.ActiveSignlsChanged += new GraphDataCollector.ChangedEventHandler(this.Gdc_ActiveSignlsChanged);
             }
             if (gdc != null)
@@ -496,7 +496,7 @@ namespace SolbeRex
                 // Without mainform the failure shows only in the return value. The format fills
                 // {0} with the type name, {1} with the message and {2} with a fixed method name.
                 if (mainform != null)
-                    mainform.logger.Log(Logger.Level.Error, "Exception occurred while creating chat area (Axis), Class: {0}, function: {2}, exception: {1}",
+                    mainform.signalHandler.Log(Logger.Level.Error, "Exception occurred while creating chat area (Axis), Class: {0}, function: {2}, exception: {1}",
                         GetType().ToString(), ex.Message, "CreateYAxis");
             }
             return result;
