@@ -7,6 +7,6 @@ namespace SolbeRex
     {
         public static SignalHandler SignalHandler { get; internal set; }
 
-        public static SignalPgnEvents signal_pgn_event_Class_public { get; } = new SignalPgnEvents();
+        public static SignalPgnEvents SignalPgnEvents { get; } = new SignalPgnEvents();
     }
 }

@@ -3,7 +3,7 @@ using SolbeRex.J1939Messaging;
 namespace SolbeRex
 {
     /// <summary>
-    /// Sending through the program's signal handler (M3_logger.signal_pgn_event_Class_public).
+    /// Sending through the program's signal handler (M3_logger.SignalPgnEvents).
     /// </summary>
     class SignalPgnEvents
     {

@@ -127,7 +127,7 @@ namespace SolbeRex.J1939Messaging
             sendMessageTimeStamp = DateTime.Now;
             messageValidationResponseControl = so.FeedbackControl;
             CreateMessageValidator(so.Msg, so.MessageValidatedHandler);
-            M3_logger.signal_pgn_event_Class_public.Send_New_CM2_CC(so.Msg);
+            M3_logger.SignalPgnEvents.Send_New_CM2_CC(so.Msg);
             signalHandler.PGN_Received_Event -= pgnReceivedEventHandler;
             signalHandler.PGN_Received_Event += pgnReceivedEventHandler;
         }
