@@ -31,7 +31,7 @@ namespace SolbeRex.J1939Messaging
         /// <summary>
         /// Told of every validation, by any validator.
         /// </summary>
-        public static EventHandler<MessageValidatedEventArgs> V { get; set; }
+        public static EventHandler<MessageValidatedEventArgs> AnyMessageValidated { get; set; }
 
         public event EventHandler<MessageValidatedEventArgs> MessageValidated;
         private ISignalHandler signalHandler;
@@ -42,7 +42,7 @@ namespace SolbeRex.J1939Messaging
         {
             MessageValidatedEventArgs args = new MessageValidatedEventArgs(msg, valid);
             MessageValidated?.Invoke(this, args);
-            V?.Invoke(this, args);
+            AnyMessageValidated?.Invoke(this, args);
         }
 
         public Gen3MessageValidator(Gen3DiagMsg msg, ISignalHandler sh, EventHandler<MessageValidatedEventArgs> MessageValidatedHandler)

@@ -440,7 +440,7 @@ namespace SolbeRex.J1939Messaging
         {
             this.signalHandler = signalHandler;
             this.signalHandler.PgnRecvEvent += DosingStatusUpdate;
-            Gen3MessageValidator.V = validator;
+            Gen3MessageValidator.AnyMessageValidated = validator;
         }
 
         Gen3DosingState lastRaportedState = Gen3DosingState.Undefined;
