@@ -267,17 +267,17 @@ namespace SolbeRex
 
                 if (entry.lamp_status == 1)
                 {
-                    uint asm_uint = entry.SPN << 11;
+                    uint shiftedSpn = entry.SPN << 11;
                     errors.Remove(newErrInt);
-                    errors[asm_uint | entry.FMI] = new ErrorRow(newErrInt, entry.date_time);
+                    errors[shiftedSpn | entry.FMI] = new ErrorRow(newErrInt, entry.date_time);
                     seenDM1s.Add(newErrInt);
                 }
                 else if (entry.lamp_status == 2)
                 {
-                    uint asm_uint = entry.SPN << 11;
+                    uint shiftedSpn = entry.SPN << 11;
                     // Lamp status 2 rows get doAct, which lights IsActiveErrors and errorLightAct.
                     // They also get doInd false, which makes their timeout send a DM2 request.
-                    errors[asm_uint | entry.FMI] = new ErrorRow(newErrInt, entry.date_time, doInd: false, doAct: true);
+                    errors[shiftedSpn | entry.FMI] = new ErrorRow(newErrInt, entry.date_time, doInd: false, doAct: true);
                     seenDM1s.Add(newErrInt);
                 }
                 // Set for every unseen code whatever its lamp status, so any new code forces a
@@ -302,9 +302,9 @@ namespace SolbeRex
                     {
                         // Unpacks the key: a right shift by 11 gives spn and masking with 0x7FF
                         // gives fmi, so 204803 gives 100 and 3.
-                        uint asm_uint = entry.Key >> 11;
+                        uint spn = entry.Key >> 11;
                         DM2 newDm2 = new DM2();
-                        newDm2.dtcs.Add(new DTC(asm_uint, (byte)(entry.Key & 0x7FF), 1));
+                        newDm2.dtcs.Add(new DTC(spn, (byte)(entry.Key & 0x7FF), 1));
                         sh.SendPgnRequest(newDm2);
                     }
                 }
