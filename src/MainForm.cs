@@ -340,25 +340,25 @@ namespace SolbeRex
 			List<Control> activeContexts = new List<Control>();
 			foreach (var item in controls)
 			{
-				Control industrialCtrl = item as Control;
-				if (industrialCtrl == null)
+				Control ctrl = item as Control;
+				if (ctrl == null)
 				{
-					DebugMsg.Log("industrialCtrl is null!", DebugMsg.MessageLevel.ERROR);
+					DebugMsg.Log("ctrl is null!", DebugMsg.MessageLevel.ERROR);
 					continue;
 				}
 
-				if (industrialCtrl.ContextMenuStrip != null && 
-					industrialCtrl.ContextMenuStrip.Visible == true)
+				if (ctrl.ContextMenuStrip != null && 
+					ctrl.ContextMenuStrip.Visible == true)
 				{
-					activeContexts.Add(industrialCtrl.ContextMenuStrip);
+					activeContexts.Add(ctrl.ContextMenuStrip);
 				}
 
-				if (industrialCtrl.Controls.Count > 0)
-					resetTextBoxesInSubControls(industrialCtrl.Controls, owner + '.' + industrialCtrl.Name);
+				if (ctrl.Controls.Count > 0)
+					resetTextBoxesInSubControls(ctrl.Controls, owner + '.' + ctrl.Name);
 
-				if (industrialCtrl is TextBoxSignalReceiver)
+				if (ctrl is TextBoxSignalReceiver)
 				{
-					TextBoxSignalReceiver tb = (TextBoxSignalReceiver)industrialCtrl;
+					TextBoxSignalReceiver tb = (TextBoxSignalReceiver)ctrl;
 
 					if (tb.Visible == true)
 						tb.resetToDefault(owner + ".MainForm.resetTextBoxesInSubControls");
@@ -386,19 +386,19 @@ namespace SolbeRex
 		{
 			foreach (var item in controls)
 			{
-				Control industrialCtrl = item as Control;
-				if (industrialCtrl == null)
+				Control ctrl = item as Control;
+				if (ctrl == null)
 				{
-					DebugMsg.Log("industrialCtrl is null!", DebugMsg.MessageLevel.ERROR);
+					DebugMsg.Log("ctrl is null!", DebugMsg.MessageLevel.ERROR);
 					continue;
 				}
 
-				if (industrialCtrl.Controls.Count > 0)
-					disableAllControls(industrialCtrl.Controls, owner + '.' + industrialCtrl.Name);
+				if (ctrl.Controls.Count > 0)
+					disableAllControls(ctrl.Controls, owner + '.' + ctrl.Name);
 
-				if (industrialCtrl is Control)
+				if (ctrl is Control)
 				{
-					Control contronWithEnableSetter = (Control)industrialCtrl;
+					Control contronWithEnableSetter = (Control)ctrl;
 					if (contronWithEnableSetter.Visible == true)
 						contronWithEnableSetter.Enabled = false;
 				}
