@@ -22,7 +22,7 @@ namespace SolbeRex {
         }
 
         private static StreamWriter log = null;
-        private static Thread t = null;
+        private static Thread writerThread = null;
         private static ConcurrentQueue<string> logQueue = new ConcurrentQueue<string>();
         private static bool runWriter = false;
         private static Logger.Level currLogLevel = Logger.Level.Info;
@@ -41,16 +41,16 @@ namespace SolbeRex {
             Logger.currLogLevel = level;
             Logger.log = new StreamWriter(fileName, true);
             Logger.runWriter = true;
-            Logger.t = new Thread(Logger.writeThread);
-            Logger.t.IsBackground = true;
-            Logger.t.Start();
+            Logger.writerThread = new Thread(Logger.writeThread);
+            Logger.writerThread.IsBackground = true;
+            Logger.writerThread.Start();
         }
 
         public static void Close()
         {
             Logger.runWriter = false;
-            if (Logger.t != null)
-                Logger.t.Join();
+            if (Logger.writerThread != null)
+                Logger.writerThread.Join();
         }
 
         private static void writeThread()
