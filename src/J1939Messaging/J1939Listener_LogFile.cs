@@ -274,12 +274,11 @@ namespace SolbeRex.J1939Messaging
                         Thread.Sleep((int)Math.Max(0, timestampMs + 100- TotalTime.time.TotalMilliseconds));
                     }
 
-                    var TimeSpan = DateTime.Now - start;
-                    var totTime2 = TimeSpan.TotalMilliseconds;
+                    var elapsedMs = (DateTime.Now - start).TotalMilliseconds;
 
 
                     if(msg.pgn_uint == 0x00_FE_F5)
-                        Console.WriteLine("Busfree Time Difference 2: " + ((totTime2-timestampMs) - TotalTime.time.TotalMilliseconds).ToString());
+                        Console.WriteLine("Busfree Time Difference 2: " + ((elapsedMs-timestampMs) - TotalTime.time.TotalMilliseconds).ToString());
 
                     if (this.isFirstMsgSinceOpen || msg.pgn != PGN.EngineFluidLPT)
                     {
