@@ -54,9 +54,9 @@ namespace SolbeRex.J1939Messaging
         {
             msg = new J1939Msg();
         }
-        public J1939Signal(PGN PGN, byte srcAddr, string propChangeIndicationName)
+        public J1939Signal(PGN pgn, byte srcAddr, string propChangeIndicationName)
         {
-            this.pgnFilter = PGN;
+            this.pgnFilter = pgn;
             
             this.msg = new J1939Msg(pgnFilter, srcAddr);
             this.propChangeIndName = propChangeIndicationName;
