@@ -145,11 +145,11 @@ namespace SolbeRex
             List<J1939Messaging.SignalName> ret = new List<J1939Messaging.SignalName>();
 
             // populate the checkbox list box
-            foreach (ListViewItem name in listViewSignalSelection.Items)
+            foreach (ListViewItem item in listViewSignalSelection.Items)
                 {
-                if (name.Checked == true && SignalIsDisabled((J1939Messaging.SignalName)name.Tag) == false)
+                if (item.Checked == true && SignalIsDisabled((J1939Messaging.SignalName)item.Tag) == false)
                     {
-                    ret.Add((J1939Messaging.SignalName)name.Tag);
+                    ret.Add((J1939Messaging.SignalName)item.Tag);
                     }
                 }
 
