@@ -23,12 +23,12 @@ namespace SolbeRex
             get { return valueUpDown.DecimalPlaces; }
             set { valueUpDown.DecimalPlaces = value; }
         }
-        public string Text1
+        public string LabelText
         {
             get { return labelNumberNameToEdit.Text; }
             set { labelNumberNameToEdit.Text = value; }
         }
-        public string Text2 {
+        public string CancelText {
             get { return buttonCancel.Text; }
             set { buttonCancel.Text = value; }
         }
@@ -48,7 +48,7 @@ namespace SolbeRex
         }
         /// <summary>
         /// t1 is used both as the label and in the title "Update &lt;t1&gt;". The Cancel button
-        /// gets the fixed text "Cancel", and Text2 can change it afterwards.
+        /// gets the fixed text "Cancel", and CancelText can change it afterwards.
         /// </summary>
         public NumberEditorBox(int numDecimals, String t1, String t2, double min=0 , double max = 10000000)
         {
