@@ -232,7 +232,7 @@ namespace SolbeRex.J1939Messaging
                 case RespMsg.FailureCts:
                     return errorCts();
                 case RespMsg.AbortMsg:
-                    return SendAbort();
+                    return abortMsg();
                 case RespMsg.EndOfMsgAck:
                     return endOfMsgAck();
                 default:
@@ -324,7 +324,7 @@ namespace SolbeRex.J1939Messaging
         /// <summary>
         /// Connection abort for this transfer's PGN.
         /// </summary>
-        private J1939Msg SendAbort()
+        private J1939Msg abortMsg()
         {
             J1939Msg msg = new J1939Msg();
             msg.payload[0] = (byte)TP.Conn_Abort;
