@@ -63,7 +63,7 @@ namespace SolbeRex.UserControls
          set {
             if (__tankHeaterEnabled != value) {
                __tankHeaterEnabled = value;
-               button_heater_setBackGroundWhite(__tankHeaterEnabled);
+               button_heater_setOnOff(__tankHeaterEnabled);
                Invalidate();
             }
          }
@@ -235,19 +235,19 @@ namespace SolbeRex.UserControls
       }
 
 
-      private void button_heater_setBackGroundWhite(bool toWhite) 
+      private void button_heater_setOnOff(bool heaterOn) 
       {
-         button_heaterOnOff.BackColor = toWhite ? Color.Yellow : Color.White;  
+         button_heaterOnOff.BackColor = heaterOn ? Color.Yellow : Color.White;  
 
          if (sequencer.state != UDA2PumpSeqStates.InactiveMode) {
-            if (toWhite)
+            if (heaterOn)
                sequencer.EnableTankHeater(sequencer.tankHeaterReqState);
             else
                sequencer.EnableTankHeater(Convert.ToDouble(Gen3DiagSimuReqState.SimuState.PumpOff));
          }
          else
             labelSequencerTimeLeft.Text = string.Format("Tank heater  {0}",
-               toWhite ? "ON" : "OFF");
+               heaterOn ? "ON" : "OFF");
 
       }
 
