@@ -144,7 +144,7 @@ namespace SolbeRex
             // flicker when every row is cleared and re-added.
             dgvPropertyInfo.SetValue(errorView, true, null);
 
-            this.sh = sh as ISignalHandler;
+            this.sh = sh;
 
             Reset();
 
@@ -246,7 +246,7 @@ namespace SolbeRex
 
                 // Does this error exist yet?
                 // Convert newDm1Err into a uint
-                UInt32 newErrInt = (UInt32)((((UInt32)entry.SPN << 11) + entry.FMI));
+                UInt32 newErrInt = (entry.SPN << 11) + entry.FMI;
 
                 // Skip if we're on the seenList
                 int foundIdx = -1;

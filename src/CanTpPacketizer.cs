@@ -50,7 +50,7 @@ namespace SolbeRex
                 finalJ1939Message = new byte[8];
 
                 // First packet is just a 1
-                finalJ1939Message[0] = (byte)1; //first packet ALWAYS has this value
+                finalJ1939Message[0] = 1; //first packet ALWAYS has this value
 
                 // Now copy in the CAN TP Payload
                 for (int i = 0; i < 7; ++i)

@@ -85,7 +85,7 @@ namespace SolbeRex
         {
             // The readable name must convert to a signal present in dict, or the lookup above
             // throws.
-            return getChartMinMax( (J1939Messaging.SignalName)J1939Messaging.SignalNameToStr.ConvertStr2sn(readableName));
+            return getChartMinMax( J1939Messaging.SignalNameToStr.ConvertStr2sn(readableName));
         }
     }
 

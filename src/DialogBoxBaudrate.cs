@@ -104,9 +104,9 @@ namespace SolbeRex
             this.buttonCancel.Text = "Abbrechen";
             this.buttonCancel.UseVisualStyleBackColor = true;
             this.buttonCancel.Click += new EventHandler(this.buttonCancel_Click);
-            this.panelBaudrates.Controls.Add((Control)this.radioButton_1M);
-            this.panelBaudrates.Controls.Add((Control)this.radioButton_500k);
-            this.panelBaudrates.Controls.Add((Control)this.radioButton_250k);
+            this.panelBaudrates.Controls.Add(this.radioButton_1M);
+            this.panelBaudrates.Controls.Add(this.radioButton_500k);
+            this.panelBaudrates.Controls.Add(this.radioButton_250k);
             this.panelBaudrates.Location = new Point(11, 11);
             this.panelBaudrates.Name = "panelBaudrates";
             this.panelBaudrates.Size = new Size(233, 57);
@@ -141,9 +141,9 @@ namespace SolbeRex
             this.AutoScaleDimensions = new SizeF(7f, 17f);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(252, 112);
-            this.Controls.Add((Control)this.buttonCancel);
-            this.Controls.Add((Control)this.buttonOk);
-            this.Controls.Add((Control)this.panelBaudrates);
+            this.Controls.Add(this.buttonCancel);
+            this.Controls.Add(this.buttonOk);
+            this.Controls.Add(this.panelBaudrates);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;

@@ -95,11 +95,11 @@ namespace SolbeRex
             this.AutoScaleDimensions = new SizeF(7f, 17f);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(256, 112);
-            this.Controls.Add((Control)this.checkBoxAutoConnect);
-            this.Controls.Add((Control)this.labelMaxRetries);
-            this.Controls.Add((Control)this.numericUpDownMaxRetries);
-            this.Controls.Add((Control)this.buttonOk);
-            this.Controls.Add((Control)this.buttonCancel);
+            this.Controls.Add(this.checkBoxAutoConnect);
+            this.Controls.Add(this.labelMaxRetries);
+            this.Controls.Add(this.numericUpDownMaxRetries);
+            this.Controls.Add(this.buttonOk);
+            this.Controls.Add(this.buttonCancel);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;

@@ -71,7 +71,7 @@ namespace SolbeRex {
             Logger.log.WriteLine("Logging ended.");
             Logger.log.Flush();
             Logger.log.Close();
-            Logger.log = (StreamWriter)null;
+            Logger.log = null;
         }
 
         internal static void WriteLine(Logger.Level level, string message)

@@ -398,7 +398,7 @@ namespace SolbeRex
 
 				if (ctrl is Control)
 				{
-					Control contronWithEnableSetter = (Control)ctrl;
+					Control contronWithEnableSetter = ctrl;
 					if (contronWithEnableSetter.Visible == true)
 						contronWithEnableSetter.Enabled = false;
 				}

@@ -19,7 +19,7 @@ namespace SolbeRex.J1939Messaging
         private static void pgnReceivedEventHandler(object sender, PgnRecvEventArgs e)
         {
             J1939Msg msg = M3_logger.SignalHandler.PGNs_Received.Last();
-            if (((UInt32)msg.canID & 0x00FFFFFF) != 0x00FF0A19)
+            if ((msg.canID & 0x00FFFFFF) != 0x00FF0A19)
             {
                 return; // nothing to do here.
             }

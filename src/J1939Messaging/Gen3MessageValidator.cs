@@ -84,7 +84,7 @@ namespace SolbeRex.J1939Messaging
                 }
             }
 
-            byte pduFormat = (byte)((((UInt32)msg.canID & 0x00FF0000) >> 16) & (UInt32)0xFF);
+            byte pduFormat = (byte)(((msg.canID & 0x00FF0000) >> 16) & 0xFF);
 
             if (pduFormat == reqmsg.PF)
             {

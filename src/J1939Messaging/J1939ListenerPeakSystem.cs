@@ -52,7 +52,7 @@ namespace SolbeRex.J1939Messaging
             this.initData = initData;
 
             // use fixed handle (1) until other values for nox-buster-tool are known
-            m_PcanHandle = (byte)1;
+            m_PcanHandle = 1;
 
             this.mode = TPCANMode.PCAN_MODE_STANDARD;
 
@@ -72,7 +72,7 @@ namespace SolbeRex.J1939Messaging
             m_ReceiveEvent = new AutoResetEvent(false);
 
             // Register the event for the received messages
-            receiveEventValue = Convert.ToUInt32((uint)m_ReceiveEvent.SafeWaitHandle.DangerousGetHandle().ToInt64());
+            receiveEventValue = (uint)m_ReceiveEvent.SafeWaitHandle.DangerousGetHandle().ToInt64();
             Status = PCANBasic.SetValue(m_PcanHandle, TPCANParameter.PCAN_RECEIVE_EVENT, ref receiveEventValue, sizeof(uint));
             lastErrorCode = (uint)Status;
             if (Status != TPCANStatus.PCAN_ERROR_OK)

@@ -286,7 +286,7 @@ namespace SolbeRex.J1939Messaging
             msg.payload[0] = (byte) J1939ControlByte.EndOfMsgAcknowledgment;
             msg.payload[1] = (byte)(length & 0xff);
             msg.payload[2] = (byte)((length >> 8) & 0xff);
-            msg.payload[3] = (byte)totalNumPackets;
+            msg.payload[3] = totalNumPackets;
             msg.payload[4] = 0xff;
             msg.payload[5] = (byte)pgn;
             msg.payload[6] = (byte)((int)pgn >> 8);
@@ -311,7 +311,7 @@ namespace SolbeRex.J1939Messaging
             msg.payload[2] = messagesRequested;
             // Bytes 5 to 7 carry the low three bytes of this transfer's PGN, least significant
             // first.
-            msg.payload[5] = (byte)(((int)pgn));
+            msg.payload[5] = (byte)pgn;
             msg.payload[6] = (byte)((int)pgn >> 8);
             msg.payload[7] = (byte)((int)pgn >> 16);
             
@@ -328,7 +328,7 @@ namespace SolbeRex.J1939Messaging
         {
             J1939Msg msg = new J1939Msg();
             msg.payload[0] = (byte)TP.Conn_Abort;
-            msg.payload[5] = (byte)(((int)pgn));
+            msg.payload[5] = (byte)pgn;
             msg.payload[6] = (byte)((int)pgn >> 8);
             msg.payload[7] = (byte)((int)pgn >> 16);
             msg.init(true);
