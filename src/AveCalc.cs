@@ -55,8 +55,7 @@ namespace SolbeRex
         {
             if (0 == valueList.Count)
                 return 0.0;
-            double result = sumOfAllValues / valueList.Count;
-            return result;
+            return sumOfAllValues / valueList.Count;
         }
         private void RemoveOldValues()
         {

@@ -140,8 +140,7 @@ namespace SolbeRex
             {
                 return null;
             }
-            J1939Msg j1939Msg = new J1939Msg(firstMsg.canID, payload, false);
-            return j1939Msg;
+            return new J1939Msg(firstMsg.canID, payload, false);
         }
 
     }

@@ -217,8 +217,7 @@ namespace SolbeRex
                 designerChartArea.CursorY.LineDashStyle = ChartDashStyle.Dot;
                 designerChartArea.CursorY.LineWidth = 1;
 
-                var l1 = this.labelFirstYAxis;
-                Debug.Assert(l1 == null);
+                Debug.Assert(this.labelFirstYAxis == null);
                 this.labelFirstYAxis = ch1stYL;
                 this.chartBase.PrePaint += chart1_PrePaint;
                 this.chartBase.MouseClick += chart1_MouseClick;
@@ -257,7 +256,6 @@ namespace SolbeRex
             chartBase.Series.ElementAtOrDefault(4)?.Points.Clear();    // necessary to remove the unwanted line to 0-value in the graph
 
             // Populate series data
-            TimeSpan time = DateTime.Now - gdc.startTime;
             int i = gdc.dataCollectionIndex  + 1;
             if(sender!=null)
                 gdc.dataCollectionIndex = i;
@@ -469,8 +467,7 @@ namespace SolbeRex
                 Charting.LabelMarkStyle.None);
             myLabel.ForeColor = Color.Wheat;
 
-            X_axis_labels_location xl = GraphDataCollector.DetermineXLabelsLocation();
-            switch (xl)
+            switch (GraphDataCollector.DetermineXLabelsLocation())
             {
                 case X_axis_labels_location.inside_upper:
                     {

@@ -21,8 +21,7 @@ namespace SolbeRex
             DateTime now = DateTime.Now;
             int result = DateTime.Compare(now, timeOfInjection);
             // Being due exactly at that moment counts as time.
-            bool t = result >= 0;
-            return t;
+            return result >= 0;
         }
     }
 }

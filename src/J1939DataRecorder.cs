@@ -45,8 +45,7 @@ namespace SolbeRex
             {
                 if (f != null)
                 {
-                    DateTime et = DateTime.Now;
-                    System.Diagnostics.Debug.WriteLine("Recording duration was " + et.Subtract(startTime).ToString());
+                    System.Diagnostics.Debug.WriteLine("Recording duration was " + DateTime.Now.Subtract(startTime).ToString());
                     f.Close();
                     f = null;
                 }

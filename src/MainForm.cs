@@ -414,7 +414,6 @@ namespace SolbeRex
 			HideUnwantedLabelsAndControls();
 
 			TableLayoutPanelCellPosition pos = new TableLayoutPanelCellPosition(1, 3);
-			Control currTable = tableLayoutPanel_VehiData;
 			controlPosition.Add(label_prodDate, pos);
 			controlPosition.Add(textBox_pumpProdDate, pos);
 
@@ -564,7 +563,7 @@ namespace SolbeRex
 
 		private void toolStripMenuItem_logFile_Click(object sender, EventArgs e)
 		{
-			System.Windows.Forms.DialogResult drUpdateCheck = MessageBox.Show(Resources.UpdatingIsNotAvailableInLogPlayback, Resources.UpdatingIsNotAvailableInLogPlayback, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+			MessageBox.Show(Resources.UpdatingIsNotAvailableInLogPlayback, Resources.UpdatingIsNotAvailableInLogPlayback, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
 			OpenFileDialog openFileDialog = new OpenFileDialog();
 			openFileDialog.Filter = "CAN trace (*.trc;*.asc;*.log)|*.trc;*.asc;*.log";
 			if (openFileDialog.ShowDialog() != DialogResult.OK)

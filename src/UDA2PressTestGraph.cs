@@ -114,7 +114,6 @@ namespace SolbeRex
         {
             bool signalChanged = false;
             // Check if signals are changed after last update
-            List<J1939Messaging.SignalName> addSig = new List<J1939Messaging.SignalName>();
             List<J1939Messaging.SignalName> removeSig = new List<J1939Messaging.SignalName>();
 
             foreach (J1939Messaging.SignalName sn in plottedSignals)
@@ -400,7 +399,6 @@ namespace SolbeRex
         private bool createAxis(ChartArea area, float axisOffset, float labelsSize, bool createOriginalYAxis, int labelRowIndex)
         {
             bool result = true;
-            int size = chart.ChartAreas.Count;
             try
             {
                 ChartArea caYAxis = new ChartArea();
@@ -520,14 +518,12 @@ namespace SolbeRex
         /// <summary>
         /// For each active signal that has both a still-valid value in the collector and a series
         /// under its enum name, appends (Unix seconds, value). Signals missing either are
-        /// skipped. Both counters count only signals that got a point; the signal's place in
+        /// skipped. The counter counts only signals that got a point; the signal's place in
         /// plottedSignals selects the legend item to update.
         /// </summary>
         private void timerUpdateGraphData_Tick(object sender, EventArgs e)
         {
-            int ew;
             int yAxisCounter = 0;
-            int xAxisCounter = 0;
             double lastPoint;
             Axis currXAxis = null;
             bool dataSeriesCheck;
@@ -544,10 +540,9 @@ namespace SolbeRex
                 // Example: 1 January 1970 00:01:40 UTC gives 100.0. X values are UTC seconds,
                 // fractions included.
                 double unixTime = DateTime.UtcNow.Subtract(new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
-                string poolName = sn.ToString();
 
                 // Find series with the same name as area
-                Series s1 = chart.Series.FindByName(poolName);
+                Series s1 = chart.Series.FindByName(sn.ToString());
 
                 if (s1 != null)
                 {
@@ -560,9 +555,7 @@ namespace SolbeRex
                     if (ca == null)
                     {
                         // there was no chart area so axis must have been removed
-                        ew = yAxisCounter;
-
-                        CreateYAxis(chart, designerChartArea, s1, ew + 0.5f, 0.65f, false);
+                        CreateYAxis(chart, designerChartArea, s1, yAxisCounter + 0.5f, 0.65f, false);
                     }
                 }
                 else continue;
@@ -620,7 +613,6 @@ namespace SolbeRex
                 leCells[0].Text = "";
                 leCells[1].Text = "";
                 ++yAxisCounter;
-                ++xAxisCounter;
             }
         }
 

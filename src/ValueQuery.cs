@@ -275,8 +275,7 @@ namespace SolbeRex
             t.Interval = delayMs;
             t.Tick += delegate
             {
-                J1939DataReceiver dr = J1939DataReceiver.Instance();
-                new J1939DataEvent(j1939Msg).RaiseEvent(dr);
+                new J1939DataEvent(j1939Msg).RaiseEvent(J1939DataReceiver.Instance());
                 t.Stop();
                 t.Dispose();
             };

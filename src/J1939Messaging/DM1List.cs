@@ -61,8 +61,7 @@ namespace SolbeRex.J1939Messaging
                             {
                                 secondDm1ArrayValue++;
                             }
-                            DM1 tmpDm1 = new DM1(tmp, secondDm1ArrayValue, lamps, payload, i, sourceAddr);
-                            dm1list.Add(tmpDm1);
+                            dm1list.Add(new DM1(tmp, secondDm1ArrayValue, lamps, payload, i, sourceAddr));
                             moreCodesPresent = true;
                         }
                     }

@@ -63,8 +63,7 @@ namespace SolbeRex.J1939Messaging
                         }
                         else
                         {
-                            DM4 tmpDm4 = new DM4(pl, i - 4);
-                            dm4list.Add(tmpDm4);
+                            dm4list.Add(new DM4(pl, i - 4));
                         }
                     }
                 }
@@ -72,8 +71,7 @@ namespace SolbeRex.J1939Messaging
             else
             {
                 // If `only d` flag is set
-                DM4 tmpDm4 = new DM4(pl, 0);
-                dm4list.Add(tmpDm4);
+                dm4list.Add(new DM4(pl, 0));
             }
 
 
