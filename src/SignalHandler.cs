@@ -411,7 +411,7 @@ namespace SolbeRex
 
         private string getNoxRatioAveStr()
         {
-            if (noxRatioAve.CalcAveTimeSpentMinutes >= 20)
+            if (noxRatioAve.CalcAveTimeSpentMinutes >= NoxAveCalcTimeMinutes)
             {
                 return Math.Round(noxRatioAve.Value, 4).ToString("F");
             }

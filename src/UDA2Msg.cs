@@ -19,10 +19,8 @@ namespace SolbeRex
 
     class UDA2Msg : J1939RequestPgnMsg
     {
-        private const byte GlobalAddr = 0xFF;
-
         public UDA2Msg(UDA2Msgs msg, PRODUCT product, PumpType pumpType)
-            : base((PGN)msg, (byte)ZynqToolAddr.Own, GlobalAddr)
+            : base((PGN)msg, (byte)ZynqToolAddr.Own, J1939Constants.SourceAddressGlobal)
         {
         }
     }

@@ -8,7 +8,7 @@ namespace SolbeRex.J1939Messaging
     abstract class J1939ListenerBase : J1939ListenerI
     {
         // J1939 address of the service tool; its diagnostic requests go out as 0x18EF3DF9.
-        private const byte sourceAddress = 0xF9;
+        private const byte sourceAddress = (byte)ZynqToolAddr.Own;
 
         protected bool isConnected;
 

@@ -98,7 +98,7 @@ namespace SolbeRex.J1939Messaging
         }
 
         public J1939Msg(PGN pgn, byte srcAddr)
-            : this(pgn, srcAddr, 0xFF)
+            : this(pgn, srcAddr, J1939Constants.SourceAddressGlobal)
         {
         }
 
@@ -106,7 +106,7 @@ namespace SolbeRex.J1939Messaging
             : this(((uint)pgn & 0x3FFFF) << 8, data)
         {
             priority = DefaultPriority;
-            init(false, 0, 0xFF);
+            init(false, 0, J1939Constants.SourceAddressGlobal);
         }
 
         public void init(bool isTx)
@@ -164,7 +164,7 @@ namespace SolbeRex.J1939Messaging
         /// </summary>
         public bool IsBamMessage
         {
-            get { return IsBamStart || (pgn == PGN.CANTP_DT && destAddr == 0xFF); }
+            get { return IsBamStart || (pgn == PGN.CANTP_DT && destAddr == J1939Constants.SourceAddressGlobal); }
         }
 
         public byte getData(int idx)
@@ -234,7 +234,7 @@ namespace SolbeRex.J1939Messaging
         public byte destAddr
         {
             get {   if (this.PF >= PduFormatDestAddrLimit)
-                        return 0xFF;
+                        return J1939Constants.SourceAddressGlobal;
                     else
                         return this.PS;
                 }

@@ -9,7 +9,7 @@ namespace SolbeRex.J1939Messaging
     {
         public J1939RequestPgnMsg(PGN pgn)
         {
-            init(pgn, 0x3, 0xff);
+            init(pgn, 0x3, J1939Constants.SourceAddressGlobal);
         }
         public J1939RequestPgnMsg(PGN pgn, byte destination)
         {
