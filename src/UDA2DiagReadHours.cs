@@ -1,6 +1,6 @@
 /*
  * Turns a UDA2 diagnostic read reply into a pump NOx hours value, returning false with null output
- * on a version mismatch or missing DATA.
+ * on a version mismatch or missing payload.
  */
 using System.Collections.Generic;
 using SolbeRex.J1939Messaging;

@@ -1,6 +1,6 @@
 /*
- * Decodes a UDA2 pump status reply: byte 1 of DATA becomes PumpStatus, and its GUI text is
- * returned under PUMP_STATUS.
+ * Decodes a UDA2 pump status reply: byte 1 of payload becomes PumpStatus, and its GUI text is
+ * returned under DiagPumpState.
  */
 using System.Collections.Generic;
 using SolbeRex.J1939Messaging;

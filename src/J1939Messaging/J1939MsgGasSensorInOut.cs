@@ -18,7 +18,7 @@ namespace SolbeRex.J1939Messaging
         /// </summary>
         private const string InvalidInput = "...";
         /// <summary>
-        /// Reuses msg.data instead of building a new frame; every property below decodes from it on
+        /// Reuses msg.payload instead of building a new frame; every property below decodes from it on
         /// demand.
         /// </summary>
         public J1939MsgGasSensorInOut(J1939Msg msg)

@@ -1,8 +1,7 @@
 namespace SolbeRex.J1939Messaging
 {
     /// <summary>
-    /// Parameter group numbers. Standard groups carry their J1939 number, groups whose number the
-    /// code states (comments, CAN ids) carry that number, the others a distinct proprietary number.
+    /// Parameter group numbers.
     /// </summary>
     public enum PGN
     {

@@ -131,11 +131,11 @@ namespace SolbeRex.UserControls
          this.pressTestGraph.Size = new System.Drawing.Size(492, 217);
          this.pressTestGraph.TabIndex = 12;
          // 
-         // buttonPressureTest: the base page's table has no free cell for it (it fell below the table)
+         // buttonPressureTest: the base page's table has no free cell for it
          // 
          this.buttonPressureTest.Location = new System.Drawing.Point(4, 154);
          // 
-         // buttonDrain: the base page has a drain handler and no button for it
+         // buttonDrain: runs the base page's drain handler
          // 
          this.buttonDrain.Location = new System.Drawing.Point(4, 192);
          this.buttonDrain.Name = "buttonDrain";
