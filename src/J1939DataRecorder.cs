@@ -115,7 +115,7 @@ namespace SolbeRex
 
         public static void WriteHeaderLine()
         {
-            WriteLine($"Pri; PGN;SA;DA;Len;D (hex)", false, "Time");
+            WriteLine("Pri; PGN;SA;DA;Len;D (hex)", false, "Time");
         }
     }
 

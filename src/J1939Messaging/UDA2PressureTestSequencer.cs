@@ -251,12 +251,12 @@ namespace SolbeRex.J1939Messaging
                 case SeqState.PurgeEnd:
                     lock (myLock)
                     {
-                        __state = StateEvent_purging(eve, args); ;
+                        __state = StateEvent_purging(eve, args);
                     }
                     break;
                 case SeqState.NotInitialized:
                     lock (myLock) {
-                        __state = StateEvent_notInitialized(eve, args); ;
+                        __state = StateEvent_notInitialized(eve, args);
                     }
                     break;
                 default:
