@@ -84,7 +84,7 @@ namespace SolbeRex.J1939Messaging
                 }
             }
 
-            byte pduFormat = (byte)(((msg.canID & 0x00FF0000) >> 16) & 0xFF);
+            byte pduFormat = msg.PF;
 
             if (pduFormat == reqmsg.PF)
             {
