@@ -267,17 +267,15 @@ namespace SolbeRex
 
                 if (entry.lamp_status == 1)
                 {
-                    uint shiftedSpn = entry.SPN << 11;
                     errors.Remove(newErrInt);
-                    errors[shiftedSpn | entry.FMI] = new ErrorRow(newErrInt, entry.date_time);
+                    errors[newErrInt] = new ErrorRow(newErrInt, entry.date_time);
                     seenDM1s.Add(newErrInt);
                 }
                 else if (entry.lamp_status == 2)
                 {
-                    uint shiftedSpn = entry.SPN << 11;
                     // Lamp status 2 rows get doAct, which lights IsActiveErrors and errorLightAct.
                     // They also get doInd false, which makes their timeout send a DM2 request.
-                    errors[shiftedSpn | entry.FMI] = new ErrorRow(newErrInt, entry.date_time, doInd: false, doAct: true);
+                    errors[newErrInt] = new ErrorRow(newErrInt, entry.date_time, doInd: false, doAct: true);
                     seenDM1s.Add(newErrInt);
                 }
                 // Set for every unseen code whatever its lamp status, so any new code forces a
