@@ -398,9 +398,8 @@ namespace SolbeRex
 
 				if (ctrl is Control)
 				{
-					Control contronWithEnableSetter = ctrl;
-					if (contronWithEnableSetter.Visible == true)
-						contronWithEnableSetter.Enabled = false;
+					if (ctrl.Visible == true)
+						ctrl.Enabled = false;
 				}
 			}
 		}
